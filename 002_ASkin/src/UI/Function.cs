@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using System.Reflection;
+
+namespace ASkin.UI
+{
+    public static class Function
+    {
+        /// <summary>
+        /// Control.SetStyle is protected, so reflection lets code outside a subclass change styles
+        /// on any control.
+        /// </summary>
+        public static void SetStyle(Control control, ControlStyles styles, bool flag)
+        {
+            MethodInfo b = typeof(Control).GetMethod("SetStyle", BindingFlags.Instance | BindingFlags.NonPublic);
+            b.Invoke(control, new object[] { styles, flag });
+        }
+
+        public static void UpdateStyles(Control control)
+        {
+            MethodInfo b = typeof(Control).GetMethod("UpdateStyles", BindingFlags.Instance | BindingFlags.NonPublic);
+            b.Invoke(control, null);
+        }
+    }
+}

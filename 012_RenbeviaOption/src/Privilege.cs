@@ -1,0 +1,20 @@
+using System;
+
+namespace Renbevia.Option
+{
+	/// <summary>
+	/// 和软件功能相关的权限控制
+	/// </summary>
+	[Flags]
+	public enum Privilege
+	{
+		/// <summary>
+		/// Bits combine, so Setting | SeqLoad is 0x05; All sets the low eight bits, covering flags
+		/// not yet defined.
+		/// </summary>
+		Setting = 0x01,
+		SeqSave = 0x02,
+		SeqLoad = 0x04,
+		All = 0xFF,
+	}
+}

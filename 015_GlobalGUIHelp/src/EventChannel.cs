@@ -1,0 +1,11 @@
+namespace Global.GUIHelp
+{
+    /// <summary>
+    /// Event channel category, where Common is the default.
+    /// </summary>
+    public enum EventChannel
+    {
+        Common,
+        Runtime,
+    }
+}

@@ -1,0 +1,10 @@
+using System.Xml.XPath;
+using Newtonsoft.Json;
+using InstrumentInterface;
+using ServerHelp;
+using OptionHelper;
+
+
+namespace SettingPlugin
+{
+}
