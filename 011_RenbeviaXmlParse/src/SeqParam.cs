@@ -298,7 +298,7 @@ namespace Renbevia.XmlParse
             }
             else
             {
-                foreach (var param in Children)
+                foreach (SeqParam param in Children)
                 {
                     param.ApplyValue();
                 }
@@ -320,7 +320,7 @@ namespace Renbevia.XmlParse
             else
             {
                 bool edited = false;
-                foreach (var p in Children)
+                foreach (SeqParam p in Children)
                 {
                     if (p.Edited)
                     {
@@ -403,7 +403,7 @@ namespace Renbevia.XmlParse
         private void UpdataDisplayChildren()
         {
             _childrenDisplay.Clear();
-            foreach (var item in _children)
+            foreach (SeqParam item in _children)
             {
                 if (!item.Invisible)
                 {

@@ -72,7 +72,7 @@ namespace Renbevia.XmlParse
             {
                 uint fileLen = 0;
                 AppAuthenticationImporter.ENC_RET re=AppAuthenticationImporter.ENC_GetFileLengh(seqPath, ref fileLen);
-                if (re != AppAuthenticationImporter.ENC_RET.ENC_RET_OK)
+                if (re != AppAuthenticationImporter.ENC_RET.ENC_SUCCESS)
                 {
                     StringBuilder err = new StringBuilder(1000);
                     AppAuthenticationImporter.ENC_GetErrMsg(err, 1000);
@@ -81,7 +81,7 @@ namespace Renbevia.XmlParse
                 }
 
                 // With encryption required, only privilege 0xff may open an unencrypted file.
-                if (OptionHelper.Instance.SupportEncryptSeq && OptionHelper.Instance.Privilege != 0xff)
+                if (OptionHelper.Instance.SupportEncryptSeq && (int)OptionHelper.Instance.Privilege != 0xff)
                 {
                     var readonlyHrt = AppAuthenticationImporter.ENC_IsFileReadOnly(seqPath);
 
@@ -99,7 +99,7 @@ namespace Renbevia.XmlParse
                 IntPtr free = Marshal.AllocHGlobal((int)fileLen);
                 UInt32 readLen = 0;
                 re=AppAuthenticationImporter.ENC_LoadFile(seqPath, free, fileLen, ref readLen);
-                if (re != AppAuthenticationImporter.ENC_RET.ENC_RET_OK)
+                if (re != AppAuthenticationImporter.ENC_RET.ENC_SUCCESS)
                 {
                     StringBuilder err = new StringBuilder(1024);
                     AppAuthenticationImporter.ENC_GetErrMsg(err, 1024);
@@ -142,7 +142,7 @@ namespace Renbevia.XmlParse
             _actionList = _parser.GetActionList();
             // A failed parse returns before this point, so the path and action list are set only
             // for a fully loaded file.
-            if ((OptionHelper.Instance.Privilege & AllowModifyPrivilege) == 0)
+            if (((int)OptionHelper.Instance.Privilege & AllowModifyPrivilege) == 0)
             {
                 _parser.Sequence.Lock = true;
             }
@@ -176,7 +176,7 @@ namespace Renbevia.XmlParse
                     
                 AppAuthenticationImporter.ENC_RET re = AppAuthenticationImporter.ENC_SaveFile(_seqPath, 0,tiIntptr,false,
                     ms.GetBuffer(), (uint)ms.Length);
-                if (re != AppAuthenticationImporter.ENC_RET.ENC_RET_OK)
+                if (re != AppAuthenticationImporter.ENC_RET.ENC_SUCCESS)
                 {
                     StringBuilder err = new StringBuilder(1000);
                     AppAuthenticationImporter.ENC_GetErrMsg(err, 1000);

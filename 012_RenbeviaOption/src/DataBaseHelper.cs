@@ -60,7 +60,7 @@ namespace Renbevia.Option
 
             // The path is relative to the program folder, so the database moves with the install
             // directory rather than with the working directory.
-            _dbPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UI\\_res\\database\\Option.db");
+            _dbPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UI/_res/database/Option.db");
             _lock = new object();
 
             if (File.Exists(_dbPath))//存在

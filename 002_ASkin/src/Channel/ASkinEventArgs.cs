@@ -1,16 +1,16 @@
 using System;
 
-namespace ASkin.Channel
+namespace Global.GUIHelp
 {
     /// <summary>
-    /// Id selects the handler chain in ASkinEvent; State is the only member a handler can change,
+    /// Id selects the handler chain in AppEvent; State is the only member a handler can change,
     /// so it can report back to the caller.
     /// </summary>
-    public class ASkinEventArgs : EventArgs
+    public class AppEventArgs : EventArgs
     {
         private object           _id;
         private object           _subId;
-        private ASkinEventState  _state;
+        private EventState  _state;
         private object           _data;
         private object           _reserved;
 
@@ -30,7 +30,7 @@ namespace ASkin.Channel
             }
         }
 
-        public ASkinEventState State
+        public EventState State
         {
             get
             {
@@ -63,7 +63,7 @@ namespace ASkin.Channel
         /// All values are stored as given, with no null checks; Id must be non-null before dispatch
         /// because it is used as a dictionary key.
         /// </summary>
-        public ASkinEventArgs(object id, object subId, ASkinEventState state, object data, object reserved)
+        public AppEventArgs(object id, object subId, EventState state, object data, object reserved)
         { 
             this._id = id;
             this._subId = subId;

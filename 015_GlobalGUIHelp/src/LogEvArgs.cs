@@ -1,0 +1,11 @@
+using System;
+
+namespace Global.GUIHelp
+{
+    /// <summary>
+    /// Arguments of LogEvHandler.
+    /// </summary>
+    public class LogEvArgs : EventArgs
+    {
+    }
+}
