@@ -5,10 +5,6 @@ using Xunit;
 
 namespace Renbevia.Tests
 {
-    /// <summary>
-    /// Each load runs in its own AppDomain over a copy of the program folder, so the option
-    /// singletons start fresh as they do when the program starts again.
-    /// </summary>
     public class OptionTests
     {
         public class OptionProbe : MarshalByRefObject
@@ -40,38 +36,19 @@ namespace Renbevia.Tests
             }
         }
 
-        private static string NewInstall(int maxDutCount)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "renbevia-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Setting"));
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
-            {
-                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-            }
-            File.WriteAllText(Path.Combine(dir, "Setting", "SystemConfig.ini"),
-                "[DutCountSupported]\r\nMaxDutCount=" + maxDutCount + "\r\n");
-            return dir;
-        }
-
         private static void Load(string dir, Action<OptionProbe> use)
         {
-            AppDomain domain = AppDomain.CreateDomain("load", null, new AppDomainSetup { ApplicationBase = dir });
-            try
+            Install.Run<OptionProbe>(dir, probe =>
             {
-                OptionProbe probe = (OptionProbe)domain.CreateInstanceAndUnwrap(typeof(OptionProbe).Assembly.FullName, typeof(OptionProbe).FullName);
                 Assert.Null(probe.Init());
                 use(probe);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            });
         }
 
         [Fact]
         public void InitCreatesTheDatabaseAndReadsTheIni()
         {
-            string dir = NewInstall(6);
+            string dir = Install.New(6);
             Load(dir, probe =>
             {
                 Assert.Equal(6, probe.MaxDutCount);
@@ -84,13 +61,13 @@ namespace Renbevia.Tests
         [Fact]
         public void IniBelowFourStillGivesFourSlots()
         {
-            Load(NewInstall(2), probe => Assert.Equal(4, probe.MaxDutCount));
+            Load(Install.New(2), probe => Assert.Equal(4, probe.MaxDutCount));
         }
 
         [Fact]
         public void SettingsAndDutCountersSurviveANewLoad()
         {
-            string dir = NewInstall(4);
+            string dir = Install.New(4);
             Load(dir, probe =>
             {
                 probe.LoopInterval = 2500;
@@ -108,7 +85,7 @@ namespace Renbevia.Tests
         [Fact]
         public void DutCountAboveTheMaximumIsCappedOnLoad()
         {
-            string dir = NewInstall(6);
+            string dir = Install.New(6);
             Load(dir, probe => probe.DutCount = 6);
             File.WriteAllText(Path.Combine(dir, "Setting", "SystemConfig.ini"), "[DutCountSupported]\r\nMaxDutCount=4\r\n");
             Load(dir, probe => Assert.Equal(4, probe.DutCount));

@@ -160,11 +160,11 @@ namespace Renbevia.XmlParse
             }
             try
             {
-                // Expects a path containing '\\'; without one, Substring(0, -1) throws and the
+                // The folder part ends at the last '\\' or '/'; a bare file name has none, and the
                 // save fails.
-                if (!Directory.Exists(_seqPath.Substring(0, _seqPath.LastIndexOf('\\'))))
+                if (!Directory.Exists(_seqPath.Substring(0, _seqPath.LastIndexOfAny(new[] { '\\', '/' }))))
                 {
-                    Directory.CreateDirectory(_seqPath.Substring(0, _seqPath.LastIndexOf('\\')));
+                    Directory.CreateDirectory(_seqPath.Substring(0, _seqPath.LastIndexOfAny(new[] { '\\', '/' })));
                 }
                  // Pending parameter values must be written into the XML before it is serialized.
                  _parser.Sequence.ApplyParam();

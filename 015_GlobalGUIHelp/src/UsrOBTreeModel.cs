@@ -232,7 +232,7 @@ namespace Global.GUIHelp {
         /// </summary>
         public void MoveLeft() {
             if (CanMoveLeft()) {
-                if (Par != null) {
+                if (Par != null && Par.Par != null) {
                     var dstNode = Par;
                     Drop(dstNode, DropTargetLocation.BelowItem);
                     return;

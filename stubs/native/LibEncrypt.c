@@ -1,0 +1,376 @@
+/*
+ * Stand-in for App/LibEncrypt.dll, the product's file encryption and key verification library,
+ * built as a Linux shared object with that file name and bound by AppAuthenticationImporter
+ * (014_AppDllHelper/src/AppAuthenticationImporter.cs). The product's encryption is not reproduced:
+ * files are read and written as they are (plain), a request to encrypt is refused, and key files
+ * are never accepted.
+ *
+ * Exports (cdecl; CharSet.Unicode, so strings are UTF-16 and paths come in Windows form; a C# bool
+ * is a 4-byte int, 1 for true; ENC_RET is an int):
+ *
+ *   ENC_RET ENC_VerifyKeyFile(const uint16_t *lpPath, const uint16_t *lpTypeFilter)
+ *   ENC_RET ENC_LoadFile(const uint16_t *lpFile, void *strBuf, uint32_t nBufSize,
+ *                        uint32_t *nReadLen)
+ *   ENC_RET ENC_SaveFile(const uint16_t *lpFile, int nEncryptType, void *aeskey, int bReadOnly,
+ *                        const void *strBuf, uint32_t nBufLen)
+ *   void    ENC_GetErrMsg(uint16_t *lpErrMsg, uint32_t nErrMsgLen)
+ *   int     ENC_GetAesKeyFromHexStr(const uint16_t *lpStr, uint8_t *aeskey)
+ *   ENC_RET ENC_ProcessEncryptFiles(const uint16_t *lpPath, const uint16_t *lpTypeFilter,
+ *                                   int nEncryptType, void *aeskey, int bReadOnly)
+ *   ENC_RET ENC_GetFileLengh(const uint16_t *lpFile, uint32_t *nFileSize)
+ *   int     ENC_IsFileReadOnly(const uint16_t *lpFile)
+ *
+ * A file is read-only when its owner write bit is clear (chmod a-w sets that, and it holds even
+ * for root). The last error message is kept per thread.
+ *
+ * Build: gcc -shared -fPIC -O2 -Wall -o App/LibEncrypt.dll LibEncrypt.c
+ */
+#include <errno.h>
+#include <fcntl.h>
+#include <stdint.h>
+#include <stdlib.h>
+#include <sys/stat.h>
+#include <unistd.h>
+
+typedef enum
+{
+    ENC_TYPE_AUTO,
+    ENC_TYPE_ENABLE,
+    ENC_TYPE_DISABLE
+} ENC_SAVE_TYPE;
+
+typedef enum
+{
+    ENC_SUCCESS = 0,
+    ENC_INVALID_PARAM,
+    ENC_FILE_NOT_CREAT,
+    ENC_FILE_NOT_OPEN,
+    ENC_FILE_VERIFY_FAIL,
+    ENC_FILE_VERIFY_MISS,
+    ENC_FILE_NOT_WRITE,
+    ENC_FILE_NOT_READ,
+    ENC_FILE_NOT_DELETE,
+    ENC_INVALID_ENCRYPTFILE,
+    ENC_BUFLEN_TOOSMALL,
+    ENC_FILE_READONLY
+} ENC_RET;
+
+#define ERR_MSG_LEN 1024
+
+static _Thread_local uint16_t g_err[ERR_MSG_LEN];
+
+/* Sets the last error message to text (ASCII) followed by path (UTF-16, may be NULL). */
+static ENC_RET set_error(ENC_RET ret, const char *text, const uint16_t *path)
+{
+    size_t o = 0;
+    while (*text != '\0' && o + 1 < ERR_MSG_LEN)
+    {
+        g_err[o++] = (uint8_t)*text++;
+    }
+    while (path != NULL && *path != 0 && o + 1 < ERR_MSG_LEN)
+    {
+        g_err[o++] = *path++;
+    }
+    g_err[o] = 0;
+    return ret;
+}
+
+/*
+ * Converts a UTF-16 path to a malloc'ed UTF-8 string, turning every '\' into '/'.
+ */
+static char *path_from_utf16(const uint16_t *s)
+{
+    size_t n = 0;
+    size_t o = 0;
+    char *out;
+
+    while (s[n] != 0)
+    {
+        n++;
+    }
+    out = malloc(n * 3 + 1);
+    if (out == NULL)
+    {
+        return NULL;
+    }
+    for (size_t i = 0; i < n; i++)
+    {
+        uint32_t c = s[i];
+        if (c >= 0xD800 && c < 0xDC00 && i + 1 < n && s[i + 1] >= 0xDC00 && s[i + 1] < 0xE000)
+        {
+            c = 0x10000 + ((c - 0xD800) << 10) + (s[i + 1] - 0xDC00);
+            i++;
+        }
+        if (c == '\\')
+        {
+            c = '/';
+        }
+        if (c < 0x80)
+        {
+            out[o++] = (char)c;
+        }
+        else if (c < 0x800)
+        {
+            out[o++] = (char)(0xC0 | (c >> 6));
+            out[o++] = (char)(0x80 | (c & 0x3F));
+        }
+        else if (c < 0x10000)
+        {
+            out[o++] = (char)(0xE0 | (c >> 12));
+            out[o++] = (char)(0x80 | ((c >> 6) & 0x3F));
+            out[o++] = (char)(0x80 | (c & 0x3F));
+        }
+        else
+        {
+            out[o++] = (char)(0xF0 | (c >> 18));
+            out[o++] = (char)(0x80 | ((c >> 12) & 0x3F));
+            out[o++] = (char)(0x80 | ((c >> 6) & 0x3F));
+            out[o++] = (char)(0x80 | (c & 0x3F));
+        }
+    }
+    out[o] = '\0';
+    return out;
+}
+
+/* stat()s lpFile, failing with "File not found" unless it is a regular file. */
+static ENC_RET stat_file(const uint16_t *lpFile, struct stat *st)
+{
+    char *path;
+    int found;
+
+    if (lpFile == NULL)
+    {
+        return set_error(ENC_INVALID_PARAM, "Invalid parameter", NULL);
+    }
+    path = path_from_utf16(lpFile);
+    if (path == NULL)
+    {
+        return set_error(ENC_INVALID_PARAM, "Out of memory", NULL);
+    }
+    found = stat(path, st) == 0 && S_ISREG(st->st_mode);
+    free(path);
+    return found ? ENC_SUCCESS : set_error(ENC_FILE_NOT_OPEN, "File not found: ", lpFile);
+}
+
+/* Key files are never accepted: the stand-in has no keys to check them against. */
+ENC_RET ENC_VerifyKeyFile(const uint16_t *lpPath, const uint16_t *lpTypeFilter)
+{
+    (void)lpTypeFilter;
+    return set_error(ENC_FILE_VERIFY_FAIL,
+                     "Key file verification is not available in this stand-in: ", lpPath);
+}
+
+/* Reads the whole file into strBuf, which must hold nBufSize >= the file's length bytes. */
+ENC_RET ENC_LoadFile(const uint16_t *lpFile, void *strBuf, uint32_t nBufSize, uint32_t *nReadLen)
+{
+    char *path;
+    struct stat st;
+    size_t done = 0;
+    ENC_RET ret = ENC_SUCCESS;
+    int fd;
+
+    if (lpFile == NULL || nReadLen == NULL || (strBuf == NULL && nBufSize > 0))
+    {
+        return set_error(ENC_INVALID_PARAM, "Invalid parameter", NULL);
+    }
+    *nReadLen = 0;
+    path = path_from_utf16(lpFile);
+    if (path == NULL)
+    {
+        return set_error(ENC_INVALID_PARAM, "Out of memory", NULL);
+    }
+    fd = open(path, O_RDONLY | O_CLOEXEC);
+    free(path);
+    if (fd < 0)
+    {
+        return set_error(ENC_FILE_NOT_OPEN,
+                         errno == ENOENT ? "File not found: " : "Cannot open file: ", lpFile);
+    }
+    if (fstat(fd, &st) != 0 || !S_ISREG(st.st_mode))
+    {
+        ret = set_error(ENC_FILE_NOT_READ, "Cannot read file: ", lpFile);
+    }
+    else if ((uint64_t)st.st_size > nBufSize)
+    {
+        ret = set_error(ENC_BUFLEN_TOOSMALL, "Buffer too small for file: ", lpFile);
+    }
+    while (ret == ENC_SUCCESS && done < (size_t)st.st_size)
+    {
+        ssize_t n = read(fd, (char *)strBuf + done, (size_t)st.st_size - done);
+        if (n < 0 && errno == EINTR)
+        {
+            continue;
+        }
+        if (n <= 0)
+        {
+            ret = set_error(ENC_FILE_NOT_READ, "Cannot read file: ", lpFile);
+            break;
+        }
+        done += (size_t)n;
+    }
+    close(fd);
+    if (ret == ENC_SUCCESS)
+    {
+        *nReadLen = (uint32_t)done;
+    }
+    return ret;
+}
+
+/*
+ * Writes the bytes to lpFile as they are, replacing it; a read-only file is made writable first.
+ * With bReadOnly the file is made read-only (chmod a-w) afterwards. Only ENC_TYPE_AUTO and
+ * ENC_TYPE_DISABLE are accepted, as the stand-in cannot encrypt; aeskey is not used.
+ */
+ENC_RET ENC_SaveFile(const uint16_t *lpFile, int nEncryptType, void *aeskey, int bReadOnly,
+                     const void *strBuf, uint32_t nBufLen)
+{
+    char *path;
+    struct stat st;
+    size_t done = 0;
+    ENC_RET ret = ENC_SUCCESS;
+    int fd;
+
+    (void)aeskey;
+    if (lpFile == NULL || (strBuf == NULL && nBufLen > 0))
+    {
+        return set_error(ENC_INVALID_PARAM, "Invalid parameter", NULL);
+    }
+    if (nEncryptType != ENC_TYPE_AUTO && nEncryptType != ENC_TYPE_DISABLE)
+    {
+        return set_error(ENC_INVALID_PARAM, "Encryption is not supported by this stand-in: ",
+                         lpFile);
+    }
+    path = path_from_utf16(lpFile);
+    if (path == NULL)
+    {
+        return set_error(ENC_INVALID_PARAM, "Out of memory", NULL);
+    }
+    if (stat(path, &st) == 0 && !(st.st_mode & S_IWUSR))
+    {
+        chmod(path, (st.st_mode | S_IWUSR) & 07777);
+    }
+    fd = open(path, O_WRONLY | O_CREAT | O_TRUNC | O_CLOEXEC, 0666);
+    if (fd < 0)
+    {
+        free(path);
+        return set_error(ENC_FILE_NOT_CREAT, "Cannot create file: ", lpFile);
+    }
+    while (done < nBufLen)
+    {
+        ssize_t n = write(fd, (const char *)strBuf + done, nBufLen - done);
+        if (n < 0 && errno == EINTR)
+        {
+            continue;
+        }
+        if (n <= 0)
+        {
+            ret = set_error(ENC_FILE_NOT_WRITE, "Cannot write file: ", lpFile);
+            break;
+        }
+        done += (size_t)n;
+    }
+    if (close(fd) != 0 && ret == ENC_SUCCESS)
+    {
+        ret = set_error(ENC_FILE_NOT_WRITE, "Cannot write file: ", lpFile);
+    }
+    if (ret == ENC_SUCCESS && bReadOnly && stat(path, &st) == 0)
+    {
+        chmod(path, st.st_mode & 07555);
+    }
+    free(path);
+    return ret;
+}
+
+/* Copies the last error message, cut to nErrMsgLen - 1 characters, and a closing 0. */
+void ENC_GetErrMsg(uint16_t *lpErrMsg, uint32_t nErrMsgLen)
+{
+    uint32_t i = 0;
+    if (lpErrMsg == NULL || nErrMsgLen == 0)
+    {
+        return;
+    }
+    while (i + 1 < nErrMsgLen && g_err[i] != 0)
+    {
+        lpErrMsg[i] = g_err[i];
+        i++;
+    }
+    lpErrMsg[i] = 0;
+}
+
+/*
+ * Parses 32 or 64 hex digits into a 16- or 32-byte key (AES-128 or AES-256) at aeskey. Returns 1,
+ * or 0 for any other input.
+ */
+int ENC_GetAesKeyFromHexStr(const uint16_t *lpStr, uint8_t *aeskey)
+{
+    size_t n = 0;
+
+    if (lpStr == NULL || aeskey == NULL)
+    {
+        set_error(ENC_INVALID_PARAM, "Invalid parameter", NULL);
+        return 0;
+    }
+    while (lpStr[n] != 0)
+    {
+        uint16_t c = lpStr[n];
+        if (!((c >= '0' && c <= '9') || (c >= 'a' && c <= 'f') || (c >= 'A' && c <= 'F')))
+        {
+            break;
+        }
+        n++;
+    }
+    if (lpStr[n] != 0 || (n != 32 && n != 64))
+    {
+        set_error(ENC_INVALID_PARAM, "Invalid hex key string: ", lpStr);
+        return 0;
+    }
+    for (size_t i = 0; i < n; i++)
+    {
+        uint16_t c = lpStr[i];
+        uint8_t v = c <= '9' ? c - '0' : (c | 0x20) - 'a' + 10;
+        if (i % 2 == 0)
+        {
+            aeskey[i / 2] = (uint8_t)(v << 4);
+        }
+        else
+        {
+            aeskey[i / 2] |= v;
+        }
+    }
+    return 1;
+}
+
+/* Encrypting or decrypting a folder of files is not available. */
+ENC_RET ENC_ProcessEncryptFiles(const uint16_t *lpPath, const uint16_t *lpTypeFilter,
+                                int nEncryptType, void *aeskey, int bReadOnly)
+{
+    (void)lpTypeFilter;
+    (void)nEncryptType;
+    (void)aeskey;
+    (void)bReadOnly;
+    return set_error(ENC_INVALID_PARAM, "Encryption is not supported by this stand-in: ", lpPath);
+}
+
+ENC_RET ENC_GetFileLengh(const uint16_t *lpFile, uint32_t *nFileSize)
+{
+    struct stat st;
+    ENC_RET ret;
+
+    if (nFileSize == NULL)
+    {
+        return set_error(ENC_INVALID_PARAM, "Invalid parameter", NULL);
+    }
+    ret = stat_file(lpFile, &st);
+    if (ret == ENC_SUCCESS)
+    {
+        *nFileSize = (uint32_t)st.st_size;
+    }
+    return ret;
+}
+
+/* Returns 1 when the file exists and its owner write bit is clear, else 0. */
+int ENC_IsFileReadOnly(const uint16_t *lpFile)
+{
+    struct stat st;
+    return stat_file(lpFile, &st) == ENC_SUCCESS && !(st.st_mode & S_IWUSR);
+}

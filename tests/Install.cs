@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using Xunit;
+
+// The program's services are singletons over shared files and statics: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Renbevia.Tests
+{
+    /// <summary>
+    /// A copy of the program folder in a fresh temporary folder, and a load of the program's
+    /// services in an AppDomain of its own, so that their singletons start fresh as they do when
+    /// the program starts again.
+    /// </summary>
+    public static class Install
+    {
+        public static string New(int maxDutCount)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "renbevia-" + Guid.NewGuid().ToString("N"));
+            Copy(AppDomain.CurrentDomain.BaseDirectory, dir);
+            File.WriteAllText(Path.Combine(dir, "Setting", "SystemConfig.ini"),
+                "[DutCountSupported]\r\nMaxDutCount=" + maxDutCount + "\r\n");
+            return dir;
+        }
+
+        private static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+            {
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            }
+            foreach (string sub in Directory.GetDirectories(from))
+            {
+                if (Path.GetFileName(sub) != "database")
+                {
+                    Copy(sub, Path.Combine(to, Path.GetFileName(sub)));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Creates TProbe in a new AppDomain over dir and hands it to use.
+        /// </summary>
+        public static void Run<TProbe>(string dir, Action<TProbe> use) where TProbe : MarshalByRefObject
+        {
+            AppDomain domain = AppDomain.CreateDomain("load", null, new AppDomainSetup { ApplicationBase = dir + Path.DirectorySeparatorChar });
+            try
+            {
+                use((TProbe)domain.CreateInstanceAndUnwrap(typeof(TProbe).Assembly.FullName, typeof(TProbe).FullName));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+    }
+}
