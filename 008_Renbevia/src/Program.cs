@@ -50,15 +50,23 @@ namespace Renbevia
             string addressWidth;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             SetPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App"));
-            ConnectionOptions options = new ConnectionOptions();
-            ManagementScope scope = new ManagementScope(@"\\localhost", options);
-            ObjectQuery query = new ObjectQuery("select AddressWidth from Win32_Processor");
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            ManagementObjectCollection queryCollection = searcher.Get();
             addressWidth = null;
-            foreach (ManagementObject m in queryCollection)
+            try
             {
-                addressWidth = m["AddressWidth"].ToString();
+                ConnectionOptions options = new ConnectionOptions();
+                ManagementScope scope = new ManagementScope(@"\\localhost", options);
+                ObjectQuery query = new ObjectQuery("select AddressWidth from Win32_Processor");
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+                ManagementObjectCollection queryCollection = searcher.Get();
+                foreach (ManagementObject m in queryCollection)
+                {
+                    addressWidth = m["AddressWidth"].ToString();
+                }
+            }
+            catch (NotImplementedException)
+            {
+                // No WMI on this platform: the system's own width stands in.
+                addressWidth = Environment.Is64BitOperatingSystem ? "64" : "32";
             }
             if (!Instance.IsFirst("Renbevia"))
             {
@@ -91,7 +99,7 @@ namespace Renbevia
             //    fusionContext - value returned by AppDomain.GetFusionContext
             //    key - name of your new private path property
             //    value - value of the property                             
-            method.Invoke(null, new[] { 
+            method?.Invoke(null, new[] { 
                 getFusionContextMethod.Invoke(AppDomain.CurrentDomain, null),
                 "PRIVATE_BINPATH",
                 @"UI\Global;UI\SDK;UI\Interface;UI\Service;UI\Plugin;UI\UI;UI\SocketServer;" });
@@ -177,7 +185,7 @@ namespace Renbevia
         private static void SetPath(string pathValue)
         {
             string oldPath = Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Process);
-            string[] pathArr = oldPath.Split(';');
+            string[] pathArr = oldPath.Split(Path.PathSeparator);
             bool repeat = false;
             foreach(string p in pathArr)
             {
@@ -188,7 +196,7 @@ namespace Renbevia
             }
             if (!repeat)
             {
-                Environment.SetEnvironmentVariable("PATH", oldPath + ";" + pathValue, EnvironmentVariableTarget.Process);
+                Environment.SetEnvironmentVariable("PATH", oldPath + Path.PathSeparator + pathValue, EnvironmentVariableTarget.Process);
             }
         }
     }

@@ -33,6 +33,10 @@ namespace Renbevia.ER
         private Dictionary<UInt32, ErrorInfo> _errors = new Dictionary<UInt32, ErrorInfo>();
         private Dictionary<string, RepairInfo> _repairs = new Dictionary<string, RepairInfo>();
 
+        public IEnumerable<ErrorInfo> Errors { get { return _errors.Values; } }
+
+        public IEnumerable<RepairInfo> Repairs { get { return _repairs.Values; } }
+
         private ErrorRepairHelper()
         {
         }

@@ -15,6 +15,9 @@ namespace Renbevia.Option
 		Setting = 0x01,
 		SeqSave = 0x02,
 		SeqLoad = 0x04,
+		LoopMode = 0x08,
+		EngMode = 0x10,
+		EditOptionSimplePassword = 0x20,
 		All = 0xFF,
 	}
 }

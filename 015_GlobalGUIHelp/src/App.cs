@@ -28,7 +28,7 @@ namespace Global.GUIHelp
 
         public Renbevia.ISpLog.ISpLogExtend Log;
 
-        public static Dictionary<string, object> GlobalInfo;
+        public static Dictionary<string, object> GlobalInfo = new Dictionary<string, object>();
 
         private static EventHandler<UsrEvArgs> _ev = null;
 

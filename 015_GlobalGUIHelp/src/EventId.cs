@@ -29,6 +29,24 @@ namespace Global.GUIHelp
         SocketMSGSend,
         SocketMSGReceive,
         LoadSeqExternal,
+        EvtUiExit,
+        /// <summary>
+        /// Raised when the main window is shown; the workspace shows its first page on it.
+        /// </summary>
+        EvtUiStat,
+        Shown = EvtUiStat,
+        EvtFilesSave,
+        EvtPanelToggle,
+        EvtWrite,
+        EvtRead,
+        EvtDelete,
+        EvtUiRemoteClose = RemoteClose,
+        ShowSplashRequest,
+        SplashHide,
+        /// <summary>
+        /// Shows the workspace page whose WorkspaceAttb.ID is the event's SubId.
+        /// </summary>
+        Workspace,
     }
 
     /// <summary>
@@ -49,5 +67,20 @@ namespace Global.GUIHelp
         Ready,
         Working,
         SetSN,
+        GetDataFromOtherModule,
+        Error,
+        CloseControlDlg,
+        Ok,
+        NotifyEvent,
+        CallEvent,
+        NONE,
+        SUCCESS,
+        FAIL,
+        Arrive,
+        ActionInfo,
+        Progress,
+        Loop,
+        SequenceName,
+        LoopInfo,
     }
 }

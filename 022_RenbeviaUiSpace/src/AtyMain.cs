@@ -9,7 +9,6 @@ using ASkin.UI.Forms;
 using Renbevia.Option;
 using Renbevia.ServerHelp;
 using Renbevia.IUI;
-using Remote;
 using OCKRemote;
 using AppDllHelper;
 using Renbevia.ER;
@@ -112,7 +111,7 @@ namespace Renbevia.UiSpace
             this.Location = new Point((w / 2) - (this.Width / 2), (h / 2) - (this.Height / 2));
 
             this.TopMost = false;
-            _normal = (Bitmap)Bitmap.FromFile(App.ResPath + "\\drawable\\icon\\alarm.png");
+            _normal = (Bitmap)Bitmap.FromFile(App.ResPath + "/drawable/icon/alarm.png");
             // The red copy is built once here and reused by every flash.
             _red = GetRed(_normal);
             // The settings item (index 0) stays disabled unless the privilege mask has the
@@ -121,7 +120,7 @@ namespace Renbevia.UiSpace
             {
                 _advanceMenu.Items[0].Enabled = false;
             }
-            _button_advance.BackgroundImage = Bitmap.FromFile(App.ResPath + "\\drawable\\icon\\Arrow_Down.png");
+            _button_advance.BackgroundImage = Bitmap.FromFile(App.ResPath + "/drawable/icon/Arrow_Down.png");
             _button_advance.Padding = new Padding(7, 5, 7, 5);
             _button_advance.Click += new EventHandler(_button_advance_Click);
 

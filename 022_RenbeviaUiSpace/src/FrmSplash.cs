@@ -27,7 +27,7 @@ namespace Renbevia.UiSpace
 
             button_MES.Visible = false;
             button_MES.Text = "";
-            button_MES.Image = Image.FromFile(App.ResPath + "\\drawable\\icon\\mesrv.ico");
+            button_MES.Image = Image.FromFile(App.ResPath + "/drawable/icon/mesrv.ico");
 
             this.StartPosition = FormStartPosition.CenterScreen;
 
@@ -69,10 +69,10 @@ namespace Renbevia.UiSpace
 
             // buttonMES_Click raises this event after a successful login, which leads to an
             // automatic start.
-            App.Instance.AppEvent[(int)EventClass.OP].RegistEvent(EventId.ShowSplashRequest, OnSplashStart);
+            App.Instance.AppEvent[(int)EventClass.OP].RegistEvent(Global.GUIHelp.EventId.ShowSplashRequest, OnSplashStart);
 
             // The sequence can be chosen by hand only when the EngMode bit is set in Privilege.
-            button_Select.Enabled = !((OptionHelper.Instance.Privilege & (uint)Privilege.EngMode) == 0);
+            button_Select.Enabled = !((OptionHelper.Instance.Privilege & Privilege.EngMode) == 0);
 
             button_MES.Visible = MesHelper.Instance.IsActived;
 
@@ -152,7 +152,7 @@ namespace Renbevia.UiSpace
                 // after every load step.
                 InvokeChangeProgress(100, LanguageHelp.GetString("Welcome"));
                 App.Instance.AppEvent[(int)EventClass.OP].CallEvent(this, new AppEventArgs(Protocol.EventId.SplashLoadDone, null, EventState.NotifyEvent, Protocol.UIState.SplashHide, null));
-                App.Instance.AppEvent[(int)EventClass.OP].CallEvent(this, new AppEventArgs(EventId.SplashHide, null, EventState.CallEvent, null, null));
+                App.Instance.AppEvent[(int)EventClass.OP].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.SplashHide, null, EventState.CallEvent, null, null));
 
                 // In sequence-file mode, Start is pressed with no user input once loading ends.
                 if (App.SeqFileMode)
@@ -354,7 +354,7 @@ namespace Renbevia.UiSpace
             }
             
             button_Start.Enabled = true;
-            App.Instance.AppEvent[(int)EventClass.OP].CallEvent(this, new AppEventArgs(EventId.ShowSplashRequest, null, EventState.CallEvent, null, null));
+            App.Instance.AppEvent[(int)EventClass.OP].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.ShowSplashRequest, null, EventState.CallEvent, null, null));
         }
 
         private System.ComponentModel.IContainer components = null;

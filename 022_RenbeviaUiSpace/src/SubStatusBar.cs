@@ -73,18 +73,18 @@ namespace Renbevia.UiSpace
             //iniMaxPath
             GetMaxPath();
             GetNotepadPath();
-            App.Instance.AppEvent[0].RegistEvent(EventId.DutSelect, OnDutSelect);
+            App.Instance.AppEvent[0].RegistEvent(Global.GUIHelp.EventId.DutSelect, OnDutSelect);
             App.Instance.AppEvent[0].RegistEvent(Renbevia.IUI.EventId.UI_SHOWN, OnUI_Shown);
             // Image.FromFile throws if an icon file is missing, which stops the rest of Init.
-            this.btn_trace.Image = Image.FromFile(App.ResPath + "\\drawable\\icon\\trace.png");
-            this.btn_ni.Image = Image.FromFile(App.ResPath + "\\drawable\\icon\\NI.jpg");
-            this.btn_hz.Image = Image.FromFile(App.ResPath + "\\drawable\\icon\\freq24.png");
-            this.btn_logel.Image = Image.FromFile(App.ResPath + "\\drawable\\icon\\logel.ico");
-            this.btn_ScanSignal.Image = Image.FromFile(App.ResPath + "\\drawable\\icon\\scan_signal.png");
-            this.btn_folder.Image = Image.FromFile(App.ResPath + "\\drawable\\icon\\folder.png");
+            this.btn_trace.Image = Image.FromFile(App.ResPath + "/drawable/icon/trace.png");
+            this.btn_ni.Image = Image.FromFile(App.ResPath + "/drawable/icon/NI.jpg");
+            this.btn_hz.Image = Image.FromFile(App.ResPath + "/drawable/icon/freq24.png");
+            this.btn_logel.Image = Image.FromFile(App.ResPath + "/drawable/icon/logel.ico");
+            this.btn_ScanSignal.Image = Image.FromFile(App.ResPath + "/drawable/icon/scan_signal.png");
+            this.btn_folder.Image = Image.FromFile(App.ResPath + "/drawable/icon/folder.png");
 
             // Without the LoopMode privilege bit, both loop mode and trace level are read-only.
-            if ((OptionHelper.Instance.Privilege & Renbevia.Protocol.Privilege.LoopMode) == 0)
+            if ((OptionHelper.Instance.Privilege & Privilege.LoopMode) == 0)
             {
                 this.cbBox_traceLv.Enabled = false;
                 this.cbBox_loopMode.Enabled = false;

@@ -4,7 +4,6 @@ using Global.GUIHelp;
 using System.Threading;
 using Renbevia.ServerHelp;
 using Renbevia.Option;
-using Protocol;
 
 namespace Renbevia.UiSpace
 {

@@ -41,7 +41,7 @@ namespace ASkin.UI
         /// Runs action on the UI thread: sync waits for it (Send), otherwise it is queued (Post).
         /// Before Init the action runs directly on the calling thread.
         /// </summary>
-        public static void UpdateUI(Action action, bool sync)
+        public static void UpdateUI(this Action action, bool sync)
         {
             if (action == null)
             {

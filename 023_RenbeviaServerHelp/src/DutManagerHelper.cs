@@ -1,0 +1,365 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using AppDllHelper;
+using Global.GUIHelp;
+using Renbevia.ER;
+using Renbevia.Framework;
+using Renbevia.ISpLog;
+using Renbevia.Option;
+using F = AppDllHelper.AppFrameworkImporter;
+
+namespace Renbevia.ServerHelp
+{
+    /// <summary>
+    /// Runs the loaded sequence on each DUT through the test framework (one framework task per DUT
+    /// slot) and turns the framework's callbacks into bus events, the DUT's test items, its info
+    /// and its log.
+    /// </summary>
+    public class DutManagerHelper
+    {
+        public static readonly DutManagerHelper Instance = new DutManagerHelper();
+
+        /// <summary>
+        /// The framework calls it with the DUT id given at CreateTask and one SPCALLBACK_DATA;
+        /// a non-zero return asks it to stop the run, or refuses a popup.
+        /// </summary>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        private delegate uint FrameworkCallback(IntPtr param, IntPtr data);
+
+        private class Dut
+        {
+            public IntPtr Task;
+            public volatile bool Running;
+            public bool Stopped;
+            public bool Pass;
+            public Dictionary<string, object> Failure;
+            public List<UIITem> Items = new List<UIITem>();
+            public Dictionary<string, string> Info = new Dictionary<string, string>();
+            public ISpLogHelper Log;
+            public string LogPath = string.Empty;
+        }
+
+        private FrameworkCallback _callback;
+        private Dut[] _duts = new Dut[0];
+
+        /// <summary>
+        /// True once the test environment of every DUT is set up.
+        /// </summary>
+        public bool Enable { get; private set; }
+
+        private DutManagerHelper()
+        {
+            _callback = OnFramework;
+        }
+
+        public void Init()
+        {
+            F.Import();
+            F.Startup(App.Instance.Log.Handle);
+            _duts = new Dut[OptionHelper.Instance.MaxDutCount];
+            for (int i = 0; i < _duts.Length; i++)
+            {
+                F.SPCALLBACK_PARAM param = new F.SPCALLBACK_PARAM();
+                param.pFunc = Marshal.GetFunctionPointerForDelegate(_callback);
+                param.pParam = (IntPtr)i;
+                IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(param));
+                Marshal.StructureToPtr(param, ptr, false);
+                _duts[i] = new Dut();
+                _duts[i].Task = F.CreateTask(ptr, App.Instance.Log.Handle);
+                Marshal.FreeHGlobal(ptr);
+            }
+            ApplyConfig();
+        }
+
+        public void Release()
+        {
+            foreach (Dut dut in _duts)
+            {
+                F.FreeTask(dut.Task);
+            }
+            _duts = new Dut[0];
+            F.Cleanup();
+            Enable = false;
+        }
+
+        /// <summary>
+        /// Sets up the test environment of every DUT; the result goes out as the InitEnvironment
+        /// event.
+        /// </summary>
+        public bool ApplyConfig()
+        {
+            bool ok = true;
+            F.ENVIROMENT_SETTING setting = new F.ENVIROMENT_SETTING();
+            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(setting));
+            for (int i = 0; i < _duts.Length; i++)
+            {
+                Marshal.StructureToPtr(setting, ptr, false);
+                ok = F.InitEnvironment(_duts[i].Task, ptr) == 0 && ok;
+                Marshal.DestroyStructure(ptr, typeof(F.ENVIROMENT_SETTING));
+            }
+            Marshal.FreeHGlobal(ptr);
+            Enable = ok;
+            Raise(ModuleId.App, EventId.InitEnvironment, 0, ok ? EventState.Success : EventState.Fail, null, null);
+            return ok;
+        }
+
+        public bool LoadSeqFile(string libDir, string seqPath)
+        {
+            bool ok = F.LoadSeq(libDir, seqPath) == 0;
+            Raise(ModuleId.App, EventId.LoadSequenceFile, 0, ok ? EventState.Success : EventState.Fail, seqPath, null);
+            return ok;
+        }
+
+        public bool IsRunning(int id)
+        {
+            return id < _duts.Length && _duts[id].Running;
+        }
+
+        public void StartDut(int id)
+        {
+            Dut dut = _duts[id];
+            lock (dut)
+            {
+                if (dut.Running)
+                {
+                    return;
+                }
+                dut.Running = true;
+                dut.Stopped = false;
+                dut.Pass = true;
+                dut.Failure = null;
+                dut.Items.Clear();
+                dut.Info.Clear();
+                OpenLog(id, dut);
+            }
+            Raise(ModuleId.Fw, EventId.FW_EVENT_DIRECTIVE_TEST, id, EventState.Change, 0, null);
+            F.Run(dut.Task);
+        }
+
+        public void StopDut(int id)
+        {
+            _duts[id].Stopped = true;
+            F.Stop(_duts[id].Task);
+        }
+
+        public int GetItemCount(int id)
+        {
+            lock (_duts[id])
+            {
+                return _duts[id].Items.Count;
+            }
+        }
+
+        public UIITem GetItem(int id, int index)
+        {
+            lock (_duts[id])
+            {
+                return _duts[id].Items[index];
+            }
+        }
+
+        public Dictionary<string, string> GetDutInfoDic(int id)
+        {
+            lock (_duts[id])
+            {
+                return new Dictionary<string, string>(_duts[id].Info);
+            }
+        }
+
+        /// <summary>
+        /// The log file of the DUT's latest run.
+        /// </summary>
+        public string GetLogPath(int id)
+        {
+            return _duts[id].LogPath;
+        }
+
+        /// <summary>
+        /// Copies a file into the folder of the DUT's log.
+        /// </summary>
+        public void AddFileToLogFolder(int id, string file, bool overwrite)
+        {
+            string folder = Path.GetDirectoryName(_duts[id].LogPath);
+            if (!string.IsNullOrEmpty(folder))
+            {
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)), overwrite);
+            }
+        }
+
+        private void OpenLog(int id, Dut dut)
+        {
+            DateTime now = DateTime.Now;
+            string folder = Path.Combine(OptionHelper.Instance.LogPath, "Log", now.ToString("yyyy_MM_dd"), string.Format("DUT{0}", id + 1));
+            Directory.CreateDirectory(folder);
+            dut.LogPath = Path.GetFullPath(Path.Combine(folder, string.Format("DUT{0}_{1}.Log", id + 1, now.ToString("HH_mm_ss_fff"))));
+            dut.Log = new ISpLogHelper();
+            dut.Log.Init();
+            dut.Log.Open(dut.LogPath);
+        }
+
+        private static void Raise(ModuleId slot, object id, int dut, EventState state, object data, object reserved)
+        {
+            App.Instance.AppEvent[(int)slot].CallEvent(Instance, new AppEventArgs(id, dut, state, data, reserved));
+        }
+
+        private static string Ansi(byte[] text)
+        {
+            int end = Array.IndexOf(text, (byte)0);
+            return System.Text.Encoding.ASCII.GetString(text, 0, end < 0 ? text.Length : end);
+        }
+
+        private uint OnFramework(IntPtr param, IntPtr data)
+        {
+            int id = (int)param;
+            Dut dut = _duts[id];
+            F.SPCALLBACK_DATA cb = (F.SPCALLBACK_DATA)Marshal.PtrToStructure(data, typeof(F.SPCALLBACK_DATA));
+            switch (cb.eType)
+            {
+                case F.CALLBACKDATA_TYPE.CallbackType_DutEvent_Port:
+                    F.CALLBACKDATA_DUT_Event_Port port = (F.CALLBACKDATA_DUT_Event_Port)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_DUT_Event_Port));
+                    Raise(ModuleId.Fw, EventId.Port, id, EventState.Change, port.PlugState == F.PortEvent.PluggedIn, port.Name);
+                    break;
+                case F.CALLBACKDATA_TYPE.CallbackType_SpatLib_Status:
+                    OnStatus(id, dut, (F.CALLBACKDATA_TEST_STATUS)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_TEST_STATUS)));
+                    break;
+                case F.CALLBACKDATA_TYPE.CallbackType_SpatLib_Item:
+                    OnItem(id, dut, (F.CALLBACKDATA_TEST_ITEM)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_TEST_ITEM)));
+                    break;
+                case F.CALLBACKDATA_TYPE.CallbackType_SpatLib_Info:
+                    F.CALLBACKDATA_DUT_INFO info = (F.CALLBACKDATA_DUT_INFO)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_DUT_INFO));
+                    lock (dut)
+                    {
+                        dut.Info[info.lpName] = info.lpInfo;
+                    }
+                    Raise(ModuleId.Fw, EventId.DutInfo, id, EventState.Change, info.lpName, info.lpInfo);
+                    break;
+                case F.CALLBACKDATA_TYPE.CallbackType_SpatLib_Result:
+                    return OnResult(dut, (F.CALLBACKDATA_TEST_RESULT)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_TEST_RESULT)));
+                case F.CALLBACKDATA_TYPE.CallbackType_SpatLib_Popup:
+                    AppEventArgs popup = new AppEventArgs(EventId.FW_EVENT_WIN_POPUP, id, EventState.Open,
+                        Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_SpatLib_Popup)), null);
+                    App.Instance.AppEvent[(int)ModuleId.Fw].CallEvent(this, popup);
+                    return popup.State == EventState.SUCCESS ? 0u : 1u;
+            }
+            return 0;
+        }
+
+        private void OnStatus(int id, Dut dut, F.CALLBACKDATA_TEST_STATUS status)
+        {
+            switch (status.eState)
+            {
+                case F.SPAT_STATE_E.START:
+                    Raise(ModuleId.Fw, EventId.FWStart, id, EventState.Working, null, null);
+                    break;
+                case F.SPAT_STATE_E.WORK:
+                    dut.Log.WriteLog(string.Format("Step {0}/{1}: {2}", status.u32CurrStep, status.u32TotalStep, status.lpActionName), ISpLogHelper.LogLevel.Info);
+                    Raise(ModuleId.Fw, EventId.FWState, id, EventState.ActionInfo, null, status.lpActionName);
+                    Raise(ModuleId.Fw, EventId.FWState, id, EventState.Progress, status.u32CurrStep - 1, status.u32TotalStep);
+                    break;
+                case F.SPAT_STATE_E.STOP:
+                    if (status.errCode != 0 && dut.Pass)
+                    {
+                        // Stopped before the end: the run does not pass.
+                        OnResult(dut, new F.CALLBACKDATA_TEST_RESULT { errCode = status.errCode, repairCode = status.szRepairCode, lpActionName = "Stop" });
+                    }
+                    OnEnd(id, dut);
+                    break;
+            }
+        }
+
+        private void OnItem(int id, Dut dut, F.CALLBACKDATA_TEST_ITEM item)
+        {
+            UIITem ui = new UIITem
+            {
+                Name = item.lpName,
+                Band = item.lpBand,
+                Channel = item.nChannel,
+                Condition = item.lpCond,
+                lower = item.Value.low,
+                value = item.Value.val,
+                upper = item.Value.upp,
+                Unit = item.lpUnit,
+                result = item.result != 0,
+            };
+            lock (dut)
+            {
+                dut.Items.Add(ui);
+            }
+            dut.Log.WriteLog(string.Format("Item {0}: {1} [{2}, {3}] {4} {5}", ui.Name, ui.value, ui.lower, ui.upper, ui.Unit, ui.result ? "pass" : "fail"),
+                ui.result ? ISpLogHelper.LogLevel.Info : ISpLogHelper.LogLevel.Attention);
+            Raise(ModuleId.Fw, EventId.FW_EVENT_DIRECTIVE_TEST, id, EventState.Change, 1, null);
+        }
+
+        /// <summary>
+        /// Keeps the run's first failure; with FailStop on, a failure stops the run.
+        /// </summary>
+        private uint OnResult(Dut dut, F.CALLBACKDATA_TEST_RESULT result)
+        {
+            if (result.errCode == 0)
+            {
+                return 0;
+            }
+
+            string repairCode = Ansi(result.repairCode);
+            dut.Log.WriteLog(string.Format("Fail {0}: error 0x{1:X8}, repair {2}", result.lpActionName, result.errCode, repairCode), ISpLogHelper.LogLevel.Fatal);
+            if (dut.Pass)
+            {
+                dut.Pass = false;
+                dut.Failure = new Dictionary<string, object>
+                {
+                    { "actionName", result.lpActionName },
+                    { "repairCode", repairCode },
+                    { "errorCode", result.errCode },
+                    { "ri", ErrorRepairHelper.Instance.GetRepairInfo(repairCode) },
+                    { "ei", ErrorRepairHelper.Instance.GetErrorInfo(result.errCode) },
+                };
+            }
+            return OptionHelper.Instance.FailStop ? 1u : 0u;
+        }
+
+        /// <summary>
+        /// Counts the run, reports its result and end, and in loop mode starts the next run after
+        /// LoopInterval, until stopped, LoopMaxTimes runs, or a failure that LoopBreak or
+        /// LoopBreakErrorCode names.
+        /// </summary>
+        private void OnEnd(int id, Dut dut)
+        {
+            DutOptionHelper option = OptionHelper.Instance.DutOption[id];
+            if (dut.Pass)
+            {
+                option.PassCount++;
+                OptionHelper.Instance.TotalPassCount++;
+            }
+            option.TestCount++;
+            OptionHelper.Instance.TotalTestCount++;
+            dut.Log.WriteLog(dut.Pass ? "Result: pass" : "Result: fail", ISpLogHelper.LogLevel.Info);
+            dut.Log.Close();
+            dut.Log.Release();
+
+            dut.Running = false;
+            Raise(ModuleId.Fw, EventId.FWResult, id, dut.Pass ? EventState.Success : EventState.Fail, dut.Failure, null);
+            Raise(ModuleId.Fw, EventId.FWEnd, id, EventState.Success, null, null);
+
+            option.LoopCount++;
+            bool again = OptionHelper.Instance.LoopTest && !dut.Stopped
+                && (OptionHelper.Instance.LoopMaxTimes == 0 || option.LoopCount < OptionHelper.Instance.LoopMaxTimes)
+                && (dut.Pass || !OptionHelper.Instance.LoopBreak)
+                && (dut.Pass || OptionHelper.Instance.LoopBreakErrorCode.Length == 0 || OptionHelper.Instance.LoopBreakErrorCode != (string)dut.Failure["repairCode"]);
+            if (again)
+            {
+                Timer timer = null;
+                timer = new Timer(o =>
+                {
+                    timer.Dispose();
+                    if (!dut.Stopped)
+                    {
+                        StartDut(id);
+                    }
+                }, null, OptionHelper.Instance.LoopInterval, Timeout.Infinite);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Renbevia.Protocol
+{
+    /// <summary>
+    /// State reports of the UI to the outside.
+    /// </summary>
+    public enum EventId
+    {
+        EvtUiState,
+        SplashLoadDone,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renbevia.Protocol
+{
+    public enum UIState
+    {
+        Close,
+        Show,
+        SplashHide,
+    }
+}
