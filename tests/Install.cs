@@ -28,6 +28,10 @@ namespace Renbevia.Tests
             Directory.CreateDirectory(to);
             foreach (string file in Directory.GetFiles(from))
             {
+                if (Path.GetFileName(file) == "Validity")
+                {
+                    continue;
+                }
                 File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
             }
             foreach (string sub in Directory.GetDirectories(from))
@@ -39,15 +43,25 @@ namespace Renbevia.Tests
             }
         }
 
+        public static AppDomain Domain(string dir)
+        {
+            return AppDomain.CreateDomain("load", null, new AppDomainSetup { ApplicationBase = dir + Path.DirectorySeparatorChar });
+        }
+
+        public static TProbe Create<TProbe>(AppDomain domain) where TProbe : MarshalByRefObject
+        {
+            return (TProbe)domain.CreateInstanceAndUnwrap(typeof(TProbe).Assembly.FullName, typeof(TProbe).FullName);
+        }
+
         /// <summary>
         /// Creates TProbe in a new AppDomain over dir and hands it to use.
         /// </summary>
         public static void Run<TProbe>(string dir, Action<TProbe> use) where TProbe : MarshalByRefObject
         {
-            AppDomain domain = AppDomain.CreateDomain("load", null, new AppDomainSetup { ApplicationBase = dir + Path.DirectorySeparatorChar });
+            AppDomain domain = Domain(dir);
             try
             {
-                use((TProbe)domain.CreateInstanceAndUnwrap(typeof(TProbe).Assembly.FullName, typeof(TProbe).FullName));
+                use(Create<TProbe>(domain));
             }
             finally
             {

@@ -60,49 +60,49 @@ namespace Renbevia.UiSpace
             // 
             // columnId
             // 
-            this.columnId.FillWeight = 35F;
+            this.columnId.FillWeight = 30F;
             this.columnId.Name = "columnId";
             this.columnId.ReadOnly = true;
             // 
             // columnName
             // 
-            this.columnName.FillWeight = 90F;
+            this.columnName.FillWeight = 100F;
             this.columnName.Name = "columnName";
             this.columnName.ReadOnly = true;
             // 
             // columnErrorCode
             // 
-            this.columnErrorCode.FillWeight = 75F;
+            this.columnErrorCode.FillWeight = 80F;
             this.columnErrorCode.Name = "columnErrorCode";
             this.columnErrorCode.ReadOnly = true;
             // 
             // columnTime
             // 
-            this.columnTime.FillWeight = 100F;
+            this.columnTime.FillWeight = 125F;
             this.columnTime.Name = "columnTime";
             this.columnTime.ReadOnly = true;
             // 
             // columnRepairCode
             // 
-            this.columnRepairCode.FillWeight = 60F;
+            this.columnRepairCode.FillWeight = 75F;
             this.columnRepairCode.Name = "columnRepairCode";
             this.columnRepairCode.ReadOnly = true;
             // 
             // columnDescriptionRepair
             // 
-            this.columnDescriptionRepair.FillWeight = 140F;
+            this.columnDescriptionRepair.FillWeight = 170F;
             this.columnDescriptionRepair.Name = "columnDescriptionRepair";
             this.columnDescriptionRepair.ReadOnly = true;
             // 
             // columnDescriptionError
             // 
-            this.columnDescriptionError.FillWeight = 140F;
+            this.columnDescriptionError.FillWeight = 170F;
             this.columnDescriptionError.Name = "columnDescriptionError";
             this.columnDescriptionError.ReadOnly = true;
             // 
             // columnSolution
             // 
-            this.columnSolution.FillWeight = 140F;
+            this.columnSolution.FillWeight = 170F;
             this.columnSolution.Name = "columnSolution";
             this.columnSolution.ReadOnly = true;
             // 

@@ -34,7 +34,9 @@ namespace Renbevia.UiSpace
         private void RefreshList()
         {
             this.dataGridView.Rows.Clear();
-            // A copy, since the list may grow on another thread while the rows are added.
+            // A copy, since the list may grow on another thread while the rows are added. The
+            // error description ("name:\r\ndescription") is put on one line, since the grid
+            // under Mono draws only the first line of a cell.
             foreach (RenbeviaException exception in RenbeviaExceptionHelper.ExceptionList.ToArray())
             {
                 this.dataGridView.Rows.Add(
@@ -44,7 +46,7 @@ namespace Renbevia.UiSpace
                     exception.Time.ToString("yyyy-MM-dd HH:mm:ss"),
                     exception.RepairCode,
                     exception.Description_Repair,
-                    exception.Description_Error,
+                    exception.Description_Error.Replace("\r\n", " "),
                     exception.Solution);
             }
         }

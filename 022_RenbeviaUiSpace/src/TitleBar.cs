@@ -11,7 +11,7 @@ using Renbevia.ServerHelp;
 namespace Renbevia.UiSpace
 {
     /// <summary>
-    /// The main window's title bar: the program title and one toggle button per workspace page of
+    /// The main window's title bar: the program title and one flat button per workspace page of
     /// ProHelp.Instance.Plugins. A click shows that page (EventId.Workspace with the page ID as
     /// SubId) and marks its button; the first page is marked at start. The right padding keeps
     /// the area of the window's own buttons free.
@@ -20,7 +20,7 @@ namespace Renbevia.UiSpace
     {
         private static readonly Color CurrentBackColor = Color.FromArgb(0, 122, 204);
 
-        private readonly List<RadioButton> _buttons = new List<RadioButton>();
+        private readonly List<Button> _buttons = new List<Button>();
 
         public TitleBar()
         {
@@ -39,16 +39,15 @@ namespace Renbevia.UiSpace
 
             foreach (IUiWorkspace page in ProHelp.Instance.Plugins)
             {
-                RadioButton button = new RadioButton();
-                button.Appearance = Appearance.Button;
-                button.AutoCheck = false;
+                // A flat Button whose back colour marks the current page (RadioButton and
+                // CheckBox as buttons ignore the flat colours under Mono).
+                Button button = new Button();
                 button.Dock = DockStyle.Left;
                 button.FlatStyle = FlatStyle.Flat;
                 button.FlatAppearance.BorderSize = 0;
-                button.FlatAppearance.CheckedBackColor = CurrentBackColor;
                 button.FlatAppearance.MouseOverBackColor = Color.FromArgb(80, 96, 110);
                 button.ForeColor = Color.White;
-                button.Font = this.Font;
+                button.ImageAlign = ContentAlignment.MiddleCenter;
                 button.TextAlign = ContentAlignment.MiddleCenter;
                 button.TextImageRelation = TextImageRelation.ImageBeforeText;
                 button.Text = LanguageHelp.GetString(page.Attb.Name);
@@ -83,16 +82,15 @@ namespace Renbevia.UiSpace
 
         private void PageButton_Click(object sender, EventArgs e)
         {
-            RadioButton button = (RadioButton)sender;
+            Button button = (Button)sender;
             SetCurrent(button);
             App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.Workspace, (int)button.Tag, EventState.Show, null, null));
         }
 
-        private void SetCurrent(RadioButton current)
+        private void SetCurrent(Button current)
         {
-            foreach (RadioButton button in _buttons)
+            foreach (Button button in _buttons)
             {
-                button.Checked = button == current;
                 if (button == current)
                 {
                     button.BackColor = CurrentBackColor;

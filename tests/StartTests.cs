@@ -1,0 +1,139 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace Renbevia.Tests
+{
+    /// <summary>
+    /// The program started as a user starts it, on the Xvfb screen, each start in a fresh copy
+    /// of the program folder and an AppDomain of its own.
+    /// </summary>
+    public class StartTests
+    {
+        private static readonly string[] DemoActions = { "PowerOn", "ReadIMEI", "LteTxPower", "LteRxLevel", "PowerOff" };
+
+        private static Thread Sta(ThreadStart start)
+        {
+            Thread thread = new Thread(start);
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
+
+        [Fact]
+        public void TheStartOpensTheMainWindowWithTheSequenceLoadedAndReleaseEndsIt()
+        {
+            string dir = Install.New(4);
+            AppDomain domain = Install.Domain(dir);
+            Station station = Install.Create<Station>(domain);
+            station.Watch();
+            Thread main = Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
+
+            Assert.True(station.WaitMainWindow(60000));
+            Assert.Equal(DemoActions, station.Actions);
+            Assert.True(station.Release(false, true));
+            Assert.True(main.Join(30000));
+            AppDomain.Unload(domain);
+        }
+
+        [Fact]
+        public void LoginAcceptsOnlyAnAccountsPasswordAndGivesItsPrivilege()
+        {
+            Install.Run<Station>(Install.New(4), station =>
+            {
+                station.Watch();
+                Assert.Equal("None 255", station.Login("operator", "wrong"));
+                Assert.Contains("Login failed.", station.Messages);
+                Assert.Equal("OK 12", station.Login("operator", "op1234"));
+            });
+        }
+
+        [Fact]
+        public void ASecondStartIsRefusedWhileTheFirstLives()
+        {
+            string dir = Install.New(4);
+            AppDomain domain = Install.Domain(dir);
+            Station first = Install.Create<Station>(domain);
+            Assert.True(first.IsFirst("Renbevia"));
+            Assert.False(first.IsFirst("Renbevia"));
+
+            using (Process second = Process.Start(new ProcessStartInfo("mono", "Renbevia.exe") { WorkingDirectory = dir, UseShellExecute = false }))
+            {
+                second.WaitForExit(8000);
+                Assert.False(File.Exists(Path.Combine(dir, "UI", "_res", "database", "Option.db")));
+                if (!second.HasExited)
+                {
+                    second.Kill();
+                }
+            }
+            AppDomain.Unload(domain);
+        }
+
+        [Fact]
+        public void AnUnknownSequenceIsRefusedAndTheSplashStays()
+        {
+            string dir = Install.New(4);
+            string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".seq");
+            AppDomain domain = Install.Domain(dir);
+            Station station = Install.Create<Station>(domain);
+            station.Watch();
+            Thread main = Sta(() => station.Start(missing, false));
+
+            Assert.False(station.WaitMainWindow(8000));
+            Assert.Contains(missing + " does not exist!", station.Messages);
+            station.CloseSplash();
+            Assert.True(main.Join(30000));
+            AppDomain.Unload(domain);
+        }
+
+        [Fact]
+        public void ReleaseRefusesWhileADutRunsAndTheExitQuestionCanBeTurnedOff()
+        {
+            string dir = Install.New(4);
+            AppDomain domain = Install.Domain(dir);
+            Station station = Install.Create<Station>(domain);
+            station.Watch();
+            Thread main = Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
+            Assert.True(station.WaitMainWindow(60000));
+
+            station.StartDut(0);
+            Assert.False(station.Release(false, true));
+            Assert.Contains("A DUT is still testing. Stop it before closing.", station.Messages);
+            SpinWait.SpinUntil(() => !station.IsRunning(0), 30000);
+
+            Assert.True(station.Release(true, false));
+            Assert.True(main.Join(30000));
+            Assert.True(station.ExitNoQuestion);
+            AppDomain.Unload(domain);
+        }
+
+        [Fact]
+        public void TheSocketServerPassesLinesOnAndItsCloseCommandEndsTheProgram()
+        {
+            string dir = Install.New(4);
+            AppDomain domain = Install.Domain(dir);
+            Station station = Install.Create<Station>(domain);
+            station.Watch();
+            Thread main = Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), true));
+            Assert.True(station.WaitMainWindow(60000));
+
+            using (TcpClient client = new TcpClient("127.0.0.1", 36600))
+            using (StreamReader reader = new StreamReader(client.GetStream()))
+            using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true })
+            {
+                writer.WriteLine("hello station");
+                Assert.Equal("OK", reader.ReadLine());
+                Assert.Equal(new[] { "hello station" }, station.Received);
+                writer.WriteLine("START x");
+                Assert.Equal("ERR", reader.ReadLine());
+                writer.WriteLine("CLOSE");
+                Assert.Equal("OK", reader.ReadLine());
+            }
+            Assert.True(main.Join(30000));
+            AppDomain.Unload(domain);
+        }
+    }
+}
