@@ -54,19 +54,13 @@ namespace Renbevia.Tests
         }
 
         /// <summary>
-        /// Creates TProbe in a new AppDomain over dir and hands it to use.
+        /// Creates TProbe in a new AppDomain over dir and hands it to use. The domain is left to
+        /// the end of the run: unloading it would finalize the native handles (SQLite, the
+        /// framework's tasks) that the program itself never releases.
         /// </summary>
         public static void Run<TProbe>(string dir, Action<TProbe> use) where TProbe : MarshalByRefObject
         {
-            AppDomain domain = Domain(dir);
-            try
-            {
-                use(Create<TProbe>(domain));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            use(Create<TProbe>(Domain(dir)));
         }
     }
 }

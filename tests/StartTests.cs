@@ -36,7 +36,6 @@ namespace Renbevia.Tests
             Assert.Equal(DemoActions, station.Actions);
             Assert.True(station.Release(false, true));
             Assert.True(main.Join(30000));
-            AppDomain.Unload(domain);
         }
 
         [Fact]
@@ -69,7 +68,6 @@ namespace Renbevia.Tests
                     second.Kill();
                 }
             }
-            AppDomain.Unload(domain);
         }
 
         [Fact]
@@ -86,7 +84,6 @@ namespace Renbevia.Tests
             Assert.Contains(missing + " does not exist!", station.Messages);
             station.CloseSplash();
             Assert.True(main.Join(30000));
-            AppDomain.Unload(domain);
         }
 
         [Fact]
@@ -107,7 +104,6 @@ namespace Renbevia.Tests
             Assert.True(station.Release(true, false));
             Assert.True(main.Join(30000));
             Assert.True(station.ExitNoQuestion);
-            AppDomain.Unload(domain);
         }
 
         [Fact]
@@ -133,7 +129,6 @@ namespace Renbevia.Tests
                 Assert.Equal("OK", reader.ReadLine());
             }
             Assert.True(main.Join(30000));
-            AppDomain.Unload(domain);
         }
     }
 }
