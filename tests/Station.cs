@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -144,6 +145,80 @@ namespace Renbevia.Tests
         public bool IsRunning(int id)
         {
             return DutManagerHelper.Instance.IsRunning(id);
+        }
+
+        /// <summary>
+        /// Asks DUT id's tile to press its Start (or Stop), as the outside control does.
+        /// </summary>
+        public void Click(int id, bool start)
+        {
+            App.Instance.AppEvent[(int)ModuleId.App].CallEvent(this, new AppEventArgs(start ? Global.GUIHelp.EventId.ClickStart : Global.GUIHelp.EventId.ClickStop, id, EventState.CallEvent, null, null));
+        }
+
+        /// <summary>
+        /// Waits until DUT id has counted one more test than before: its TestCount and PassCount.
+        /// </summary>
+        public int[] WaitCounted(int id, int before, int milliseconds)
+        {
+            SpinWait.SpinUntil(() => OptionHelper.Instance.DutOption[id].TestCount > before && !IsRunning(id), milliseconds);
+            Thread.Sleep(500);
+            return new[] { OptionHelper.Instance.DutOption[id].TestCount, OptionHelper.Instance.DutOption[id].PassCount };
+        }
+
+        public int ItemCount(int id)
+        {
+            return DutManagerHelper.Instance.GetItemCount(id);
+        }
+
+        public string LogFolder(int id)
+        {
+            return Path.GetDirectoryName(DutManagerHelper.Instance.GetLogPath(id));
+        }
+
+        /// <summary>
+        /// The text of a named control of DUT id's tile.
+        /// </summary>
+        public string TileText(int id, string name)
+        {
+            Control tile = Find<ActionPlugin.SubDutTbItem>(Home).First(t => (int)typeof(ActionPlugin.SubDutTbItem).GetField("_id", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t) == id);
+            return (string)tile.Invoke(new Func<string>(() => tile.Controls.Find(name, true)[0].Text));
+        }
+
+        /// <summary>
+        /// The test-item grid as painted: each row's cell texts, then its back colour's name.
+        /// </summary>
+        public string[][] GridRows()
+        {
+            DataGridView grid = (DataGridView)Home.Controls.Find("subDutTrace", true)[0];
+            return (string[][])grid.Invoke(new Func<string[][]>(() =>
+            {
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bitmap, grid.ClientRectangle);
+                }
+                return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (c.FormattedValue ?? "").ToString())
+                    .Concat(new[] { r.DefaultCellStyle.BackColor.Name }).ToArray()).ToArray();
+            }));
+        }
+
+        private static Form Home
+        {
+            get { return (Form)ProHelp.Instance.Plugins.First(p => p is ActionPlugin.FrmHome); }
+        }
+
+        private static IEnumerable<T> Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                {
+                    yield return (T)child;
+                }
+                foreach (T found in Find<T>(child))
+                {
+                    yield return found;
+                }
+            }
         }
 
         /// <summary>

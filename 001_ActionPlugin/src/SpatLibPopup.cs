@@ -106,11 +106,11 @@ namespace ActionPlugin
         /// </summary>
         public void SaveJson(string data)
         {
-            // The path must contain a backslash. Everything before the last one is taken as the
-            // folder and created if it is missing.
-            if (!Directory.Exists(_jsonFilePath.Substring(0, _jsonFilePath.LastIndexOf('\\'))))
+            // Everything before the last '\\' or '/' is taken as the folder and created if it is
+            // missing.
+            if (!Directory.Exists(_jsonFilePath.Substring(0, _jsonFilePath.LastIndexOfAny(new[] { '\\', '/' }))))
             {
-                Directory.CreateDirectory(_jsonFilePath.Substring(0, _jsonFilePath.LastIndexOf('\\')));
+                Directory.CreateDirectory(_jsonFilePath.Substring(0, _jsonFilePath.LastIndexOfAny(new[] { '\\', '/' })));
             }
 
             Byte[] buffer = Encoding.UTF8.GetBytes(data);

@@ -7,7 +7,7 @@ namespace ActionPlugin
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lb_state;
-        private TSmartProgressBar _progressBar;
+        private ASkin.UI.Controls.ASkinProgressBar _progressBar;
         private Global.GUIHelp.UsrLbStopwatch lb_time;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Panel panel1;
@@ -68,7 +68,7 @@ namespace ActionPlugin
             this.btn_stop = new Global.GUIHelp.UsrBtnID();
             this.btn_start = new Global.GUIHelp.UsrBtnID();
             this.lb_icon = new System.Windows.Forms.Label();
-            this._progressBar = new TSmartProgressBar();
+            this._progressBar = new ASkin.UI.Controls.ASkinProgressBar();
             this.panel3.SuspendLayout();
             this.panel7.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -239,7 +239,7 @@ namespace ActionPlugin
             this._progressBar.Name = "_progressBar";
             this._progressBar.ProgressBarBlockSpace = 0;
             this._progressBar.ProgressBarBlockWidth = 1;
-            this._progressBar.ProgressBarBoderStyle = TProgressBarBorderStyle.None;
+            this._progressBar.ProgressBarBoderStyle = ASkin.UI.Controls.TProgressBarBorderStyle.None;
             this._progressBar.ProgressBarMarginOffset = false;
             this._progressBar.ProgressBarPercent = false;
             this._progressBar.Click += new System.EventHandler(this.SubDutTbItem_Click);

@@ -79,10 +79,10 @@ namespace ActionPlugin
             _imageList.ImageSize = new Size(32, 32);
             // Added in ImageState order. Image.FromFile throws if an icon file is missing, which
             // aborts the rest of Init.
-            _imageList.Images.Add(Image.FromFile(App.ResPath + @"\drawable\icon\dut.png"));
-            _imageList.Images.Add(Image.FromFile(App.ResPath + @"\drawable\icon\dutUsbConnect.png"));
-            _imageList.Images.Add(Image.FromFile(App.ResPath + @"\drawable\icon\dutUsbDisconnect.png"));
-            _imageList.Images.Add(Image.FromFile(App.ResPath + @"\drawable\icon\dutAssert.png"));
+            _imageList.Images.Add(Image.FromFile(App.ResPath + "/drawable/icon/dut.png"));
+            _imageList.Images.Add(Image.FromFile(App.ResPath + "/drawable/icon/dutUsbConnect.png"));
+            _imageList.Images.Add(Image.FromFile(App.ResPath + "/drawable/icon/dutUsbDisconnect.png"));
+            _imageList.Images.Add(Image.FromFile(App.ResPath + "/drawable/icon/dutAssert.png"));
             imageState = ImageState.Normal;
             
             lb_time.Init();
@@ -662,7 +662,7 @@ namespace ActionPlugin
 
                 // Ids are zero-based and folders are one-based: id 0 writes
                 // sys\Dut1\Screenshot.bmp. Each failure overwrites the previous screenshot.
-                string folder = AppDomain.CurrentDomain.BaseDirectory + string.Format(@"sys\Dut{0}\", _id + 1);
+                string folder = AppDomain.CurrentDomain.BaseDirectory + string.Format("sys/Dut{0}/", _id + 1);
                 string file = folder + "Screenshot.bmp";
 
                 if (!Directory.Exists(folder))

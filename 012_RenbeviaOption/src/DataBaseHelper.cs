@@ -272,14 +272,14 @@ namespace Renbevia.Option
 
             //多种语言界面
             List<string> EnumList = new List<string>(Enum.GetNames(typeof(Language)));
-            // Every Language enum name and every one of the four pages gets its own font table,
-            // named like Language_English_Home.
+            // Every Language enum name and every page gets its own font table, named like
+            // Language_English_Home.
             foreach (string s in EnumList)
             {
-                CreateLanguageTable(s, Page.Home);
-                CreateLanguageTable(s, Page.Sequence);
-                CreateLanguageTable(s, Page.Setting);
-                CreateLanguageTable(s, Page.Loss);
+                foreach (Page page in Enum.GetValues(typeof(Page)))
+                {
+                    CreateLanguageTable(s, page);
+                }
             }
 
             return true;

@@ -10,6 +10,8 @@ namespace Renbevia.Option
 		/// </summary>
 		None,
 		English = 1,
-		Chinese = 2
+		Chinese = 2,
+		chinese_simple = Chinese,
+		chinese_traditional = 3,
 	}
 }

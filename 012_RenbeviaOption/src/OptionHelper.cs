@@ -217,10 +217,10 @@ namespace Renbevia.Option
 			// first.
 			_optionEventDict = new Dictionary<string, Action<int>>();
 			_fontMap = new Dictionary<Page, List<FontInfo>>();
-			_fontMap.Add(Page.Home, new List<FontInfo>());
-			_fontMap.Add(Page.Sequence, new List<FontInfo>());
-			_fontMap.Add(Page.Setting, new List<FontInfo>());
-			_fontMap.Add(Page.Loss, new List<FontInfo>());
+			foreach (Page page in Enum.GetValues(typeof(Page)))
+			{
+				_fontMap.Add(page, new List<FontInfo>());
+			}
 			//add for auto start
 			if(_autoStart)
 			{

@@ -19,5 +19,12 @@ namespace Renbevia.Option
 		/// value.
 		/// </summary>
 		Loss,
+		VIEW,
+		UI,
+		Note,
+		Line,
+		Page_Setting,
+		SettingBackground,
+		Modemodels,
 	}
 }

@@ -47,6 +47,10 @@ namespace Global.GUIHelp
         /// Shows the workspace page whose WorkspaceAttb.ID is the event's SubId.
         /// </summary>
         Workspace,
+        /// <summary>
+        /// A DUT's page is brought forward (the tile selected, its test items shown).
+        /// </summary>
+        APP_FORM_PREPARED = DutSelect,
     }
 
     /// <summary>

@@ -19,6 +19,8 @@ namespace ASkin.UI.Controls
         bool _marginOffset;
         bool _percent;
 
+        private TProgressBarBorderStyle _borderStyle = TProgressBarBorderStyle.None;
+
         public ASkinProgressBar()
         {
             // SupportsTransparentBackColor lets BackColor be Transparent, so the parent shows
@@ -110,6 +112,20 @@ namespace ASkin.UI.Controls
             }
         }
 
+        /// <summary>
+        /// Single draws a 1-pixel frame in ForeColor around the bar.
+        /// </summary>
+        [Browsable(true), Category("ASkin Appearance")]
+        public TProgressBarBorderStyle ProgressBarBoderStyle
+        {
+            get { return _borderStyle; }
+            set
+            {
+                _borderStyle = value;
+                Invalidate();
+            }
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
@@ -144,8 +160,22 @@ namespace ASkin.UI.Controls
                 }
             }
 
+            if (_borderStyle == TProgressBarBorderStyle.Single)
+            {
+                using (Pen pen = new Pen(ForeColor))
+                {
+                    e.Graphics.DrawRectangle(pen, ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
+                }
+            }
+
             string text = _percent ? _value + "%" : Text;
             TextRenderer.DrawText(e.Graphics, text, Font, bar, ForeColor, ASkinPaint.GetTextFormatFlags(ContentAlignment.MiddleCenter));
         }
+    }
+
+    public enum TProgressBarBorderStyle
+    {
+        None,
+        Single,
     }
 }

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace Renbevia.Tests
+{
+    /// <summary>
+    /// Test runs on the HOME page: a DUT's tile started through its own Start, the framework
+    /// stand-in walking the sequence, the grid and the counters after it.
+    /// </summary>
+    public class HomeTests
+    {
+        private static Station Start(string dir, string seqPath)
+        {
+            Station station = Install.Create<Station>(Install.Domain(dir));
+            station.Watch();
+            Thread main = new Thread(() => station.Start(seqPath, false));
+            main.SetApartmentState(ApartmentState.STA);
+            main.Start();
+            Assert.True(station.WaitMainWindow(60000));
+            return station;
+        }
+
+        [Fact]
+        public void StartRunsTheSequenceToPassAndFillsTheGrid()
+        {
+            string dir = Install.New(4);
+            Station station = Start(dir, Path.Combine(dir, "Project", "demo.seq"));
+
+            station.Click(0, true);
+            Assert.Equal(new[] { 1, 1 }, station.WaitCounted(0, 0, 30000));
+            Assert.Equal(5, station.ItemCount(0));
+            Assert.Equal("All Pass", station.TileText(0, "lb_state"));
+            string[][] rows = station.GridRows();
+            Assert.Equal(new[] { "LteTxPower", "LTE B1; Channel = 300; ", "21.00", "22.80", "25.00", "dBm", "pass" }, rows[2].Take(7));
+            Assert.All(rows, row => Assert.NotEqual("Red", row[7]));
+        }
+
+        [Fact]
+        public void AFailingActionFailsTheRunWithRedRowsAndAScreenshot()
+        {
+            string dir = Install.New(4);
+            Station station = Start(dir, Path.Combine(dir, "data", "fail.seq"));
+
+            station.Click(0, true);
+            Assert.Equal(new[] { 1, 0 }, station.WaitCounted(0, 0, 30000));
+            Assert.Equal("RxLevel", station.TileText(0, "lb_state"));
+            Assert.Equal("S0091", station.TileText(0, "_progressBar"));
+            string[][] rows = station.GridRows();
+            Assert.Equal("pass", rows[0][6]);
+            Assert.NotEqual("Red", rows[0][7]);
+            Assert.Equal(new[] { "fail", "Red" }, rows[1].Skip(6));
+            Assert.True(File.Exists(Path.Combine(dir, "sys", "Dut1", "Screenshot.bmp")));
+            Assert.True(File.Exists(Path.Combine(station.LogFolder(0), "Screenshot.bmp")));
+        }
+
+        [Fact]
+        public void StopEndsARunningDut()
+        {
+            string dir = Install.New(4);
+            Station station = Start(dir, Path.Combine(dir, "Project", "demo.seq"));
+
+            station.Click(0, true);
+            SpinWait.SpinUntil(() => station.ItemCount(0) >= 1, 10000);
+            station.Click(0, false);
+            Assert.Equal(new[] { 1, 0 }, station.WaitCounted(0, 0, 10000));
+            Assert.InRange(station.ItemCount(0), 1, 4);
+        }
+
+        [Fact]
+        public void SpatLibPopupSavesItsJsonAndLoadsItBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "page", "data.json");
+            using (ActionPlugin.SpatLibPopup popup = new ActionPlugin.SpatLibPopup(null) { JsonFilePath = file })
+            {
+                popup.SaveJson("{\"band\":\"B1\"}");
+                Assert.Equal("{\"band\":\"B1\"}", popup.LoadJson());
+            }
+        }
+    }
+}
