@@ -16,9 +16,7 @@ namespace Renbevia.Tests
         {
             Station station = Install.Create<Station>(Install.Domain(dir));
             station.Watch();
-            Thread main = new Thread(() => station.Start(seqPath, false));
-            main.SetApartmentState(ApartmentState.STA);
-            main.Start();
+            Install.Sta(() => station.Start(seqPath, false));
             Assert.True(station.WaitMainWindow(60000));
             return station;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 // The program's services are singletons over shared files and statics: one test at a time.
@@ -41,6 +42,18 @@ namespace Renbevia.Tests
                     Copy(sub, Path.Combine(to, Path.GetFileName(sub)));
                 }
             }
+        }
+
+        /// <summary>
+        /// A UI thread for a program's start; a background one, so that a program a failed test
+        /// leaves running does not keep the test run alive.
+        /// </summary>
+        public static Thread Sta(ThreadStart start)
+        {
+            Thread thread = new Thread(start) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
         }
 
         public static AppDomain Domain(string dir)

@@ -15,14 +15,6 @@ namespace Renbevia.Tests
     {
         private static readonly string[] DemoActions = { "PowerOn", "ReadIMEI", "LteTxPower", "LteRxLevel", "PowerOff" };
 
-        private static Thread Sta(ThreadStart start)
-        {
-            Thread thread = new Thread(start);
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            return thread;
-        }
-
         [Fact]
         public void TheStartOpensTheMainWindowWithTheSequenceLoadedAndReleaseEndsIt()
         {
@@ -30,7 +22,7 @@ namespace Renbevia.Tests
             AppDomain domain = Install.Domain(dir);
             Station station = Install.Create<Station>(domain);
             station.Watch();
-            Thread main = Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
+            Thread main = Install.Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
 
             Assert.True(station.WaitMainWindow(60000));
             Assert.Equal(DemoActions, station.Actions);
@@ -78,7 +70,7 @@ namespace Renbevia.Tests
             AppDomain domain = Install.Domain(dir);
             Station station = Install.Create<Station>(domain);
             station.Watch();
-            Thread main = Sta(() => station.Start(missing, false));
+            Thread main = Install.Sta(() => station.Start(missing, false));
 
             Assert.False(station.WaitMainWindow(8000));
             Assert.Contains(missing + " does not exist!", station.Messages);
@@ -93,7 +85,7 @@ namespace Renbevia.Tests
             AppDomain domain = Install.Domain(dir);
             Station station = Install.Create<Station>(domain);
             station.Watch();
-            Thread main = Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
+            Thread main = Install.Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
             Assert.True(station.WaitMainWindow(60000));
 
             station.StartDut(0);
@@ -113,7 +105,7 @@ namespace Renbevia.Tests
             AppDomain domain = Install.Domain(dir);
             Station station = Install.Create<Station>(domain);
             station.Watch();
-            Thread main = Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), true));
+            Thread main = Install.Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), true));
             Assert.True(station.WaitMainWindow(60000));
 
             using (TcpClient client = new TcpClient("127.0.0.1", 36600))
