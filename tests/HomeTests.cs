@@ -68,6 +68,19 @@ namespace Renbevia.Tests
         }
 
         [Fact]
+        public void LoopModeRunsTheDutAgainUpToLoopMaxTimes()
+        {
+            string dir = Install.New(4);
+            Station station = Start(dir, Path.Combine(dir, "data", "fail.seq"));
+            station.Loop(3, 100);
+
+            station.Click(0, true);
+            Assert.Equal(new[] { 3, 0 }, station.WaitCounted(0, 2, 30000));
+            Thread.Sleep(1500);
+            Assert.Equal(new[] { 3, 0 }, station.WaitCounted(0, 2, 0));
+        }
+
+        [Fact]
         public void SpatLibPopupSavesItsJsonAndLoadsItBack()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "page", "data.json");

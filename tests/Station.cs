@@ -165,6 +165,16 @@ namespace Renbevia.Tests
             return new[] { OptionHelper.Instance.DutOption[id].TestCount, OptionHelper.Instance.DutOption[id].PassCount };
         }
 
+        /// <summary>
+        /// The status bar's loop mode on circle, with LoopMaxTimes runs LoopInterval ms apart.
+        /// </summary>
+        public void Loop(int maxTimes, int interval)
+        {
+            OptionHelper.Instance.LoopMaxTimes = maxTimes;
+            OptionHelper.Instance.LoopInterval = interval;
+            OptionHelper.Instance.LoopTest = true;
+        }
+
         public int ItemCount(int id)
         {
             return DutManagerHelper.Instance.GetItemCount(id);
