@@ -45,20 +45,19 @@ namespace Renbevia.Tests
         [Fact]
         public void ASecondStartIsRefusedWhileTheFirstLives()
         {
-            string dir = Install.New(4);
-            AppDomain domain = Install.Domain(dir);
-            Station first = Install.Create<Station>(domain);
-            Assert.True(first.IsFirst("Renbevia"));
-            Assert.False(first.IsFirst("Renbevia"));
-
-            using (Process second = Process.Start(new ProcessStartInfo("mono", "Renbevia.exe") { WorkingDirectory = dir, UseShellExecute = false }))
+            string first = Install.New(4);
+            string second = Install.New(4);
+            using (Process running = Process.Start(new ProcessStartInfo("mono", "Renbevia.exe") { WorkingDirectory = first, UseShellExecute = false }))
             {
-                second.WaitForExit(8000);
-                Assert.False(File.Exists(Path.Combine(dir, "UI", "_res", "database", "Option.db")));
-                if (!second.HasExited)
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(Path.Combine(first, "UI", "_res", "database", "Option.db")), 30000));
+                using (Process refused = Process.Start(new ProcessStartInfo("mono", "Renbevia.exe") { WorkingDirectory = second, UseShellExecute = false }))
                 {
-                    second.Kill();
+                    refused.WaitForExit(8000);
+                    Assert.False(File.Exists(Path.Combine(second, "UI", "_res", "database", "Option.db")));
+                    refused.Kill();
                 }
+                running.Kill();
+                running.WaitForExit();
             }
         }
 

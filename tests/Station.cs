@@ -21,11 +21,14 @@ namespace Renbevia.Tests
     {
         private readonly List<string> _messages = new List<string>();
         private readonly List<string> _received = new List<string>();
+        private readonly List<string> _toasts = new List<string>();
         private bool _askAgain = true;
 
         public string[] Messages { get { lock (_messages) { return _messages.ToArray(); } } }
 
         public string[] Received { get { lock (_received) { return _received.ToArray(); } } }
+
+        public string[] Toasts { get { lock (_toasts) { return _toasts.ToArray(); } } }
 
         public string[] Actions { get { return SeqParserHelper.Instance.ActionList.ToArray(); } }
 
@@ -86,6 +89,13 @@ namespace Renbevia.Tests
                     _received.Add((string)e.Data);
                 }
             });
+            App.Instance.AppEvent[0].RegistEvent(Global.GUIHelp.EventId.Toast, (o, e) =>
+            {
+                lock (_toasts)
+                {
+                    _toasts.Add((string)e.Data);
+                }
+            });
             UiHelp.Instance.Start();
         }
 
@@ -110,11 +120,6 @@ namespace Renbevia.Tests
             thread.Start();
             thread.Join();
             return result;
-        }
-
-        public bool IsFirst(string appId)
-        {
-            return Renbevia.Instance.IsFirst(appId);
         }
 
         public bool WaitMainWindow(int milliseconds)
@@ -209,6 +214,76 @@ namespace Renbevia.Tests
                 return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (c.FormattedValue ?? "").ToString())
                     .Concat(new[] { r.DefaultCellStyle.BackColor.Name }).ToArray()).ToArray();
             }));
+        }
+
+        /// <summary>
+        /// Shows the SETTINGS page with count DUTs, as its count box does.
+        /// </summary>
+        public void ShowSettings(int count)
+        {
+            OnUi(() =>
+            {
+                App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.Workspace, 51, EventState.Show, null, null));
+                ((ComboBox)Settings.Controls.Find("comboBox_count", true)[0]).SelectedIndex = count - 1;
+            });
+        }
+
+        /// <summary>
+        /// The SETTINGS page's checks of its port and power-supply rows, as Apply runs them.
+        /// </summary>
+        public bool[] CheckRows()
+        {
+            bool[] valid = null;
+            OnUi(() => valid = new[] { SettingPlugin.Port.CheckValid(), SettingPlugin.PowerSupply.CheckValid() });
+            return valid;
+        }
+
+        public void SetDut(int id, uint usbId, Renbevia.Framework.DriverType powerSupply, uint gpibAddress)
+        {
+            Renbevia.Framework.FrameworkTaskConfig task = Renbevia.Framework.FrameworkConfig.TaskConfig[id];
+            task.PortType = Renbevia.Framework.PortType.USB;
+            task.PortUsbId = usbId;
+            task.PsDriverType = powerSupply;
+            task.PsGpibId = 0;
+            task.PsGpibAddr = gpibAddress;
+        }
+
+        /// <summary>
+        /// Types a sub-address into DUT 1's instrument row (reached over LAN as lanType) and
+        /// leaves the box: the sub-address then kept.
+        /// </summary>
+        public uint TypeSubAddress(Renbevia.Instrument.LanType lanType, string text)
+        {
+            Control row = Find<SettingPlugin.Instrument>(Settings).First();
+            Renbevia.Framework.FrameworkConfig.TaskConfig[0].InsLanType = lanType;
+            OnUi(() =>
+            {
+                row.Controls.Find("textBox_sudaddress", true)[0].Text = text;
+                foreach (string handler in new[] { "textBox_sudaddress_Enter", "textBox_sudaddress_Leave" })
+                {
+                    typeof(SettingPlugin.Instrument).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(row, new object[] { null, EventArgs.Empty });
+                }
+            });
+            return Renbevia.Framework.FrameworkConfig.TaskConfig[0].InsSubAddr;
+        }
+
+        /// <summary>
+        /// Chooses a tester model as the page's model box does: DUT 1's port mapping afterwards.
+        /// </summary>
+        public int[] SelectModel(string name)
+        {
+            OnUi(() => Renbevia.Framework.FrameworkConfig.SelectInstrument(name));
+            return Renbevia.Framework.FrameworkConfig.TaskConfig[0].InsPortMapping.Cast<int>().ToArray();
+        }
+
+        private void OnUi(Action action)
+        {
+            UiHelp.Instance.AtyMainCtx.Invoke(action);
+        }
+
+        private static Form Settings
+        {
+            get { return (Form)ProHelp.Instance.Plugins.First(p => p is SettingPlugin.FrmSetting); }
         }
 
         private static Form Home

@@ -21,7 +21,7 @@ namespace Renbevia.Instrument
             _instrumentData = new InstrumentData[1];
             _instrumentData[0] = new InstrumentData();
             _instrumentData[0].Name = "CMU200";
-            _instrumentData[0].ImagePath = App.ResPath + "\\drawable\\icon\\Instrument\\CMU200.jpg";
+            _instrumentData[0].ImagePath = App.ResPath + "/drawable/icon/Instrument/CMU200.jpg";
             _instrumentData[0].PortCount = 4;
             // Assumes DefaultPortMapping is already allocated by InstrumentData; only the first
             // pairing is set here, pairing port 2 with port 3.
@@ -31,12 +31,12 @@ namespace Renbevia.Instrument
             _instrumentData[0].IpHead = "TCPIP";
             _instrumentData[0].DllName = "CMU200";
             _instrumentData[0].API = false;
-            // The C# entry is indexed by the enum value cast to int, so reordering Language shifts
-            // which entry is set.
-            _instrumentData[0].SubLanData[(int)Language.Language.CSharp].Enable = true;
-            _instrumentData[0].SubLanData[(int)Language.Language.CSharp].Regular = "";
-            _instrumentData[0].SubLanData[(int)Language.Language.CSharp].Prompt = "";
-            _instrumentData[0].SubLanData[(int)Language.Language.CSharp].Default = 0;
+            // The Instr entry is indexed by the enum value cast to int, so reordering LanType
+            // shifts which entry is set.
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Regular = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Prompt = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Default = 0;
         }
     }
 }

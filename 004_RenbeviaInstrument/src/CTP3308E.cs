@@ -19,7 +19,7 @@ namespace Renbevia.Instrument
             _instrumentData = new InstrumentData[1];
             _instrumentData[0] = new InstrumentData();
             _instrumentData[0].Name = "CTP3308E";
-            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + "\\drawable\\icon\\Instrument\\CTP3308E.jpg";
+            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + "/drawable/icon/Instrument/CTP3308E.jpg";
             _instrumentData[0].PortCount = 4;
             _instrumentData[0].DefaultPortMapping[0, 0] = 1;
             _instrumentData[0].DefaultPortMapping[0, 1] = 3;

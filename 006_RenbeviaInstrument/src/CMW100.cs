@@ -21,7 +21,7 @@ namespace Renbevia.Instrument
             _instrumentData = new InstrumentData[1];
             _instrumentData[0] = new InstrumentData();
             _instrumentData[0].Name = "CMW100";
-            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + "\\drawable\\icon\\Instrument\\CMW100.jpg";
+            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + "/drawable/icon/Instrument/CMW100.jpg";
             _instrumentData[0].PortCount = 8;
             // Only the first mapping row is set; entries not assigned here keep whatever
             // InstrumentData initialises them to.

@@ -4,11 +4,9 @@ using System.Linq;
 using System.Runtime.InteropServices; //引入DLLImport属性所在的命名空间
 using AppDllHelper;
 using Global.GUIHelp;
-using Global.Utility;
 using Renbevia.ServerHelp;
-using Renbevia.ER.ErrorRepairHelper;
+using static Renbevia.ER.ErrorRepairHelper;
 using Renbevia.Option;
-using Renbevia.Language;
 using Renbevia.Framework;
 
 
@@ -31,9 +29,9 @@ namespace Renbevia.Remote
             _arguments = new List<CommandLineArgument>();
             for (int i = 0; i < args.Length; i++)
             {
-                // Every argument, values included, is stored upper-cased. This makes flag lookup
-                // case-insensitive, but it also means file paths reach the callers in upper case.
-                _arguments.Add(new CommandLineArgument(_arguments, i, args[i].ToUpper()));
+                // Arguments are stored as given, so file paths keep their case; flags are looked up
+                // without regard to case.
+                _arguments.Add(new CommandLineArgument(_arguments, i, args[i]));
             }
         }
 
@@ -41,12 +39,12 @@ namespace Renbevia.Remote
         {
             // The comparison goes through the implicit string conversion. When a flag is repeated,
             // the first occurrence wins.
-            return _arguments.FirstOrDefault(p => (string)p == argumentName.ToUpper());
+            return _arguments.FirstOrDefault(p => string.Equals((string)p, argumentName, StringComparison.OrdinalIgnoreCase));
         }
 
         public bool Has(string argumentName)
         {
-            return _arguments.Where(p => (string)p == argumentName.ToUpper()).Count() > 0;
+            return _arguments.Where(p => string.Equals((string)p, argumentName, StringComparison.OrdinalIgnoreCase)).Count() > 0;
         }
 
         public int Count()
@@ -157,7 +155,7 @@ namespace Renbevia.Remote
             {
                 // Argument text was upper-cased by the parser, so the path here is upper case and
                 // this pattern matches a ".seq" extension written in any case.
-                if (System.Text.RegularExpressions.Regex.IsMatch(parser.Get("-project").Next, @".*\.SEQ$")
+                if (System.Text.RegularExpressions.Regex.IsMatch(parser.Get("-project").Next, @".*\.SEQ$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                     && System.IO.File.Exists(parser.Get("-project").Next))
                 {
                     _seqPath = parser.Get("-project").Next;

@@ -18,7 +18,7 @@ namespace Renbevia.Instrument
             _instrumentData = new InstrumentData[1];
             _instrumentData[0] = new InstrumentData();
             _instrumentData[0].Name = "WT208";
-            _instrumentData[0].ImagePath = App.ResPath + @"\drawable\icon\Instrument\wt208.jpg";
+            _instrumentData[0].ImagePath = App.ResPath + "/drawable/icon/Instrument/wt208.jpg";
             _instrumentData[0].PortCount = 4;
             // Row 0 of the mapping is never set here, so rows 1 to 3 each map to values 1 and 2.
             _instrumentData[0].DefaultPortMapping[1, 0] = 1;

@@ -1,18 +1,4 @@
 using System.Linq;
-using Renbevia.Instrument.ScriptCore;
-using Renbevia.Domain;
-using  Renbevia.Support;
-using Renbevia.Support.AutomatedTest;
-using Renbevia.Support.FileMng;
-using Renbevia.Support.Log;
-using Renbevia.Support.Sequence;
-using Renbevia.TestManager;
-using Renbevia.TestManager.Interface;
-using GUIHelp;
-using Renbevia.Support.XmlObject;
-using NationalInstruments.Visa;
-using Renbevia.Support.Structure;
-using Renbevia.Support.IO;
 
 namespace Renbevia.Instrument
 {
@@ -33,16 +19,16 @@ namespace Renbevia.Instrument
         {
             _instrumentData[0] = new InstrumentData();
             _instrumentData[0].Name = "IQ201X";
-            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + @"\drawable\icon\Instrument\IQ201X.jpg";
+            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + "/drawable/icon/Instrument/IQ201X.jpg";
             _instrumentData[0].PortCount = 2;
             // The same Wi-Fi and dual-band pair is written for first indices 1 to 3, although
             // PortCount is 2.
-            _instrumentData[0].DefaultPortMapping[1, 0] = SubLanTpye.Wifi;
-            _instrumentData[0].DefaultPortMapping[1, 1] = SubLanTpye.Wifi24G5G;
-            _instrumentData[0].DefaultPortMapping[2, 0] = SubLanTpye.Wifi;
-            _instrumentData[0].DefaultPortMapping[2, 1] = SubLanTpye.Wifi24G5G;
-            _instrumentData[0].DefaultPortMapping[3, 0] = SubLanTpye.Wifi;
-            _instrumentData[0].DefaultPortMapping[3, 1] = SubLanTpye.Wifi24G5G;
+            _instrumentData[0].DefaultPortMapping[1, 0] = 1;
+            _instrumentData[0].DefaultPortMapping[1, 1] = 2;
+            _instrumentData[0].DefaultPortMapping[2, 0] = 1;
+            _instrumentData[0].DefaultPortMapping[2, 1] = 2;
+            _instrumentData[0].DefaultPortMapping[3, 0] = 1;
+            _instrumentData[0].DefaultPortMapping[3, 1] = 2;
             _instrumentData[0].IpHead = "TCPIP";
             _instrumentData[0].DllName = "IQ201X";
             _instrumentData[0].API = true;

@@ -12,7 +12,12 @@ namespace Renbevia.Option
 		/// Bits combine, so Setting | SeqLoad is 0x05; All sets the low eight bits, covering flags
 		/// not yet defined.
 		/// </summary>
+		None = 0,
 		Setting = 0x01,
+		/// <summary>
+		/// Access to the advanced settings: the Setting bit.
+		/// </summary>
+		Access = Setting,
 		SeqSave = 0x02,
 		SeqLoad = 0x04,
 		LoopMode = 0x08,

@@ -520,7 +520,43 @@ namespace AppDllHelper
             BT,
             GPS,
             DMR,
-            MAX_LOSS_MODE
+            MAX_LOSS_MODE,
+            LOSS_GSM = GSM,
+            LOSS_WCDMA = WCDMA,
+            LOSS_TDSCDMA = TD,
+            LOSS_C2K = C2K,
+            LOSS_LTE = LTE,
+            LOSS_NR = NR,
+            LOSS_WLAN = WLAN,
+            LOSS_BT = BT,
+            LOSS_GPS = GPS,
+            LOSS_CW = DMR,
+        }
+
+        /// <summary>
+        /// The columns of a loss table, in its order: the frequency, then TX and RX loss of
+        /// antennas 1 to 8.
+        /// </summary>
+        public enum COLOUM_NAME_E
+        {
+            COLOUM_TX_FREQ,
+            COLOUM_TX_HIGHLIMIT,
+            COLOUM_TX_LOWLIMIT,
+            COLOUM_TX_GBTEST,
+            COLOUM_TX_GB_CHANNEL,
+            COLOUM_TX_OFFSET,
+            COLOUM_TX_LINEAR,
+            COLOUM_TX_PL1,
+            COLOUM_TX_PL2_L1,
+            COLOUM_TX_PL2_L23_M1,
+            COLOUM_TX_PL2_L23,
+            COLOUM_TX_PL4,
+            COLOUM_TX_PL4_L3,
+            COLOUM_RX_FREQ,
+            COLOUM_RX_HIGHLIMIT,
+            COLOUM_RX_LOWLIMIT,
+            COLOUM_RX_OFFSET,
+            COLOUM_MAX
         }
 
         public enum AssertState

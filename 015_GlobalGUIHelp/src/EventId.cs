@@ -51,6 +51,11 @@ namespace Global.GUIHelp
         /// A DUT's page is brought forward (the tile selected, its test items shown).
         /// </summary>
         APP_FORM_PREPARED = DutSelect,
+        UI_HELP_SPLASH_READY = SplashHide,
+        UI_HELP_READY = EvtUiStat,
+        UI_HELP_LOAD = ShowSplashRequest,
+        UI_HELP_RUN = ClickStart,
+        UI_HELP_RELEASE = RemoteClose,
     }
 
     /// <summary>
@@ -86,5 +91,7 @@ namespace Global.GUIHelp
         Loop,
         SequenceName,
         LoopInfo,
+        COMPLETE,
+        ING = Progress,
     }
 }

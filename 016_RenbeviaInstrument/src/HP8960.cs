@@ -17,7 +17,7 @@ namespace Renbevia.Instrument
 		    _instrumentData[0] = new InstrumentData();
 		    
 		    _instrumentData[0].Name						="HP8960";
-		    _instrumentData[0].ImagePath				=Global.GUIHelp.App.ResPath + @"\drawable\icon\Instrument\8960.jpg";
+		    _instrumentData[0].ImagePath				=Global.GUIHelp.App.ResPath + "/drawable/icon/Instrument/8960.jpg";
 		    _instrumentData[0].PortCount				=2;
 		    // DefaultPortMapping and SubLanData are indexed without allocation here, so
 		    // InstrumentData's constructor must create them.

@@ -24,7 +24,7 @@ namespace Renbevia.Instrument
             _instrumentData[0] = new InstrumentData();
          
             _instrumentData[0].Name = "IQxel-M";
-            _instrumentData[0].ImagePath = App.ResPath + @"\drawable\icon\Instrument\iqxel-m.jpg";
+            _instrumentData[0].ImagePath = App.ResPath + "/drawable/icon/Instrument/iqxel-m.jpg";
             _instrumentData[0].PortCount = 4;
             // Row index is the port, column 0 and 1 its default pairing; rows 1 to 3 are set here,
             // row 0 keeps whatever the InstrumentData constructor gives.

@@ -23,7 +23,7 @@ namespace Renbevia.Instrument
             _instrumentData[0] = new InstrumentData();
 
             _instrumentData[0].Name = "KS6640";
-            _instrumentData[0].ImagePath = App.ResPath + "\\drawable\\icon\\Instrument\\EXM.png";
+            _instrumentData[0].ImagePath = App.ResPath + "/drawable/icon/Instrument/EXM.png";
             _instrumentData[0].PortCount = 4;
             // Only row 0 is set; other mapping entries keep their initial values.
             _instrumentData[0].DefaultPortMapping[0, 0] = 1;

@@ -27,7 +27,7 @@ namespace Renbevia.Instrument
             _instrumentData = new InstrumentData[1];
             _instrumentData[0] = new InstrumentData();
             _instrumentData[0].Name = "MT8820C";
-            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + @"\drawable\icon\Instrument\MT8820C.jpg";
+            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + "/drawable/icon/Instrument/MT8820C.jpg";
             _instrumentData[0].PortCount = 2;//端口数
             // Maps the instrument's two ports to 1 and 2 in row 0.
             _instrumentData[0].DefaultPortMapping[0, 0] = 1;

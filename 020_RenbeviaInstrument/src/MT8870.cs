@@ -34,7 +34,7 @@ namespace Renbevia.Instrument {
             //pm na spec info
 
             _instrumentData[0].Name = "MT8870";
-            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + @"\drawable\icon\Instrument\MT8870.jpg";
+            _instrumentData[0].ImagePath = Global.GUIHelp.App.ResPath + "/drawable/icon/Instrument/MT8870.jpg";
             
             //pm data
 

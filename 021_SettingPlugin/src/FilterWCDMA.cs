@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using InstrumentInterface;
-using GUIHelp;
 
 namespace SettingPlugin
 {

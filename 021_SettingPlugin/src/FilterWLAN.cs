@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Renbevia.Begal;
 using Renbevia.Framework;
 using Renbevia.Instrument;
 using Renbevia.Option;

@@ -4,13 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using MetroFramework.Controls;
-using Global.Classes;
 using Global.GUIHelp;
 using MetroFramework.Forms;
-using Global.StationBase;
-using Renbevia.AppSetting;
 using Renbevia.Option;
-using Renbevia.SpectrumManage;
 
 namespace SettingPlugin
 {
@@ -223,9 +219,9 @@ namespace SettingPlugin
                     return;
                 }
 
-                if (_view.Columns[i+1].Visible)
+                if (_view.Columns[i + 2].Visible)
                 {
-                    if (!ParseLoss(textbox_ants[i].Text.Trim(), out dbLoss[i + 1]))
+                    if (!ParseLoss(textbox_ants[i + 1].Text.Trim(), out dbLoss[i + 1]))
                     {
                         Global.GUIHelp.Toast.MakeText(Global.GUIHelp.LanguageHelp.GetString("invalid loss value"));
                         return;

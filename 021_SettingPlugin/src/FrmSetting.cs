@@ -7,7 +7,6 @@ using Renbevia.IUI;
 using Renbevia.ServerHelp;
 using Renbevia.Framework;
 using Renbevia.Option;
-using Renbevia.Option.SerializerClass;
 using Renbevia;
 
 namespace SettingPlugin
@@ -82,8 +81,8 @@ namespace SettingPlugin
             moduleTitle_instrument.SettingChanged += OnSettingChanged;
             InitMouseClick(this.Controls);
             label_image.MouseClick += new MouseEventHandler(flowLayoutPanel_Container_MouseClick);
-            // Without the Privilege_Normal bit, the count and Apply controls are locked.
-            if ((OptionHelper.Instance.Privilege & PrivilegeType.Privilege_Normal) != PrivilegeType.Privilege_Normal)
+            // Without the Setting bit, the count and Apply controls are locked.
+            if ((OptionHelper.Instance.Privilege & Privilege.Setting) != Privilege.Setting)
             {
                 comboBox_count.Enabled = false;
                 button_apply.Enabled = false;
@@ -98,10 +97,10 @@ namespace SettingPlugin
             OptionHelper.Instance.RegisterFontEvent(Renbevia.Option.Page.Page_Setting, "Button: Title", button_reset, "Font", "ForeColor", "");
             OptionHelper.Instance.RegisterFontEvent(Renbevia.Option.Page.Page_Setting, "Button: Title", button_apply, "Font", "ForeColor", "");
 
-            App.Instance.AppEvent[(int)DataLayerEvent.Type_Setting].RegistEvent(EventId.Event_Id_APPLICATION_FINISH_SETTING, OnAppFrameworkEnd);
-            App.Instance.AppEvent[(int)DataLayerEvent.Type_Setting].RegistEvent(EventId.Event_Id_APPLICATION_WORKING, OnAppFrameworkWroking);
-            App.Instance.AppEvent[(int)DataLayerEvent.Type_Equipment].RegistEvent(EventId.Event_Id_INTIT_ENVIRONMENT_STATUS, OnInitEnvironmentStatus);
-            App.Instance.AppEvent[(int)DataLayerEvent.Type_Equipment].RegistEvent(EventId.Event_Id_INIT_STATUS, UpdateSetting);
+            App.Instance.AppEvent[(int)DataLayerEvent.Type_Setting].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_APPLICATION_FINISH_SETTING, OnAppFrameworkEnd);
+            App.Instance.AppEvent[(int)DataLayerEvent.Type_Setting].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_APPLICATION_WORKING, OnAppFrameworkWroking);
+            App.Instance.AppEvent[(int)DataLayerEvent.Type_Equipment].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_INTIT_ENVIRONMENT_STATUS, OnInitEnvironmentStatus);
+            App.Instance.AppEvent[(int)DataLayerEvent.Type_Equipment].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_INIT_STATUS, UpdateSetting);
         }
 
         private void OnSettingChanged()

@@ -7,7 +7,6 @@ using Renbevia.Framework;
 using Renbevia.Option;
 using Renbevia.Instrument;
 using Global.GUIHelp;
-using Renbevia.Framework.Plugin;
 using InsSettingPlugin;
 
 namespace SettingPlugin

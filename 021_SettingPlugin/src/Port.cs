@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using Global.GUIHelp;
 using MetroFramework.Controls;
-using Renbevia.Begal;
 using Renbevia.Framework;
 using Renbevia.Instrument;
 using Renbevia.Option;
@@ -77,7 +76,7 @@ namespace SettingPlugin
             // label_id
             // 
             this.label_id.BackColor = Color.Transparent;
-            this.label_id.Font = new Font("Microsoft Sans Serif", 21.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.label_id.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.label_id.ForeColor = Color.FromArgb(64, 64, 64);
             this.label_id.Location = new Point(3, 0);
             this.label_id.Name = "label_id";
@@ -216,8 +215,8 @@ namespace SettingPlugin
         {
             _imageList = new ImageList();
             _imageList.ImageSize = new Size(36, 24);
-            _imageList.Images.Add("USB", Image.FromFile(App.ResPath + "\\drawable\\icon\\USB.jpg"));
-            _imageList.Images.Add("UART", Image.FromFile(App.ResPath + "\\drawable\\icon\\UART.jpg"));
+            _imageList.Images.Add("USB", Image.FromFile(App.ResPath + "/drawable/icon/USB.jpg"));
+            _imageList.Images.Add("UART", Image.FromFile(App.ResPath + "/drawable/icon/UART.jpg"));
         }
         #endregion
 

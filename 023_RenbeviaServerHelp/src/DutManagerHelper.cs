@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using AppDllHelper;
@@ -8,6 +9,7 @@ using Global.GUIHelp;
 using Renbevia.ER;
 using Renbevia.Framework;
 using Renbevia.ISpLog;
+using Renbevia.Instrument;
 using Renbevia.Option;
 using F = AppDllHelper.AppFrameworkImporter;
 
@@ -55,10 +57,22 @@ namespace Renbevia.ServerHelp
             _callback = OnFramework;
         }
 
+        /// <summary>
+        /// On the command line (loss import and export) it comes before the program's start, so
+        /// it loads the options itself then, and the framework gets no log.
+        /// </summary>
         public void Init()
         {
+            string msg = string.Empty;
+            if (OptionHelper.Instance.DutOption == null)
+            {
+                OptionHelper.Instance.CmdLine = App.CmdLine;
+                OptionHelper.Instance.Init(ref msg);
+            }
+            IntPtr log = App.Instance.Log == null ? IntPtr.Zero : App.Instance.Log.Handle;
+            FrameworkConfig.InitData();
             F.Import();
-            F.Startup(App.Instance.Log.Handle);
+            F.Startup(log);
             _duts = new Dut[OptionHelper.Instance.MaxDutCount];
             for (int i = 0; i < _duts.Length; i++)
             {
@@ -68,7 +82,7 @@ namespace Renbevia.ServerHelp
                 IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(param));
                 Marshal.StructureToPtr(param, ptr, false);
                 _duts[i] = new Dut();
-                _duts[i].Task = F.CreateTask(ptr, App.Instance.Log.Handle);
+                _duts[i].Task = F.CreateTask(ptr, log);
                 Marshal.FreeHGlobal(ptr);
             }
             ApplyConfig();
@@ -86,24 +100,117 @@ namespace Renbevia.ServerHelp
         }
 
         /// <summary>
-        /// Sets up the test environment of every DUT; the result goes out as the InitEnvironment
-        /// event.
+        /// Sets up the test environment of every DUT in use from FrameworkConfig; each DUT's
+        /// outcome goes out as Event_Id_INTIT_ENVIRONMENT_STATUS, the whole as InitEnvironment.
         /// </summary>
         public bool ApplyConfig()
         {
             bool ok = true;
-            F.ENVIROMENT_SETTING setting = new F.ENVIROMENT_SETTING();
-            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(setting));
-            for (int i = 0; i < _duts.Length; i++)
+            for (int i = 0; i < _duts.Length && i < OptionHelper.Instance.DutCount; i++)
             {
+                F.ENVIROMENT_SETTING setting = BuildSetting(i);
+                IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(setting));
                 Marshal.StructureToPtr(setting, ptr, false);
-                ok = F.InitEnvironment(_duts[i].Task, ptr) == 0 && ok;
+                uint ret = F.InitEnvironment(_duts[i].Task, ptr);
                 Marshal.DestroyStructure(ptr, typeof(F.ENVIROMENT_SETTING));
+                Marshal.FreeHGlobal(ptr);
+                ok = ret == 0 && ok;
+                App.Instance.AppEvent[(int)DataLayerEvent.Type_Equipment].CallEvent(this, new AppEventArgs(EventId.Event_Id_INTIT_ENVIRONMENT_STATUS, i,
+                    ret == 0 ? EventState.Ok : EventState.Fail, ret == 0 ? null : string.Format("InitEnvironment: error {0}", ret), null));
             }
-            Marshal.FreeHGlobal(ptr);
             Enable = ok;
             Raise(ModuleId.App, EventId.InitEnvironment, 0, ok ? EventState.Success : EventState.Fail, null, null);
             return ok;
+        }
+
+        /// <summary>
+        /// The framework's environment of DUT id from its settings: the DUT's port, the tester
+        /// (its VISA address, port mapping and cable loss) and the power supply.
+        /// </summary>
+        private static F.ENVIROMENT_SETTING BuildSetting(int id)
+        {
+            FrameworkTaskConfig task = FrameworkConfig.TaskConfig[id];
+            InstrumentData model = FrameworkConfig.InstrumentData;
+            F.ENVIROMENT_SETTING setting = new F.ENVIROMENT_SETTING();
+            if (task.PortType == PortType.UART)
+            {
+                setting.ca.eChannel = F.CHANNEL_TYPE.UART;
+                uint.TryParse(new string((task.PortUartId ?? string.Empty).Where(char.IsDigit).ToArray()), out setting.ca.com.dwPort);
+                setting.ca.com.dwBaud = task.PortBaudrate;
+            }
+            else
+            {
+                setting.ca.eChannel = F.CHANNEL_TYPE.USB;
+                setting.ca.com.dwPort = task.PortUsbId;
+            }
+            setting.bMultiDevice = OptionHelper.Instance.DutCount > 1 ? 1u : 0u;
+
+            string subAddr = new[] { "", "::inst{0}", "::{0}", "::hislip{0}" }[(int)task.InsLanType];
+            string lanEnd = task.InsLanType == LanType.Socket ? "::SOCKET" : "::INSTR";
+            setting.rf.io = Gpib(task.InsDriverType, task.InsGpibId, task.InsGpibAddr,
+                model.IpHead + "::" + Ip(task.InsIp) + string.Format(subAddr, task.InsSubAddr) + lanEnd);
+            setting.rf.deviceName = model.Name;
+            setting.rf.pDevInfo = setting.rf.io.szGpibAddr;
+            setting.rf.arrAntMap = Ports(task.InsPortMapping, 0);
+            setting.rf.arrAntMapWlan = Ports(task.InsPortMapping, 1);
+            setting.rf.arrAntMapBT = Ports(task.InsPortMapping, 2);
+            setting.rf.arrAntMapGPS = Ports(task.InsPortMapping, 3);
+            setting.rf.loss.gsmLoss = Loss(task, F.LOSS_MODE_E.GSM);
+            setting.rf.loss.tdLoss = Loss(task, F.LOSS_MODE_E.TD);
+            setting.rf.loss.c2kLoss = Loss(task, F.LOSS_MODE_E.C2K);
+            setting.rf.loss.wcdmaLoss = Loss(task, F.LOSS_MODE_E.WCDMA);
+            setting.rf.loss.lteLoss = Loss(task, F.LOSS_MODE_E.LTE);
+            setting.rf.loss.wlanLoss = Loss(task, F.LOSS_MODE_E.WLAN);
+            setting.rf.loss.btLoss = Loss(task, F.LOSS_MODE_E.BT);
+            setting.rf.loss.gpsLoss = Loss(task, F.LOSS_MODE_E.GPS);
+            setting.rf.loss.cwLoss = Loss(task, F.LOSS_MODE_E.DMR);
+            setting.rf.loss.nrLoss = Loss(task, F.LOSS_MODE_E.NR);
+            setting.dc.io = Gpib(task.PsDriverType, task.PsGpibId, task.PsGpibAddr, "TCPIP::" + Ip(task.PsIp) + "::INSTR");
+            setting.fVoltage = (float)task.PsVoltage;
+            return setting;
+        }
+
+        private static F.GPIB_PARAM Gpib(DriverType driver, uint id, uint addr, string lanAddress)
+        {
+            F.GPIB_PARAM io = new F.GPIB_PARAM();
+            io.eGpibType = new[] { F.E_GPIB_TYPE.GPIB_NI, F.E_GPIB_TYPE.GPIB_VISA, F.E_GPIB_TYPE.GPIB_VISA, F.E_GPIB_TYPE.GPIB_DUMMY }[(int)driver];
+            io.szGpibAddr = driver == DriverType.LAN ? lanAddress : string.Format("GPIB{0}::{1}::INSTR", id, addr);
+            return io;
+        }
+
+        private static string Ip(uint ip)
+        {
+            return string.Format("{0}.{1}.{2}.{3}", ip >> 24, (ip >> 16) & 255, (ip >> 8) & 255, ip & 255);
+        }
+
+        /// <summary>
+        /// One row of the port mapping: 0 is no port, n is port n.
+        /// </summary>
+        private static F.RF_PORT[] Ports(int[,] mapping, int row)
+        {
+            return Enumerable.Range(0, 8).Select(col => (F.RF_PORT)(mapping[row, col] - 1)).ToArray();
+        }
+
+        private static F.RF_CABLE_LOSS_UNIT Loss(FrameworkTaskConfig task, F.LOSS_MODE_E mode)
+        {
+            System.Data.DataTable table = task.ArrLoss[(int)mode];
+            F.RF_CABLE_LOSS_UNIT unit = new F.RF_CABLE_LOSS_UNIT();
+            unit.nCount = Math.Min(table.Rows.Count, 100);
+            unit.arrPoint = new F.RF_CABLE_LOSS_POINT[100];
+            for (int i = 0; i < 100; i++)
+            {
+                unit.arrPoint[i].dLoss = new double[16];
+                if (i < unit.nCount)
+                {
+                    object[] row = table.Rows[i].ItemArray;
+                    unit.arrPoint[i].dFreq = Convert.ToDouble(row[0]);
+                    for (int j = 0; j < 16; j++)
+                    {
+                        unit.arrPoint[i].dLoss[j] = Convert.ToDouble(row[j + 1]);
+                    }
+                }
+            }
+            return unit;
         }
 
         public bool LoadSeqFile(string libDir, string seqPath)
@@ -237,7 +344,7 @@ namespace Renbevia.ServerHelp
                     Raise(ModuleId.Fw, EventId.DutInfo, id, EventState.Change, info.lpName, info.lpInfo);
                     break;
                 case F.CALLBACKDATA_TYPE.CallbackType_SpatLib_Result:
-                    return OnResult(dut, (F.CALLBACKDATA_TEST_RESULT)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_TEST_RESULT)));
+                    return OnResult(id, dut, (F.CALLBACKDATA_TEST_RESULT)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_TEST_RESULT)));
                 case F.CALLBACKDATA_TYPE.CallbackType_SpatLib_Popup:
                     AppEventArgs popup = new AppEventArgs(EventId.FW_EVENT_WIN_POPUP, id, EventState.Open,
                         Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_SpatLib_Popup)), null);
@@ -263,9 +370,11 @@ namespace Renbevia.ServerHelp
                     if (status.errCode != 0 && dut.Pass)
                     {
                         // Stopped before the end: the run does not pass.
-                        OnResult(dut, new F.CALLBACKDATA_TEST_RESULT { errCode = status.errCode, repairCode = status.szRepairCode, lpActionName = "Stop" });
+                        OnResult(id, dut, new F.CALLBACKDATA_TEST_RESULT { errCode = status.errCode, repairCode = status.szRepairCode, lpActionName = "Stop" });
                     }
-                    OnEnd(id, dut);
+                    // Reported from another thread, so that what the end starts (the next run) is
+                    // not inside the framework's callback.
+                    ThreadPool.QueueUserWorkItem(o => OnEnd(id, dut));
                     break;
             }
         }
@@ -296,7 +405,7 @@ namespace Renbevia.ServerHelp
         /// <summary>
         /// Keeps the run's first failure; with FailStop on, a failure stops the run.
         /// </summary>
-        private uint OnResult(Dut dut, F.CALLBACKDATA_TEST_RESULT result)
+        private uint OnResult(int id, Dut dut, F.CALLBACKDATA_TEST_RESULT result)
         {
             if (result.errCode == 0)
             {
@@ -305,18 +414,20 @@ namespace Renbevia.ServerHelp
 
             string repairCode = Ansi(result.repairCode);
             dut.Log.WriteLog(string.Format("Fail {0}: error 0x{1:X8}, repair {2}", result.lpActionName, result.errCode, repairCode), ISpLogHelper.LogLevel.Fatal);
+            Dictionary<string, object> failure = new Dictionary<string, object>
+            {
+                { "actionName", result.lpActionName },
+                { "repairCode", repairCode },
+                { "errorCode", result.errCode },
+                { "ri", ErrorRepairHelper.Instance.GetRepairInfo(repairCode) },
+                { "ei", ErrorRepairHelper.Instance.GetErrorInfo(result.errCode) },
+            };
             if (dut.Pass)
             {
                 dut.Pass = false;
-                dut.Failure = new Dictionary<string, object>
-                {
-                    { "actionName", result.lpActionName },
-                    { "repairCode", repairCode },
-                    { "errorCode", result.errCode },
-                    { "ri", ErrorRepairHelper.Instance.GetRepairInfo(repairCode) },
-                    { "ei", ErrorRepairHelper.Instance.GetErrorInfo(result.errCode) },
-                };
+                dut.Failure = failure;
             }
+            Raise(ModuleId.Fw, EventId.FRAMEWORK_IMPORTER_RESULT, id, EventState.FAIL, failure, null);
             return OptionHelper.Instance.FailStop ? 1u : 0u;
         }
 
@@ -342,6 +453,7 @@ namespace Renbevia.ServerHelp
             dut.Running = false;
             Raise(ModuleId.Fw, EventId.FWResult, id, dut.Pass ? EventState.Success : EventState.Fail, dut.Failure, null);
             Raise(ModuleId.Fw, EventId.FWEnd, id, EventState.Success, null, null);
+            Raise(ModuleId.Fw, EventId.FRAMEWORK_IMPORTER_ONE_FINISH, id, EventState.Success, null, null);
 
             option.LoopCount++;
             bool again = OptionHelper.Instance.LoopTest && !dut.Stopped

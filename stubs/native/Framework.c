@@ -71,7 +71,8 @@
  * The return values of the other callbacks are ignored. Each status has u32Elapsed, the ms since
  * SPFW_Run; START and STOP have a NULL lpActionName. SPFW_Stop asks the walk to stop at its next
  * check (before an action and during its wait) and returns at once; with no walk running it does
- * nothing. SPFW_Run while the walk is running (also from its callbacks) is ignored. Do not call
+ * nothing. SPFW_Run while the walk is running (also from its callbacks) is ignored, but from
+ * another thread once the walk sends its final reports it waits for the walk and runs again. Do not call
  * SPFW_FreeTask or SPFW_Cleanup from a callback: they wait for the walk to end.
  *
  * SPFW_InitEnvironment checks the settings and keeps a copy; it returns 0, 1 for a NULL argument
@@ -297,6 +298,7 @@ typedef struct Task
     pthread_t thread;
     int has_thread;
     int running;
+    int ending;                 /* the walk is sending its last reports */
     int stop;
     Sequence *seq;              /* the walk's sequence, while running */
     ENVIROMENT_SETTING *settings;
@@ -928,6 +930,9 @@ static void *walk(void *arg)
             break;
         }
     }
+    pthread_mutex_lock(&task->lock);
+    task->ending = 1;
+    pthread_mutex_unlock(&task->lock);
     send_status(task, STATE_STOP, NULL, done == total && repair == NULL ? 0 : ERR_FAIL,
                 repair != NULL ? repair : "", &start, done, total);
     send_port(task, PLUGGED_OUT);
@@ -937,6 +942,7 @@ static void *walk(void *arg)
     pthread_mutex_lock(&task->lock);
     task->seq = NULL;
     task->running = 0;
+    task->ending = 0;
     pthread_mutex_unlock(&task->lock);
     return NULL;
 }
@@ -950,6 +956,14 @@ void SPFW_Run(void *hTask)
         return;
     }
     pthread_mutex_lock(&task->lock);
+    if (task->running && task->ending && !pthread_equal(pthread_self(), task->thread))
+    {
+        /* A run asked for from another thread while the last walk sends its end waits for it. */
+        pthread_mutex_unlock(&task->lock);
+        pthread_join(task->thread, NULL);
+        pthread_mutex_lock(&task->lock);
+        task->has_thread = 0;
+    }
     if (!task->running)
     {
         if (task->has_thread)

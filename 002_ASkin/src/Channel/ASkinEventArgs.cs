@@ -63,6 +63,16 @@ namespace Global.GUIHelp
         /// All values are stored as given, with no null checks; Id must be non-null before dispatch
         /// because it is used as a dictionary key.
         /// </summary>
+        public AppEventArgs(object id, object subId, EventState state)
+            : this(id, subId, state, null, null)
+        {
+        }
+
+        public AppEventArgs(object id, object subId, EventState state, object data)
+            : this(id, subId, state, data, null)
+        {
+        }
+
         public AppEventArgs(object id, object subId, EventState state, object data, object reserved)
         { 
             this._id = id;

@@ -1,0 +1,13 @@
+namespace Renbevia.Framework
+{
+    /// <summary>
+    /// How a power supply or tester is driven; the order is that of the rows' driver lists.
+    /// </summary>
+    public enum DriverType
+    {
+        GpibNi,
+        GpibVisa,
+        LAN,
+        Dummy,
+    }
+}

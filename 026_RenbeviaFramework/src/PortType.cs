@@ -1,0 +1,8 @@
+namespace Renbevia.Framework
+{
+    public enum PortType
+    {
+        USB,
+        UART,
+    }
+}

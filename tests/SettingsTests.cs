@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AppDllHelper;
+using Renbevia.Framework;
+using Renbevia.Instrument;
+using Renbevia.Option;
+using Xunit;
+
+namespace Renbevia.Tests
+{
+    public class SettingsTests
+    {
+        public class ConfigProbe : MarshalByRefObject
+        {
+            public void Load()
+            {
+                string msg = string.Empty;
+                Assert.True(OptionHelper.Instance.Init(ref msg), msg);
+                FrameworkConfig.InitData();
+            }
+
+            /// <summary>
+            /// Every setting of DUT 2 changed, and a frequency added to its LTE loss table.
+            /// </summary>
+            public void EditAndApply()
+            {
+                FrameworkTaskConfig task = FrameworkConfig.TaskConfig[1];
+                task.PortType = PortType.UART;
+                task.PortUartId = "COM7";
+                task.PortBaudrate = 921600;
+                task.PsDriverType = DriverType.GpibVisa;
+                task.PsGpibId = 1;
+                task.PsGpibAddr = 6;
+                task.PsVoltage = 4.2;
+                task.PsIp = 0xC0A80105;
+                task.InsDriverType = DriverType.LAN;
+                task.InsIp = 0xC0A80106;
+                task.InsLanType = LanType.Socket;
+                task.InsSubAddr = 5025;
+                task.InsPortMapping[0, 0] = 3;
+                task.InsPortMapping[3, 0] = 2;
+                task.ArrLoss[(int)AppFrameworkImporter.LOSS_MODE_E.LTE].Rows.Add(new object[] { 2140.0 }.Concat(Enumerable.Range(1, 16).Select(i => (object)(i / 10.0))).ToArray());
+                FrameworkConfig.ApplyData();
+            }
+
+            public string Describe(int dut)
+            {
+                FrameworkTaskConfig task = FrameworkConfig.TaskConfig[dut];
+                DataTable lte = task.ArrLoss[(int)AppFrameworkImporter.LOSS_MODE_E.LTE];
+                DataRow last = lte.Rows[lte.Rows.Count - 1];
+                return string.Join(" ", task.PortType, task.PortUartId, task.PortBaudrate, task.PsDriverType, task.PsGpibId, task.PsGpibAddr,
+                    task.PsVoltage, task.PsIp, task.InsDriverType, task.InsIp, task.InsLanType, task.InsSubAddr, task.InsPortMapping[0, 0],
+                    task.InsPortMapping[3, 0], last[0], last[2], last[16]);
+            }
+        }
+
+        [Fact]
+        public void ApplyThenAFreshLoadGivesBackEveryValue()
+        {
+            string dir = Install.New(4);
+            string applied = null;
+            Install.Run<ConfigProbe>(dir, probe =>
+            {
+                probe.Load();
+                probe.EditAndApply();
+                applied = probe.Describe(1);
+            });
+            Install.Run<ConfigProbe>(dir, probe =>
+            {
+                probe.Load();
+                Assert.Equal(applied, probe.Describe(1));
+            });
+            Assert.Equal("UART COM7 921600 GpibVisa 1 6 4.2 3232235781 LAN 3232235782 Socket 5025 3 2 2140 0.2 1.6", applied);
+        }
+
+        public class AddProbe : MarshalByRefObject
+        {
+            /// <summary>
+            /// Adds a frequency through FrmAdd with antenna 1's TX and RX loss: the grid row's
+            /// frequency, TX and RX cells.
+            /// </summary>
+            public string Add(string freq, string tx, string rx)
+            {
+                string msg = string.Empty;
+                Assert.True(OptionHelper.Instance.Init(ref msg), msg);
+                DataGridView grid = new DataGridView { AllowUserToAddRows = false };
+                for (int i = 0; i < 17; i++)
+                {
+                    grid.Columns.Add("c" + i, "c" + i);
+                }
+                SettingPlugin.FrmAdd add = SettingPlugin.FrmAdd.Instance;
+                add.Init();
+                add.DataGridView = grid;
+                add.UpdateDisplay(false);
+                add.Controls.Find("textbox_freq", true)[0].Text = freq;
+                add.Controls.Find("textbox_ant1", true)[0].Text = tx;
+                add.Controls.Find("textbox_ant1_rx", true)[0].Text = rx;
+                typeof(SettingPlugin.FrmAdd).GetMethod("button_OK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(add, new object[] { null, EventArgs.Empty });
+                return string.Join(" ", grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].Value);
+            }
+        }
+
+        [Fact]
+        public void AFrequencyAddedInFrmAddKeepsItsOwnRxLoss()
+        {
+            Install.Run<AddProbe>(Install.New(4), probe => Assert.Equal("2140 1.5 2.5", probe.Add("2140", "1.5", "2.5")));
+        }
+
+        private static Station Start(string dir)
+        {
+            Station station = Install.Create<Station>(Install.Domain(dir));
+            station.Watch();
+            Install.Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
+            Assert.True(station.WaitMainWindow(60000));
+            return station;
+        }
+
+        [Fact]
+        public void TheRowChecksRefuseAConflictingUsbIdOrGpibAddress()
+        {
+            Station station = Start(Install.New(4));
+            station.ShowSettings(2);
+
+            station.SetDut(0, 3, DriverType.GpibNi, 5);
+            station.SetDut(1, 3, DriverType.GpibNi, 6);
+            Assert.Equal(new[] { false, true }, station.CheckRows());
+            Assert.Contains("DUT Port 1 2 setting conflict", station.Toasts);
+
+            station.SetDut(1, 4, DriverType.GpibNi, 5);
+            Assert.Equal(new[] { true, false }, station.CheckRows());
+            Assert.Contains("Power Supply 1 2 setting conflict", station.Toasts);
+        }
+
+        [Fact]
+        public void ASubAddressIsCheckedAgainstTheModelsPattern()
+        {
+            Station station = Start(Install.New(4));
+            station.ShowSettings(1);
+            station.SelectModel("CTP3308C");
+
+            Assert.Equal(0u, station.TypeSubAddress(LanType.SubInstr, "5"));
+            Assert.Contains("Invalid value.", station.Toasts);
+            Assert.Equal(1u, station.TypeSubAddress(LanType.SubInstr, "1"));
+        }
+
+        [Fact]
+        public void AModelChangeResetsThePortMappingToTheModelsDefault()
+        {
+            Station station = Start(Install.New(4));
+            station.ShowSettings(1);
+            int[] mapping = station.SelectModel("IQ201X");
+            Assert.Equal(new[] { 1, 2 }, mapping.Skip(8).Take(2));
+            Assert.Equal(new[] { 0, 0 }, mapping.Take(2));
+            Assert.Equal(new[] { 2, 3 }, station.SelectModel("CMU200").Take(2));
+        }
+    }
+}
