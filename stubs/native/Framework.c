@@ -97,6 +97,7 @@
 #include <time.h>
 #include <libxml/parser.h>
 #include <libxml/tree.h>
+#include "utf16path.h"
 
 #define INVALID_NEGATIVE_DOUBLE_VALUE (-9.99999999999e+11)
 #define INVALID_POSITIVE_DOUBLE_VALUE (+9.99999999999e+11)
@@ -312,56 +313,6 @@ static Task *g_tasks;
 static locale_t g_c_locale;
 
 static const uint16_t usb_debug[] = u"USB_DEBUG";
-
-/* Converts a UTF-16 path to a malloc'ed UTF-8 string, turning every '\' into '/'. */
-static char *path_from_utf16(const uint16_t *s)
-{
-    size_t n = 0;
-    size_t o = 0;
-    char *out;
-
-    while (s[n] != 0)
-    {
-        n++;
-    }
-    out = malloc(n * 3 + 1);
-    if (out == NULL)
-    {
-        return NULL;
-    }
-    for (size_t i = 0; i < n; i++)
-    {
-        uint32_t c = s[i] == '\\' ? '/' : s[i];
-        if (c >= 0xD800 && c < 0xDC00 && i + 1 < n && s[i + 1] >= 0xDC00 && s[i + 1] < 0xE000)
-        {
-            c = 0x10000 + ((c - 0xD800) << 10) + (s[++i] - 0xDC00);
-        }
-        if (c < 0x80)
-        {
-            out[o++] = (char)c;
-        }
-        else if (c < 0x800)
-        {
-            out[o++] = (char)(0xC0 | (c >> 6));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-        else if (c < 0x10000)
-        {
-            out[o++] = (char)(0xE0 | (c >> 12));
-            out[o++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-        else
-        {
-            out[o++] = (char)(0xF0 | (c >> 18));
-            out[o++] = (char)(0x80 | ((c >> 12) & 0x3F));
-            out[o++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-    }
-    out[o] = '\0';
-    return out;
-}
 
 /* Converts UTF-8 s (as libxml2 gives it: valid) to a malloc'ed UTF-16 string; NULL gives NULL. */
 static uint16_t *utf16_from_utf8(const char *s)

@@ -28,6 +28,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include "utf16path.h"
 
 #define MAX_PATH 260
 #define SPAT_FN_COUNT 13
@@ -61,61 +62,6 @@ typedef struct
 
 static SpatLib *g_libs;
 static int g_count;
-
-/* Converts a UTF-16 string to a malloc'ed UTF-8 string, turning every '\' into '/'. */
-static char *path_from_utf16(const uint16_t *s)
-{
-    size_t n = 0;
-    size_t o = 0;
-    char *out;
-
-    while (s[n] != 0)
-    {
-        n++;
-    }
-    out = malloc(n * 3 + 1);
-    if (out == NULL)
-    {
-        return NULL;
-    }
-    for (size_t i = 0; i < n; i++)
-    {
-        uint32_t c = s[i];
-        if (c >= 0xD800 && c < 0xDC00 && i + 1 < n && s[i + 1] >= 0xDC00 && s[i + 1] < 0xE000)
-        {
-            c = 0x10000 + ((c - 0xD800) << 10) + (s[i + 1] - 0xDC00);
-            i++;
-        }
-        if (c == '\\')
-        {
-            c = '/';
-        }
-        if (c < 0x80)
-        {
-            out[o++] = (char)c;
-        }
-        else if (c < 0x800)
-        {
-            out[o++] = (char)(0xC0 | (c >> 6));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-        else if (c < 0x10000)
-        {
-            out[o++] = (char)(0xE0 | (c >> 12));
-            out[o++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-        else
-        {
-            out[o++] = (char)(0xF0 | (c >> 18));
-            out[o++] = (char)(0x80 | ((c >> 12) & 0x3F));
-            out[o++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-    }
-    out[o] = '\0';
-    return out;
-}
 
 /*
  * Converts the first len bytes of UTF-8 s to UTF-16 in out, which holds cap units, cutting it to

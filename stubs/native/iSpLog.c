@@ -32,6 +32,7 @@
 #include <sys/stat.h>
 #include <time.h>
 #include <unistd.h>
+#include "utf16path.h"
 
 #define MAX_MODULE_NAME_LEN 12
 #define MAX_PATH 260
@@ -87,64 +88,6 @@ static const char *const level_names[SPLOGLV_VERBOSE + 1] =
 {
     "NONE", "ERROR", "WARN", "INFO", "DATA", "VERBOSE"
 };
-
-/*
- * Converts a UTF-16 string of at most max units (or up to its 0 unit) to a malloc'ed UTF-8 string,
- * turning every '\' into '/'.
- */
-static char *path_from_utf16(const uint16_t *s, size_t max)
-{
-    size_t n = 0;
-    size_t o = 0;
-    char *out;
-
-    while (n < max && s[n] != 0)
-    {
-        n++;
-    }
-    out = malloc(n * 3 + 1);
-    if (out == NULL)
-    {
-        return NULL;
-    }
-    for (size_t i = 0; i < n; i++)
-    {
-        uint32_t c = s[i];
-        if (c >= 0xD800 && c < 0xDC00 && i + 1 < n && s[i + 1] >= 0xDC00 && s[i + 1] < 0xE000)
-        {
-            c = 0x10000 + ((c - 0xD800) << 10) + (s[i + 1] - 0xDC00);
-            i++;
-        }
-        if (c == '\\')
-        {
-            c = '/';
-        }
-        if (c < 0x80)
-        {
-            out[o++] = (char)c;
-        }
-        else if (c < 0x800)
-        {
-            out[o++] = (char)(0xC0 | (c >> 6));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-        else if (c < 0x10000)
-        {
-            out[o++] = (char)(0xE0 | (c >> 12));
-            out[o++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-        else
-        {
-            out[o++] = (char)(0xF0 | (c >> 18));
-            out[o++] = (char)(0x80 | ((c >> 12) & 0x3F));
-            out[o++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            out[o++] = (char)(0x80 | (c & 0x3F));
-        }
-    }
-    out[o] = '\0';
-    return out;
-}
 
 /* Creates the folders above the file in path, as mkdir -p does; a failure shows when opening. */
 static void make_parent_dirs(char *path)
@@ -217,7 +160,7 @@ int SpLog_Open(void *hSpLog, const OpenArgs_T *args)
     {
         return 0;
     }
-    path = path_from_utf16(args->local.szLogFile, MAX_PATH);
+    path = path_from_utf16_n(args->local.szLogFile, MAX_PATH);
     if (path == NULL || path[0] == '\0')
     {
         free(path);
