@@ -14,9 +14,8 @@ namespace Renbevia.Tests
     {
         private static Station Start(string dir, string seqPath)
         {
-            Station station = Install.Create<Station>(Install.Domain(dir));
-            station.Watch();
-            Install.Sta(() => station.Start(seqPath, false));
+            Thread main;
+            Station station = Station.Launch(dir, seqPath, false, out main);
             Assert.True(station.WaitMainWindow(60000));
             return station;
         }

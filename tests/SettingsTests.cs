@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using AppDllHelper;
 using Renbevia.Framework;
@@ -112,9 +113,8 @@ namespace Renbevia.Tests
 
         private static Station Start(string dir)
         {
-            Station station = Install.Create<Station>(Install.Domain(dir));
-            station.Watch();
-            Install.Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
+            Thread main;
+            Station station = Station.Launch(dir, Path.Combine(dir, "Project", "demo.seq"), false, out main);
             Assert.True(station.WaitMainWindow(60000));
             return station;
         }

@@ -19,10 +19,8 @@ namespace Renbevia.Tests
         public void TheStartOpensTheMainWindowWithTheSequenceLoadedAndReleaseEndsIt()
         {
             string dir = Install.New(4);
-            AppDomain domain = Install.Domain(dir);
-            Station station = Install.Create<Station>(domain);
-            station.Watch();
-            Thread main = Install.Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
+            Thread main;
+            Station station = Station.Launch(dir, Path.Combine(dir, "Project", "demo.seq"), false, out main);
 
             Assert.True(station.WaitMainWindow(60000));
             Assert.Equal(DemoActions, station.Actions);
@@ -66,10 +64,8 @@ namespace Renbevia.Tests
         {
             string dir = Install.New(4);
             string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".seq");
-            AppDomain domain = Install.Domain(dir);
-            Station station = Install.Create<Station>(domain);
-            station.Watch();
-            Thread main = Install.Sta(() => station.Start(missing, false));
+            Thread main;
+            Station station = Station.Launch(dir, missing, false, out main);
 
             Assert.False(station.WaitMainWindow(8000));
             Assert.Contains(missing + " does not exist!", station.Messages);
@@ -81,10 +77,8 @@ namespace Renbevia.Tests
         public void ReleaseRefusesWhileADutRunsAndTheExitQuestionCanBeTurnedOff()
         {
             string dir = Install.New(4);
-            AppDomain domain = Install.Domain(dir);
-            Station station = Install.Create<Station>(domain);
-            station.Watch();
-            Thread main = Install.Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), false));
+            Thread main;
+            Station station = Station.Launch(dir, Path.Combine(dir, "Project", "demo.seq"), false, out main);
             Assert.True(station.WaitMainWindow(60000));
 
             station.StartDut(0);
@@ -101,10 +95,8 @@ namespace Renbevia.Tests
         public void TheSocketServerPassesLinesOnAndItsCloseCommandEndsTheProgram()
         {
             string dir = Install.New(4);
-            AppDomain domain = Install.Domain(dir);
-            Station station = Install.Create<Station>(domain);
-            station.Watch();
-            Thread main = Install.Sta(() => station.Start(Path.Combine(dir, "Project", "demo.seq"), true));
+            Thread main;
+            Station station = Station.Launch(dir, Path.Combine(dir, "Project", "demo.seq"), true, out main);
             Assert.True(station.WaitMainWindow(60000));
 
             using (TcpClient client = new TcpClient("127.0.0.1", 36600))

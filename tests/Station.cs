@@ -24,6 +24,18 @@ namespace Renbevia.Tests
         private readonly List<string> _toasts = new List<string>();
         private bool _askAgain = true;
 
+        /// <summary>
+        /// Starts the program in a fresh AppDomain over dir on a UI thread of its own, the splash
+        /// loading seqPath by itself, with its screen watched; main is the program's thread.
+        /// </summary>
+        public static Station Launch(string dir, string seqPath, bool socketServer, out Thread main)
+        {
+            Station station = Install.Create<Station>(Install.Domain(dir));
+            station.Watch();
+            main = Install.Sta(() => station.Start(seqPath, socketServer));
+            return station;
+        }
+
         public string[] Messages { get { lock (_messages) { return _messages.ToArray(); } } }
 
         public string[] Received { get { lock (_received) { return _received.ToArray(); } } }
