@@ -14,15 +14,8 @@ namespace ActionPlugin
     /// when it has no test item yet), shown as a tooltip window from the tile's state text. It is
     /// filled again each time it is shown; failed actions are red.
     /// </summary>
-    public partial class ActionListPopup : Form
+    public partial class ActionListPopup : ToolTipPopup
     {
-        private const int WS_EX_TOOLWINDOW = 0x80;
-
-        /// <summary>
-        /// Room beside a cell's text, in pixels.
-        /// </summary>
-        private const int CellMargin = 12;
-
         /// <summary>
         /// A longer list scrolls.
         /// </summary>
@@ -38,19 +31,6 @@ namespace ActionPlugin
             // A selected row looks like the others.
             dataGridView_Action.DefaultCellStyle.SelectionBackColor = dataGridView_Action.DefaultCellStyle.BackColor;
             dataGridView_Action.DefaultCellStyle.SelectionForeColor = dataGridView_Action.DefaultCellStyle.ForeColor;
-        }
-
-        /// <summary>
-        /// A tool window stays out of the taskbar and the task switcher.
-        /// </summary>
-        protected override CreateParams CreateParams
-        {
-            get
-            {
-                CreateParams cp = base.CreateParams;
-                cp.ExStyle |= WS_EX_TOOLWINDOW;
-                return cp;
-            }
         }
 
         /// <summary>
@@ -110,41 +90,7 @@ namespace ActionPlugin
                     style.SelectionForeColor = Color.Red;
                 }
             }
-            FitToRows();
-        }
-
-        /// <summary>
-        /// Each column gets the width of its widest text (measured here, as Mono's grid does not
-        /// measure its cells), and the window the width of the columns and the height of the
-        /// rows (at most MaxListHeight, then with a scroll bar), plus its one-pixel frame.
-        /// </summary>
-        private void FitToRows()
-        {
-            int width = 0;
-            foreach (DataGridViewColumn column in dataGridView_Action.Columns)
-            {
-                int columnWidth = column.MinimumWidth;
-                foreach (DataGridViewRow row in dataGridView_Action.Rows)
-                {
-                    string text = Convert.ToString(row.Cells[column.Index].Value);
-                    columnWidth = Math.Max(columnWidth, TextRenderer.MeasureText(text, dataGridView_Action.Font).Width + CellMargin);
-                }
-                column.Width = columnWidth;
-                width += columnWidth;
-            }
-            int height = 0;
-            foreach (DataGridViewRow row in dataGridView_Action.Rows)
-            {
-                height += row.Height;
-            }
-            if (height > MaxListHeight)
-            {
-                height = MaxListHeight;
-                width += SystemInformation.VerticalScrollBarWidth;
-            }
-            // Size rather than ClientSize, which are the same without a frame: Mono adds a frame
-            // to a ClientSize set before the window exists.
-            this.Size = new Size(width + this.Padding.Horizontal, height + this.Padding.Vertical);
+            FitToRows(dataGridView_Action, MaxListHeight);
         }
     }
 }

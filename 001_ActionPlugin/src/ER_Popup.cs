@@ -13,10 +13,8 @@ namespace ActionPlugin
     /// description and solution, and the repair code with its description. The tile shows it as a
     /// tooltip window on a click while Display is true.
     /// </summary>
-    public partial class ER_Popup : Form
+    public partial class ER_Popup : ToolTipPopup
     {
-        private const int WS_EX_TOOLWINDOW = 0x80;
-
         private int _id;
 
         /// <summary>
@@ -35,19 +33,6 @@ namespace ActionPlugin
             label_Solution.Text = LanguageHelp.GetString("solution");
             label_RepairCode.Text = LanguageHelp.GetString("repair_code");
             label_RepairDescription.Text = LanguageHelp.GetString("repair_description");
-        }
-
-        /// <summary>
-        /// A tool window stays out of the taskbar and the task switcher.
-        /// </summary>
-        protected override CreateParams CreateParams
-        {
-            get
-            {
-                CreateParams cp = base.CreateParams;
-                cp.ExStyle |= WS_EX_TOOLWINDOW;
-                return cp;
-            }
         }
 
         /// <summary>
