@@ -92,7 +92,7 @@ namespace Renbevia.Tests
         }
 
         [Fact]
-        public void TheSocketServerPassesLinesOnAndItsCloseCommandEndsTheProgram()
+        public void TheSocketServerRefusesWhatReachesNobodyAndItsCloseCommandEndsTheProgram()
         {
             string dir = Install.New(4);
             Thread main;
@@ -103,11 +103,11 @@ namespace Renbevia.Tests
             using (StreamReader reader = new StreamReader(client.GetStream()))
             using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true })
             {
-                writer.WriteLine("hello station");
-                Assert.Equal("OK", reader.ReadLine());
-                Assert.Equal(new[] { "hello station" }, station.Received);
-                writer.WriteLine("START x");
-                Assert.Equal("ERR", reader.ReadLine());
+                foreach (string line in new[] { "hello station", "LOAD x.seq", "START x", "START 5" })
+                {
+                    writer.WriteLine(line);
+                    Assert.Equal("ERR", reader.ReadLine());
+                }
                 writer.WriteLine("CLOSE");
                 Assert.Equal("OK", reader.ReadLine());
             }

@@ -20,7 +20,6 @@ namespace Renbevia.Tests
     public class Station : MarshalByRefObject
     {
         private readonly List<string> _messages = new List<string>();
-        private readonly List<string> _received = new List<string>();
         private readonly List<string> _toasts = new List<string>();
         private bool _askAgain = true;
 
@@ -38,7 +37,6 @@ namespace Renbevia.Tests
 
         public string[] Messages { get { lock (_messages) { return _messages.ToArray(); } } }
 
-        public string[] Received { get { lock (_received) { return _received.ToArray(); } } }
 
         public string[] Toasts { get { lock (_toasts) { return _toasts.ToArray(); } } }
 
@@ -94,13 +92,6 @@ namespace Renbevia.Tests
             App.Instance.Init();
             App.StartupPath = AppDomain.CurrentDomain.BaseDirectory;
             App.ResPath = App.StartupPath + "/UI/_res";
-            App.Instance.AppEvent[0].RegistEvent(Global.GUIHelp.EventId.SocketMSGReceive, (o, e) =>
-            {
-                lock (_received)
-                {
-                    _received.Add((string)e.Data);
-                }
-            });
             App.Instance.AppEvent[0].RegistEvent(Global.GUIHelp.EventId.Toast, (o, e) =>
             {
                 lock (_toasts)

@@ -1,20 +1,19 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Global.GUIHelp;
+using Renbevia.Option;
 
 namespace Renbevia.Remote
 {
     /// <summary>
     /// The station's socket server for outside control, on 127.0.0.1 at the port that
     /// Setting\SystemConfig.ini names ([SocketServer] Port). One command a line:
-    /// START n / STOP n run or stop DUT n (from 1), STARTALL starts every DUT, LOAD path loads a
-    /// sequence, CLOSE closes the program; each is answered OK, a bad one ERR, and any other line
-    /// is passed on as SocketMSGReceive. Text raised as SocketMSGSend goes to every client.
+    /// START n / STOP n run or stop DUT n (from 1 to the DUT count), STARTALL starts every DUT,
+    /// CLOSE closes the program; each is answered OK, a bad one or any other line ERR.
     /// </summary>
     public class Remote
     {
@@ -24,7 +23,6 @@ namespace Renbevia.Remote
         private static extern int GetPrivateProfileInt(string section, string key, int defVal, string filepath);
 
         private TcpListener _listener;
-        private List<StreamWriter> _clients = new List<StreamWriter>();
 
         private Remote()
         {
@@ -34,7 +32,6 @@ namespace Renbevia.Remote
         {
             string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Setting\SystemConfig.ini");
             _listener = new TcpListener(IPAddress.Loopback, GetPrivateProfileInt("SocketServer", "Port", 36600, ini));
-            App.Instance.AppEvent[(int)AppEventType.WindowsOperate].RegistEvent(EventId.SocketMSGSend, OnSend);
         }
 
         public void StartSocketServer()
@@ -43,19 +40,14 @@ namespace Renbevia.Remote
             new Thread(Accept) { IsBackground = true }.Start();
         }
 
+        /// <summary>
+        /// Does nothing when the server was not started (SocketServer turned on after the start).
+        /// </summary>
         public void StopSocketServer()
         {
-            _listener.Stop();
-        }
-
-        private void OnSend(object sender, AppEventArgs e)
-        {
-            lock (_clients)
+            if (_listener != null)
             {
-                foreach (StreamWriter writer in _clients)
-                {
-                    writer.WriteLine(e.Data);
-                }
+                _listener.Stop();
             }
         }
 
@@ -81,12 +73,8 @@ namespace Renbevia.Remote
             using (StreamReader reader = new StreamReader(client.GetStream()))
             using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true })
             {
-                lock (_clients)
-                {
-                    _clients.Add(writer);
-                }
                 string line;
-                while ((line = reader.ReadLine()) != null)
+                while ((line = ReadLine(reader)) != null)
                 {
                     string[] words = line.Trim().Split(new[] { ' ' }, 2);
                     string arg = words.Length > 1 ? words[1].Trim() : string.Empty;
@@ -95,7 +83,7 @@ namespace Renbevia.Remote
                     {
                         case "START":
                         case "STOP":
-                            if (!int.TryParse(arg, out dut) || dut < 1)
+                            if (!int.TryParse(arg, out dut) || dut < 1 || dut > OptionHelper.Instance.DutCount)
                             {
                                 writer.WriteLine("ERR");
                                 continue;
@@ -105,23 +93,31 @@ namespace Renbevia.Remote
                         case "STARTALL":
                             Raise(EventId.ClickStartAll, 0, null);
                             break;
-                        case "LOAD":
-                            Raise(EventId.LoadSeqExternal, 0, arg);
-                            break;
                         case "CLOSE":
                             writer.WriteLine("OK");
                             Raise(EventId.RemoteClose, 0, null);
                             continue;
                         default:
-                            Raise(EventId.SocketMSGReceive, 0, line);
-                            break;
+                            writer.WriteLine("ERR");
+                            continue;
                     }
                     writer.WriteLine("OK");
                 }
-                lock (_clients)
-                {
-                    _clients.Remove(writer);
-                }
+            }
+        }
+
+        /// <summary>
+        /// The next line, or null at the end or when the connection was closed under the read.
+        /// </summary>
+        private static string ReadLine(StreamReader reader)
+        {
+            try
+            {
+                return reader.ReadLine();
+            }
+            catch (IOException)
+            {
+                return null;
             }
         }
 

@@ -29,24 +29,24 @@ namespace Global.GUIHelp
         SocketMSGSend,
         SocketMSGReceive,
         LoadSeqExternal,
-        EvtUiExit,
         /// <summary>
         /// Raised when the main window is shown; the workspace shows its first page on it.
         /// </summary>
         EvtUiStat,
-        Shown = EvtUiStat,
-        EvtFilesSave,
-        EvtPanelToggle,
-        EvtWrite,
-        EvtRead,
-        EvtDelete,
-        EvtUiRemoteClose = RemoteClose,
         ShowSplashRequest,
         SplashHide,
         /// <summary>
         /// Shows the workspace page whose WorkspaceAttb.ID is the event's SubId.
         /// </summary>
         Workspace,
+        Shown = EvtUiStat,
+        EvtUiExit = Close,
+        EvtFilesSave = KeyAltS,
+        EvtPanelToggle = KeyCtrlF2,
+        EvtWrite = KeyF2,
+        EvtRead = KeyF3,
+        EvtDelete = KeyDelete,
+        EvtUiRemoteClose = RemoteClose,
         /// <summary>
         /// A DUT's page is brought forward (the tile selected, its test items shown).
         /// </summary>

@@ -4,6 +4,7 @@ using Global.GUIHelp;
 using System.Threading;
 using Renbevia.ServerHelp;
 using Renbevia.Option;
+using ASkin.UI;
 
 namespace Renbevia.UiSpace
 {
@@ -99,7 +100,7 @@ namespace Renbevia.UiSpace
             }
 
            // Shutdown runs off the UI thread so the message loop keeps pumping while services
-           // release. Application.Exit goes last.
+           // release. Application.Exit goes last, handed to the UI thread.
            Thread ThreadClose = new Thread(new ThreadStart(() =>
             {
                 // 先关闭reomote，因为UI已经关闭了，无法应答
@@ -112,7 +113,7 @@ namespace Renbevia.UiSpace
                 MesHelper.Instance.Release();
                 App.Instance.Release();
                 Renbevia.ER.ErrorRepairHelper.Instance.Release();
-                Application.Exit();
+                new System.Action(Application.Exit).UpdateUI(false);
             }));
             ThreadClose.SetApartmentState(ApartmentState.MTA);
             ThreadClose.Start();

@@ -329,6 +329,11 @@ namespace Renbevia.ServerHelp
                     F.CALLBACKDATA_DUT_Event_Port port = (F.CALLBACKDATA_DUT_Event_Port)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_DUT_Event_Port));
                     Raise(ModuleId.Fw, EventId.Port, id, EventState.Change, port.PlugState == F.PortEvent.PluggedIn, port.Name);
                     break;
+                case F.CALLBACKDATA_TYPE.CallbackType_DutEvent_Assert:
+                    F.CALLBACKDATA_DUT_Event_Assert dutAssert = (F.CALLBACKDATA_DUT_Event_Assert)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_DUT_Event_Assert));
+                    Raise(ModuleId.Fw, EventId.XmlAssert, id, EventState.Change, (int)dutAssert.eState,
+                        dutAssert.eState == F.AssertState.ASSERT_INFO ? Marshal.PtrToStringUni(dutAssert.Data) : null);
+                    break;
                 case F.CALLBACKDATA_TYPE.CallbackType_SpatLib_Status:
                     OnStatus(id, dut, (F.CALLBACKDATA_TEST_STATUS)Marshal.PtrToStructure(cb.lpData, typeof(F.CALLBACKDATA_TEST_STATUS)));
                     break;
@@ -363,7 +368,8 @@ namespace Renbevia.ServerHelp
                     break;
                 case F.SPAT_STATE_E.WORK:
                     dut.Log.WriteLog(string.Format("Step {0}/{1}: {2}", status.u32CurrStep, status.u32TotalStep, status.lpActionName), ISpLogHelper.LogLevel.Info);
-                    Raise(ModuleId.Fw, EventId.FWState, id, EventState.ActionInfo, null, status.lpActionName);
+                    // ActionInfo sets the tile working and starts its clock: once a run.
+                    Raise(ModuleId.Fw, EventId.FWState, id, status.u32CurrStep == 1 ? EventState.ActionInfo : EventState.SequenceName, null, status.lpActionName);
                     Raise(ModuleId.Fw, EventId.FWState, id, EventState.Progress, status.u32CurrStep - 1, status.u32TotalStep);
                     break;
                 case F.SPAT_STATE_E.STOP:

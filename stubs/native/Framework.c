@@ -39,6 +39,7 @@
  *   Html        path of an HTML page: the action shows a popup (Json, Title, Width, Height:
  *               the JSON path, default none (NULL); the title, default the action name; the
  *               size, default 800 x 600)
+ *   Assert      text of a phone's assert: the action reports it and fails
  *
  * Numbers are read in the C locale ('.' as decimal point; Time, Channel, Width and Height as
  * decimal integers); one that is missing or not a number takes its default. Every
@@ -46,8 +47,8 @@
  * n = v (no Name gives ""). A walk keeps the sequence it started with; SPFW_LoadSeq affects the
  * next SPFW_Run, which with no sequence loaded walks n = 0 actions.
  *
- * An action passes when Lower <= Value <= Upper and, for a popup, the popup's callback returned
- * 0. SPFW_Run starts a thread that reports through the callback, called as
+ * An action passes when Lower <= Value <= Upper, it has no Assert and, for a popup, the popup's
+ * callback returned 0. SPFW_Run starts a thread that reports through the callback, called as
  * uint32_t pFunc(void *pParam, const SPCALLBACK_DATA *data) without any lock held. Every lpData,
  * and every pointer in it, is valid only during the call. The strings of Item (except
  * lpActionName) and of Info are UTF-8, all others UTF-16; szRepeat is all zero bytes:
@@ -58,6 +59,7 @@
  *     Status   WORK, the action's name, step i of n
  *     (waits Time ms; a stop ends the walk here, the action counts as not done)
  *     Popup    only with Html; the callback's return: 0 = pass, other = fail
+ *     Assert   only with Assert: eState ASSERT_INFO (1), Data the UTF-16 text; the action fails
  *     Item     nMagic ITEM_MAGIC (0x4954454D), nLevel LEVEL_ITEM | LEVEL_FT (0x03000002),
  *              lpName = action name, lpBand, nChannel, lpUnit, lpCond, Value {low, val, upp},
  *              result 1 when the action passes else 0, lpActionName
@@ -106,7 +108,8 @@
 #define ERR_FAIL 0xFFFFFFFFu
 #define PROPERTY_COUNT 6
 
-enum { CB_STATUS = 0, CB_ITEM = 1, CB_INFO = 2, CB_RESULT = 3, CB_POPUP = 4, CB_PORT = 6 };
+enum { CB_STATUS = 0, CB_ITEM = 1, CB_INFO = 2, CB_RESULT = 3, CB_POPUP = 4, CB_ASSERT = 5, CB_PORT = 6 };
+enum { ASSERT_INFO = 1 };
 enum { STATE_START = 0, STATE_STOP = 2, STATE_WORK = 3 };
 enum { PLUGGED_IN = 1, PLUGGED_OUT = 2 };
 
@@ -197,6 +200,12 @@ typedef struct
     void *Data;
 } CALLBACKDATA_DUT_Event_Port;
 
+typedef struct
+{
+    int32_t eState;
+    const uint16_t *Data;
+} CALLBACKDATA_DUT_Event_Assert;
+
 /* ENVIROMENT_SETTING: in the C# explicit layout com, socket and file all start at offset 4. */
 typedef struct
 {
@@ -277,6 +286,7 @@ typedef struct
     uint16_t *html;             /* NULL: no popup */
     uint16_t *json;
     uint16_t *title;
+    uint16_t *assert_text;      /* NULL: no assert */
     int width;
     int height;
     int info_count;
@@ -463,6 +473,7 @@ static void read_action(Action *a, xmlNode *node)
     char *html = action_text(node, "Html");
     char *json = action_text(node, "Json");
     char *title = action_text(node, "Title");
+    char *assert_text = action_text(node, "Assert");
 
     a->name = strdup(name != NULL ? (const char *)name : "");
     xmlFree(name);
@@ -479,6 +490,7 @@ static void read_action(Action *a, xmlNode *node)
     a->html = utf16_from_utf8(html);
     a->json = utf16_from_utf8(json);
     a->title = utf16_from_utf8(title != NULL ? title : a->name);
+    a->assert_text = utf16_from_utf8(assert_text);
     a->width = (int)take_integer(action_text(node, "Width"), 800);
     a->height = (int)take_integer(action_text(node, "Height"), 600);
     for (xmlNode *child = node->children; child != NULL; child = child->next)
@@ -492,6 +504,7 @@ static void read_action(Action *a, xmlNode *node)
     free(html);
     free(json);
     free(title);
+    free(assert_text);
 }
 
 /* Adds the enabled actions among node's Node children, recursing into folders. */
@@ -552,6 +565,7 @@ static void seq_release(Sequence *seq)
         free(a->html);
         free(a->json);
         free(a->title);
+        free(a->assert_text);
     }
     free(seq->actions);
     free(seq);
@@ -822,6 +836,13 @@ static uint32_t run_action(Task *task, const Action *a, int *pass)
             a->html, a->json, { a->title, 0, 0, 0, a->width, a->height }
         };
         *pass = notify(task, CB_POPUP, &popup) == 0 && *pass;
+    }
+    if (a->assert_text != NULL)
+    {
+        CALLBACKDATA_DUT_Event_Assert dut_assert = { ASSERT_INFO, a->assert_text };
+
+        notify(task, CB_ASSERT, &dut_assert);
+        *pass = 0;
     }
     memset(&item, 0, sizeof(item));
     item.nMagic = ITEM_MAGIC;
