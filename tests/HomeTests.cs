@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Renbevia.Tests
@@ -21,15 +22,17 @@ namespace Renbevia.Tests
         }
 
         [Fact]
-        public void StartRunsTheSequenceToPassAndFillsTheGrid()
+        public void AltSRunsTheSequenceToPassAndFillsTheGrid()
         {
             string dir = Install.New(4);
             Station station = Start(dir, Path.Combine(dir, "Project", "demo.seq"));
 
-            station.Click(0, true);
+            station.Press(Keys.Alt | Keys.S);
             Assert.Equal(new[] { 1, 1 }, station.WaitCounted(0, 0, 30000));
             Assert.Equal(5, station.ItemCount(0));
             Assert.Equal("All Pass", station.TileText(0, "lb_state"));
+            // The five actions wait 2 s in all: the tile's clock runs from the first.
+            Assert.StartsWith("0:0:2.", station.TileText(0, "lb_time"));
             string[][] rows = station.GridRows();
             Assert.Equal(new[] { "LteTxPower", "LTE B1; Channel = 300; ", "21.00", "22.80", "25.00", "dBm", "pass" }, rows[2].Take(7));
             Assert.All(rows, row => Assert.NotEqual("Red", row[7]));
@@ -51,6 +54,18 @@ namespace Renbevia.Tests
             Assert.Equal(new[] { "fail", "Red" }, rows[1].Skip(6));
             Assert.True(File.Exists(Path.Combine(dir, "sys", "Dut1", "Screenshot.bmp")));
             Assert.True(File.Exists(Path.Combine(station.LogFolder(0), "Screenshot.bmp")));
+        }
+
+        [Fact]
+        public void AnAssertShowsDutAssertedAndItsTextInThePopup()
+        {
+            string dir = Install.New(4);
+            Station station = Start(dir, Path.Combine(dir, "data", "assert.seq"));
+
+            station.Click(0, true);
+            Assert.True(SpinWait.SpinUntil(() => station.TileText(0, "lb_state") == "DUT Asserted!", 10000));
+            Assert.Equal("Modem assert: dsp_main.c line 42\r\nstack overflow", station.AssertPopupText(0));
+            Assert.Equal(new[] { 1, 0 }, station.WaitCounted(0, 0, 30000));
         }
 
         [Fact]

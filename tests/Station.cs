@@ -164,6 +164,15 @@ namespace Renbevia.Tests
         }
 
         /// <summary>
+        /// Presses keys on the main window, as its KeyDown sees them.
+        /// </summary>
+        public void Press(Keys keys)
+        {
+            AtyMain main = UiHelp.Instance.AtyMainCtx;
+            main.Invoke(new Action(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { new KeyEventArgs(keys) })));
+        }
+
+        /// <summary>
         /// Waits until DUT id has counted one more test than before: its TestCount and PassCount.
         /// </summary>
         public int[] WaitCounted(int id, int before, int milliseconds)
@@ -200,6 +209,16 @@ namespace Renbevia.Tests
         {
             Control tile = Find<ActionPlugin.SubDutTbItem>(Home).First(t => (int)typeof(ActionPlugin.SubDutTbItem).GetField("_id", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t) == id);
             return (string)tile.Invoke(new Func<string>(() => tile.Controls.Find(name, true)[0].Text));
+        }
+
+        /// <summary>
+        /// The text of the tile's assert popup while it is shown, else null.
+        /// </summary>
+        public string AssertPopupText(int id)
+        {
+            Control tile = Find<ActionPlugin.SubDutTbItem>(Home).First(t => (int)typeof(ActionPlugin.SubDutTbItem).GetField("_id", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t) == id);
+            ActionPlugin.AssertPopup popup = (ActionPlugin.AssertPopup)typeof(ActionPlugin.SubDutTbItem).GetField("_assertPopup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tile);
+            return (string)tile.Invoke(new Func<string>(() => popup.Visible ? popup.textBox_Text.Text : null));
         }
 
         /// <summary>

@@ -170,6 +170,9 @@ namespace Renbevia.Option
             // Synchronous mode is off, so writes are faster, but a power loss can leave the file
             // corrupted.
             builder.SyncMode = SynchronizationModes.Off;
+            // A second Init (the command-line runner opens the options before the program's start)
+            // connects again.
+            _conn.Close();
             _conn.ConnectionString = builder.ToString();
 
             _conn.Open();

@@ -57,9 +57,9 @@
  *   Status     START, step 0 of n (n = number of actions)
  *   for action i = 1 .. n:
  *     Status   WORK, the action's name, step i of n
+ *     Assert   only with Assert: eState ASSERT_INFO (1), Data the UTF-16 text; the action fails
  *     (waits Time ms; a stop ends the walk here, the action counts as not done)
  *     Popup    only with Html; the callback's return: 0 = pass, other = fail
- *     Assert   only with Assert: eState ASSERT_INFO (1), Data the UTF-16 text; the action fails
  *     Item     nMagic ITEM_MAGIC (0x4954454D), nLevel LEVEL_ITEM | LEVEL_FT (0x03000002),
  *              lpName = action name, lpBand, nChannel, lpUnit, lpCond, Value {low, val, upp},
  *              result 1 when the action passes else 0, lpActionName
@@ -837,13 +837,7 @@ static uint32_t run_action(Task *task, const Action *a, int *pass)
         };
         *pass = notify(task, CB_POPUP, &popup) == 0 && *pass;
     }
-    if (a->assert_text != NULL)
-    {
-        CALLBACKDATA_DUT_Event_Assert dut_assert = { ASSERT_INFO, a->assert_text };
-
-        notify(task, CB_ASSERT, &dut_assert);
-        *pass = 0;
-    }
+    *pass = *pass && a->assert_text == NULL;
     memset(&item, 0, sizeof(item));
     item.nMagic = ITEM_MAGIC;
     item.nLevel = LEVEL_ITEM_FT;
@@ -887,6 +881,12 @@ static void *walk(void *arg)
         int pass;
 
         send_status(task, STATE_WORK, a, 0, "", &start, done + 1, total);
+        if (a->assert_text != NULL)
+        {
+            CALLBACKDATA_DUT_Event_Assert dut_assert = { ASSERT_INFO, a->assert_text };
+
+            notify(task, CB_ASSERT, &dut_assert);
+        }
         if (wait_or_stop(task, a->time))
         {
             break;
