@@ -111,6 +111,65 @@ namespace Renbevia.Tests
             Install.Run<AddProbe>(Install.New(4), probe => Assert.Equal("2140 1.5 2.5", probe.Add("2140", "1.5", "2.5")));
         }
 
+        public class LossProbe : ConfigProbe
+        {
+            private SettingPlugin.FrmCableLoss _form;
+
+            /// <summary>
+            /// Sets a band box on a mode's tab of DUT 1's cable-loss editor: the frequencies then
+            /// shown.
+            /// </summary>
+            public double[] Tick(int tab, string box, bool check)
+            {
+                if (_form == null)
+                {
+                    _form = new SettingPlugin.FrmCableLoss();
+                    _form.Init();
+                    _form.InitData();
+                    _form.Show();
+                }
+                TabControl tabs = (TabControl)_form.Controls.Find("tabControl_mode", true)[0];
+                tabs.SelectedIndex = tab;
+                Control page = tabs.TabPages[tab];
+                ((CheckBox)page.Controls.Find(box, true)[0]).Checked = check;
+                return page.Controls.OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => (double)r.Cells[0].Value).ToArray();
+            }
+
+            public void OkThenApply()
+            {
+                ((Button)_form.Controls.Find("button_ok", true)[0]).PerformClick();
+                FrameworkConfig.ApplyData();
+            }
+
+            public string Tables()
+            {
+                return string.Join(";", FrameworkConfig.TaskConfig[0].ArrLoss.SelectMany(t => t.Rows.Cast<DataRow>()).Select(r => string.Join(" ", r.ItemArray)));
+            }
+        }
+
+        [Fact]
+        public void UntickingABandHidesItsLossRowsTickingShowsThemAndTheSaveKeepsThem()
+        {
+            string dir = Install.New(4);
+            string before = null;
+            double[] band5 = { 826.4, 832.4, 834.4, 837.6, 842.6, 846.6 };
+            Install.Run<LossProbe>(dir, probe =>
+            {
+                probe.Load();
+                before = probe.Tables();
+                Assert.Empty(probe.Tick(1, "_checkbox_5", false).Intersect(band5));
+                Assert.Equal(band5, probe.Tick(1, "_checkbox_5", true).Intersect(band5));
+                Assert.Equal(new[] { 1880.8, 1919.2 }, probe.Tick(2, "_checkbox_BandA", false));
+                probe.Tick(1, "_checkbox_5", false);
+                probe.OkThenApply();
+            });
+            Install.Run<LossProbe>(dir, probe =>
+            {
+                probe.Load();
+                Assert.Equal(before, probe.Tables());
+            });
+        }
+
         private static Station Start(string dir)
         {
             Thread main;

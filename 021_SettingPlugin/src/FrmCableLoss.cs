@@ -19,13 +19,14 @@ namespace SettingPlugin
     {
         /// <summary>
         /// One loss mode: its table index, its band table (null for GSM, which has none), its
-        /// filter panel and its grid.
+        /// filter panel, the bands its filter ticks (null when it has none) and its grid.
         /// </summary>
         private class ModePage
         {
             public AppFrameworkImporter.LOSS_MODE_E Mode;
             public ModeInfoBase Info;
             public FilterBase Filter;
+            public ModeInfoBase.BandInfo[] Bands;
             public DataGridView Grid;
         }
 
@@ -123,6 +124,7 @@ namespace SettingPlugin
                     }
                     page.Grid.Rows.Add(values);
                 }
+                ShowBands(page);
             }
         }
 
@@ -160,6 +162,15 @@ namespace SettingPlugin
             if (filter._modeInfo != null)
             {
                 filter._modeInfo.SameTRXLossChanged += () => UpdateColumns(page);
+            }
+            // FilterBT has no band boxes, so its one band is never ticked and filters nothing.
+            if (filter._bandInfo != null && !(filter is FilterBT))
+            {
+                page.Bands = filter._bandInfo;
+                foreach (ModeInfoBase.BandInfo band in page.Bands)
+                {
+                    band.PropertyChanged += (sender, e) => ShowBands(page);
+                }
             }
 
             TabPage tab = new TabPage(name);
@@ -199,6 +210,22 @@ namespace SettingPlugin
                 rx.HeaderText = LanguageHelp.GetString(AntKeys[ant] + "_RX");
                 tx.Visible = ant < antNum;
                 rx.Visible = ant < antNum && !same;
+            }
+        }
+
+        /// <summary>
+        /// With a band filter, shows a row only while its frequency lies in the uplink or downlink
+        /// range of a ticked band. Hidden rows stay in the grid, so OK still writes them; they
+        /// leave the selection, so Delete cannot remove them unseen.
+        /// </summary>
+        private static void ShowBands(ModePage page)
+        {
+            foreach (DataGridViewRow row in page.Grid.Rows)
+            {
+                double freq = Convert.ToDouble(row.Cells[0].Value);
+                row.Visible = page.Bands == null || page.Bands.Any(b => b.Select
+                    && (b.UpLinkMin <= freq && freq <= b.UpLinkMax || b.DownLinkMin <= freq && freq <= b.DownLinkMax));
+                row.Selected &= row.Visible;
             }
         }
 
