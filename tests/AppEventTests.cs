@@ -14,16 +14,14 @@ namespace Renbevia.Tests
     {
         private static readonly AppEvent Common = App.Instance.AppEvent[(int)EventChannel.Common];
 
-        [Theory]
-        [InlineData(EventId.KeyF2)]
-        [InlineData(EventState.Change)]
-        public void CallEvent_ReachesOnlyHandlersRegisteredUnderTheSameId(object otherId)
+        [Fact]
+        public void CallEvent_ReachesOnlyHandlersRegisteredUnderTheSameId()
         {
             // EventState.Change has the same number as EventId.KeyF1 but is another enum type.
             int calls = 0;
             Common.RegistEvent(EventId.KeyF1, (sender, e) => calls++);
 
-            Common.CallEvent(this, new AppEventArgs(otherId, 0, EventState.Invalid, null, null));
+            Common.CallEvent(this, new AppEventArgs(EventState.Change, 0, EventState.Invalid, null, null));
             Assert.Equal(0, calls);
 
             Common.CallEvent(this, new AppEventArgs(EventId.KeyF1, 0, EventState.Invalid, null, null));

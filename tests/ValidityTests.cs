@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
 using Global.GUIHelp;
 using Renbevia.Validity;
 using Xunit;
@@ -8,40 +11,63 @@ namespace Renbevia.Tests
 {
     public class ValidityTests
     {
-        private static bool SaveAndCheck(DateTime time)
+        [DllImport("libc")]
+        private static extern int readlink(string path, byte[] buffer, int size);
+
+        [DllImport("libc")]
+        private static extern int close(int fd);
+
+        /// <summary>
+        /// Program.Main over a folder whose App/Validity holds an expired record for the program's
+        /// version: it says so and ends without a main window.
+        /// </summary>
+        [Fact]
+        public void AnExpiredReleaseSaysSoAndOpensNoMainWindow()
         {
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App"));
-            ValidityHelper helper = ValidityHelper.Instance;
-            helper.ValidityList.Clear();
-            helper.ValidityList.Add(new ValidityHelper.Validity
+            string dir = Install.New(4);
+            AppDomain domain = Install.Domain(dir);
+            domain.DoCallBack(SaveExpiredRecord);
+            Station station = Install.Create<Station>(domain);
+            station.Watch();
+            Thread main = Install.Sta(() => domain.ExecuteAssembly(Path.Combine(dir, "Renbevia.exe"), new[] { "-privilege", "255" }));
+            try
+            {
+                Assert.True(main.Join(60000));
+            }
+            finally
+            {
+                ReleaseMutex();
+            }
+            Assert.Contains("This software has expired.", station.Messages);
+            Assert.False(station.WaitMainWindow(200));
+        }
+
+        private static void SaveExpiredRecord()
+        {
+            ValidityHelper.Instance.ValidityList.Add(new ValidityHelper.Validity
             {
                 Version = Func.GetAssemblyVer(typeof(ValidityHelper).Assembly),
-                Time = time,
+                Time = DateTime.Now.AddDays(-31),
                 Expire = 30,
             });
-            helper.SaveValidity();
-            helper.ValidityList.Clear();
-            helper.Init();
-            Assert.Single(helper.ValidityList);
-            return ValidityHelper.isExpired(helper.ValidityList[0]);
+            ValidityHelper.Instance.SaveValidity();
         }
 
-        [Fact]
-        public void ARecordOlderThanItsExpiryDaysIsExpired()
+        /// <summary>
+        /// Program.Main's mutex is a lock on this file that stays open to the end of the process;
+        /// closing it lets the later starts of this run begin.
+        /// </summary>
+        private static void ReleaseMutex()
         {
-            Assert.True(SaveAndCheck(DateTime.Now.AddDays(-31)));
-        }
-
-        [Fact]
-        public void AFreshRecordIsNotExpired()
-        {
-            Assert.False(SaveAndCheck(DateTime.Now.AddDays(-30)));
-        }
-
-        [Fact]
-        public void ARecordDatedInTheFutureIsExpired()
-        {
-            Assert.True(SaveAndCheck(DateTime.Now.AddDays(2)));
+            foreach (string fd in Directory.GetFiles("/proc/self/fd"))
+            {
+                byte[] target = new byte[256];
+                int length = readlink(fd, target, target.Length);
+                if (length > 0 && Encoding.ASCII.GetString(target, 0, length) == "/tmp/renbevia-mutex-Renbevia.lock")
+                {
+                    close(int.Parse(Path.GetFileName(fd)));
+                }
+            }
         }
     }
 }

@@ -153,8 +153,8 @@ namespace Renbevia.Remote
 
             if (parser.Get("-project") != null && parser.Get("-project").Next != null)
             {
-                // Argument text was upper-cased by the parser, so the path here is upper case and
-                // this pattern matches a ".seq" extension written in any case.
+                // The parser keeps the argument as typed; the pattern ignores case, so it matches a
+                // ".seq" extension written in any case.
                 if (System.Text.RegularExpressions.Regex.IsMatch(parser.Get("-project").Next, @".*\.SEQ$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                     && System.IO.File.Exists(parser.Get("-project").Next))
                 {

@@ -23,12 +23,12 @@ namespace Renbevia.Instrument
             _instrumentData[0].PortCount = 2;
             // The same Wi-Fi and dual-band pair is written for first indices 1 to 3, although
             // PortCount is 2.
-            _instrumentData[0].DefaultPortMapping[1, 0] = 1;
-            _instrumentData[0].DefaultPortMapping[1, 1] = 2;
-            _instrumentData[0].DefaultPortMapping[2, 0] = 1;
-            _instrumentData[0].DefaultPortMapping[2, 1] = 2;
-            _instrumentData[0].DefaultPortMapping[3, 0] = 1;
-            _instrumentData[0].DefaultPortMapping[3, 1] = 2;
+            _instrumentData[0].DefaultPortMapping[1, 0] = SubLanTpye.Wifi;
+            _instrumentData[0].DefaultPortMapping[1, 1] = SubLanTpye.Wifi24G5G;
+            _instrumentData[0].DefaultPortMapping[2, 0] = SubLanTpye.Wifi;
+            _instrumentData[0].DefaultPortMapping[2, 1] = SubLanTpye.Wifi24G5G;
+            _instrumentData[0].DefaultPortMapping[3, 0] = SubLanTpye.Wifi;
+            _instrumentData[0].DefaultPortMapping[3, 1] = SubLanTpye.Wifi24G5G;
             _instrumentData[0].IpHead = "TCPIP";
             _instrumentData[0].DllName = "IQ201X";
             _instrumentData[0].API = true;

@@ -25,6 +25,5 @@ namespace Renbevia.Option
 		Line,
 		Page_Setting,
 		SettingBackground,
-		Modemodels,
 	}
 }

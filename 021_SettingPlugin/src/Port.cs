@@ -76,11 +76,11 @@ namespace SettingPlugin
             // label_id
             // 
             this.label_id.BackColor = Color.Transparent;
-            this.label_id.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.label_id.Font = new Font("Microsoft Sans Serif", 21.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.label_id.ForeColor = Color.FromArgb(64, 64, 64);
             this.label_id.Location = new Point(3, 0);
             this.label_id.Name = "label_id";
-            this.label_id.Size = new Size(66, 31);
+            this.label_id.Size = new Size(66, 34);
             this.label_id.TabIndex = 0;
             this.label_id.Text = "1";
             this.label_id.TextAlign = ContentAlignment.MiddleCenter;

@@ -62,11 +62,11 @@ namespace SettingPlugin
             // label_id
             // 
             this.label_id.BackColor = System.Drawing.Color.Transparent;
-            this.label_id.Font = new System.Drawing.Font("Microsoft Sans Serif", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label_id.Font = new System.Drawing.Font("Microsoft Sans Serif", 21.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label_id.ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
             this.label_id.Location = new System.Drawing.Point(3, 0);
             this.label_id.Name = "label_id";
-            this.label_id.Size = new System.Drawing.Size(66, 31);
+            this.label_id.Size = new System.Drawing.Size(66, 34);
             this.label_id.TabIndex = 0;
             this.label_id.Text = "1";
             this.label_id.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -80,9 +80,7 @@
  * SPFW_InitEnvironment checks the settings and keeps a copy; it returns 0, 1 for a NULL argument
  * (or no memory), 2 when ca.eChannel is not a CHANNEL_TYPE (UART .. USB), 3 when rf.io.eGpibType,
  * 4 when dc.io.eGpibType is not an E_GPIB_TYPE (GPIB_INVALID .. GPIB_API). SPFW_Run does not need
- * it. SPFW_SetProperty stores lpValue for the Property nProperty and SPFW_GetProperty returns it
- * (NULL when never set); both ignore nFlags and return 0, or 1 for a NULL task, a NULL lpValue in
- * SPFW_GetProperty, or nProperty outside SPFW_ATTR_RF_LOSS .. SPFW_ATTR_RF_INFO.
+ * it. SPFW_SetProperty and SPFW_GetProperty keep no properties: both return 1 (refused).
  *
  * Build: gcc -shared -fPIC -O2 -Wall -o App/Framework.dll Framework.c -I/usr/include/libxml2
  *        -lxml2 -lpthread
@@ -106,7 +104,6 @@
 #define ITEM_MAGIC 0x4954454Du
 #define LEVEL_ITEM_FT 0x03000002u
 #define ERR_FAIL 0xFFFFFFFFu
-#define PROPERTY_COUNT 6
 
 enum { CB_STATUS = 0, CB_ITEM = 1, CB_INFO = 2, CB_RESULT = 3, CB_POPUP = 4, CB_ASSERT = 5, CB_PORT = 6 };
 enum { ASSERT_INFO = 1 };
@@ -313,7 +310,6 @@ typedef struct Task
     int stop;
     Sequence *seq;              /* the walk's sequence, while running */
     ENVIROMENT_SETTING *settings;
-    void *properties[PROPERTY_COUNT];
 } Task;
 
 /* g_lock guards g_seq, every Sequence's refs and the task list. */
@@ -983,32 +979,21 @@ void SPFW_Stop(void *hTask)
     pthread_mutex_unlock(&task->lock);
 }
 
+/* Properties are not kept: both refuse (return 1) for any property. */
 uint32_t SPFW_SetProperty(void *hTask, int nProperty, int nFlags, void *lpValue)
 {
-    Task *task = hTask;
-
+    (void)hTask;
+    (void)nProperty;
     (void)nFlags;
-    if (task == NULL || nProperty < 0 || nProperty >= PROPERTY_COUNT)
-    {
-        return 1;
-    }
-    pthread_mutex_lock(&task->lock);
-    task->properties[nProperty] = lpValue;
-    pthread_mutex_unlock(&task->lock);
-    return 0;
+    (void)lpValue;
+    return 1;
 }
 
 uint32_t SPFW_GetProperty(void *hTask, int nProperty, int nFlags, void **lpValue)
 {
-    Task *task = hTask;
-
+    (void)hTask;
+    (void)nProperty;
     (void)nFlags;
-    if (task == NULL || lpValue == NULL || nProperty < 0 || nProperty >= PROPERTY_COUNT)
-    {
-        return 1;
-    }
-    pthread_mutex_lock(&task->lock);
-    *lpValue = task->properties[nProperty];
-    pthread_mutex_unlock(&task->lock);
-    return 0;
+    (void)lpValue;
+    return 1;
 }

@@ -20,8 +20,11 @@
  *   ENC_RET ENC_GetFileLengh(const uint16_t *lpFile, uint32_t *nFileSize)
  *   int     ENC_IsFileReadOnly(const uint16_t *lpFile)
  *
- * A file is read-only when its owner write bit is clear (chmod a-w sets that, and it holds even
- * for root). The last error message is kept per thread.
+ * ENC_IsFileReadOnly answers whether a file is an encrypted, read-only one; the stand-in reads and
+ * writes plain files only and makes no encrypted file, so it answers 0 for every file (a file's
+ * write bit does not count), and SeqParserHelper.LoadSeq's check that, with SupportEncryptSeq on,
+ * only privilege 0xff may open an unencrypted file stays in force. ENC_GetAesKeyFromHexStr refuses
+ * (returns 0). The last error message is kept per thread.
  *
  * Build: gcc -shared -fPIC -O2 -Wall -o App/LibEncrypt.dll LibEncrypt.c
  */
@@ -241,47 +244,12 @@ void ENC_GetErrMsg(uint16_t *lpErrMsg, uint32_t nErrMsgLen)
     lpErrMsg[i] = 0;
 }
 
-/*
- * Parses 32 or 64 hex digits into a 16- or 32-byte key (AES-128 or AES-256) at aeskey. Returns 1,
- * or 0 for any other input.
- */
+/* AES keys are not used: the stand-in cannot encrypt. */
 int ENC_GetAesKeyFromHexStr(const uint16_t *lpStr, uint8_t *aeskey)
 {
-    size_t n = 0;
-
-    if (lpStr == NULL || aeskey == NULL)
-    {
-        set_error(ENC_INVALID_PARAM, "Invalid parameter", NULL);
-        return 0;
-    }
-    while (lpStr[n] != 0)
-    {
-        uint16_t c = lpStr[n];
-        if (!((c >= '0' && c <= '9') || (c >= 'a' && c <= 'f') || (c >= 'A' && c <= 'F')))
-        {
-            break;
-        }
-        n++;
-    }
-    if (lpStr[n] != 0 || (n != 32 && n != 64))
-    {
-        set_error(ENC_INVALID_PARAM, "Invalid hex key string: ", lpStr);
-        return 0;
-    }
-    for (size_t i = 0; i < n; i++)
-    {
-        uint16_t c = lpStr[i];
-        uint8_t v = c <= '9' ? c - '0' : (c | 0x20) - 'a' + 10;
-        if (i % 2 == 0)
-        {
-            aeskey[i / 2] = (uint8_t)(v << 4);
-        }
-        else
-        {
-            aeskey[i / 2] |= v;
-        }
-    }
-    return 1;
+    (void)aeskey;
+    set_error(ENC_INVALID_PARAM, "Encryption is not supported by this stand-in: ", lpStr);
+    return 0;
 }
 
 /* Encrypting or decrypting a folder of files is not available. */
@@ -312,9 +280,9 @@ ENC_RET ENC_GetFileLengh(const uint16_t *lpFile, uint32_t *nFileSize)
     return ret;
 }
 
-/* Returns 1 when the file exists and its owner write bit is clear, else 0. */
+/* No file is an encrypted (read-only) one here, so this answers 0 for every file. */
 int ENC_IsFileReadOnly(const uint16_t *lpFile)
 {
-    struct stat st;
-    return stat_file(lpFile, &st) == ENC_SUCCESS && !(st.st_mode & S_IWUSR);
+    (void)lpFile;
+    return 0;
 }
