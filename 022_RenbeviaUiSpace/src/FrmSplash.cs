@@ -319,7 +319,7 @@ namespace Renbevia.UiSpace
             panel1.Focus();
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.FileName = "*.seq";
-            openFileDialog.Filter = "SEQ File|*.SEQ|All files(*.*)|*.*";
+            openFileDialog.Filter = "SEQ File|*.seq;*.SEQ|All files(*.*)|*.*";
             openFileDialog.InitialDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Project");
             // A cancelled dialog leaves the previous path in place.
             if (openFileDialog.ShowDialog() == DialogResult.OK)
