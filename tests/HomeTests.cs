@@ -13,22 +13,24 @@ namespace Renbevia.Tests
     /// </summary>
     public class HomeTests
     {
-        private static Station Start(string dir, string seqPath)
+        private static Station Start(string dir, string seqPath, int dutCount = 1)
         {
             Thread main;
-            Station station = Station.Launch(dir, seqPath, false, out main);
+            Station station = Station.Launch(dir, seqPath, false, out main, dutCount);
             Assert.True(station.WaitMainWindow(60000));
             return station;
         }
 
         [Fact]
-        public void AltSRunsTheSequenceToPassAndFillsTheGrid()
+        public void AltSRunsTheSequenceOnEveryDutToPassAndFillsTheGrid()
         {
             string dir = Install.New(4);
-            Station station = Start(dir, Path.Combine(dir, "Project", "demo.seq"));
+            Station station = Start(dir, Path.Combine(dir, "Project", "demo.seq"), 2);
 
             station.Press(Keys.Alt | Keys.S);
             Assert.Equal(new[] { 1, 1 }, station.WaitCounted(0, 0, 30000));
+            Assert.Equal(new[] { 1, 1 }, station.WaitCounted(1, 0, 30000));
+            Assert.Equal(new[] { 2, 2 }, station.Totals());
             Assert.Equal(5, station.ItemCount(0));
             Assert.Equal("All Pass", station.TileText(0, "lb_state"));
             // The five actions wait 2 s in all: the tile's clock runs from the first.

@@ -27,11 +27,11 @@ namespace Renbevia.Tests
         /// Starts the program in a fresh AppDomain over dir on a UI thread of its own, the splash
         /// loading seqPath by itself, with its screen watched; main is the program's thread.
         /// </summary>
-        public static Station Launch(string dir, string seqPath, bool socketServer, out Thread main)
+        public static Station Launch(string dir, string seqPath, bool socketServer, out Thread main, int dutCount = 1)
         {
             Station station = Install.Create<Station>(Install.Domain(dir));
             station.Watch();
-            main = Install.Sta(() => station.Start(seqPath, socketServer));
+            main = Install.Sta(() => station.Start(seqPath, socketServer, dutCount));
             return station;
         }
 
@@ -78,7 +78,7 @@ namespace Renbevia.Tests
         /// The start that Program.Main makes after its checks, on the calling (STA) thread, up to
         /// the end of the program: the splash loads seqPath by itself, as with -project.
         /// </summary>
-        public void Start(string seqPath, bool socketServer)
+        public void Start(string seqPath, bool socketServer, int dutCount)
         {
             string msg = string.Empty;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
@@ -86,6 +86,7 @@ namespace Renbevia.Tests
             LanguageHelp.Instance.Init();
             OptionHelper.Instance.SeqPath = seqPath;
             OptionHelper.Instance.SocketServer = socketServer;
+            OptionHelper.Instance.DutCount = dutCount;
             OptionHelper.Instance.Privilege = Privilege.All;
             App.SeqFileMode = true;
             UiHelp.Instance.Init();
@@ -190,6 +191,14 @@ namespace Renbevia.Tests
             OptionHelper.Instance.LoopMaxTimes = maxTimes;
             OptionHelper.Instance.LoopInterval = interval;
             OptionHelper.Instance.LoopTest = true;
+        }
+
+        /// <summary>
+        /// The station's total test and pass counts.
+        /// </summary>
+        public int[] Totals()
+        {
+            return new[] { OptionHelper.Instance.TotalTestCount, OptionHelper.Instance.TotalPassCount };
         }
 
         public int ItemCount(int id)

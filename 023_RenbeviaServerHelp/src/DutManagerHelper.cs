@@ -445,13 +445,17 @@ namespace Renbevia.ServerHelp
         private void OnEnd(int id, Dut dut)
         {
             DutOptionHelper option = OptionHelper.Instance.DutOption[id];
-            if (dut.Pass)
+            // DUTs end on their own threads; the totals they share are counted one at a time.
+            lock (_duts)
             {
-                option.PassCount++;
-                OptionHelper.Instance.TotalPassCount++;
+                if (dut.Pass)
+                {
+                    option.PassCount++;
+                    OptionHelper.Instance.TotalPassCount++;
+                }
+                option.TestCount++;
+                OptionHelper.Instance.TotalTestCount++;
             }
-            option.TestCount++;
-            OptionHelper.Instance.TotalTestCount++;
             dut.Log.WriteLog(dut.Pass ? "Result: pass" : "Result: fail", ISpLogHelper.LogLevel.Info);
             dut.Log.Close();
             dut.Log.Release();
