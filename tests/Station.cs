@@ -37,7 +37,6 @@ namespace Renbevia.Tests
 
         public string[] Messages { get { lock (_messages) { return _messages.ToArray(); } } }
 
-
         public string[] Toasts { get { lock (_toasts) { return _toasts.ToArray(); } } }
 
         public string[] Actions { get { return SeqParserHelper.Instance.ActionList.ToArray(); } }
@@ -211,12 +210,17 @@ namespace Renbevia.Tests
             return Path.GetDirectoryName(DutManagerHelper.Instance.GetLogPath(id));
         }
 
+        private ActionPlugin.SubDutTbItem Tile(int id)
+        {
+            return Find<ActionPlugin.SubDutTbItem>(Home).First(t => (int)typeof(ActionPlugin.SubDutTbItem).GetField("_id", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t) == id);
+        }
+
         /// <summary>
         /// The text of a named control of DUT id's tile.
         /// </summary>
         public string TileText(int id, string name)
         {
-            Control tile = Find<ActionPlugin.SubDutTbItem>(Home).First(t => (int)typeof(ActionPlugin.SubDutTbItem).GetField("_id", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t) == id);
+            Control tile = Tile(id);
             return (string)tile.Invoke(new Func<string>(() => tile.Controls.Find(name, true)[0].Text));
         }
 
@@ -225,7 +229,7 @@ namespace Renbevia.Tests
         /// </summary>
         public string AssertPopupText(int id)
         {
-            Control tile = Find<ActionPlugin.SubDutTbItem>(Home).First(t => (int)typeof(ActionPlugin.SubDutTbItem).GetField("_id", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t) == id);
+            Control tile = Tile(id);
             ActionPlugin.AssertPopup popup = (ActionPlugin.AssertPopup)typeof(ActionPlugin.SubDutTbItem).GetField("_assertPopup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tile);
             return (string)tile.Invoke(new Func<string>(() => popup.Visible ? popup.textBox_Text.Text : null));
         }
