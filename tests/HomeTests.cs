@@ -71,6 +71,20 @@ namespace Renbevia.Tests
         }
 
         [Fact]
+        public void ARunEndingLeavesTheSettingsItemOffWithoutTheEditPrivilege()
+        {
+            string dir = Install.New(4);
+            Thread main;
+            Station station = Station.Launch(dir, Path.Combine(dir, "Project", "demo.seq"), false, out main, 1, Renbevia.Option.Privilege.Setting);
+            Assert.True(station.WaitMainWindow(60000));
+            Assert.False(station.SettingsItemEnabled());
+
+            station.Click(0, true);
+            Assert.Equal(new[] { 1, 1 }, station.WaitCounted(0, 0, 30000));
+            Assert.False(station.SettingsItemEnabled());
+        }
+
+        [Fact]
         public void StopEndsARunningDut()
         {
             string dir = Install.New(4);

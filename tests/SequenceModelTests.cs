@@ -100,6 +100,11 @@ namespace Renbevia.Tests
             Assert.Equal("-60", action.Param.Children["Level"].Value);
             Assert.Null(NewAction("RxLevel"));
             Assert.Null(NewAction("PowerOn"));
+
+            // With no resource data the action still gets the default flow control.
+            SeqAction bare = SeqModelHelper.CreateSeqAction("RfLib", "RF", "Tx", "TxLevel", "Rf", "", "TxLevel", "");
+            Assert.Equal("NORMAL", bare.FlowCtrl.Children["RunMode"].Value);
+            Assert.Equal("", bare.Key);
         }
 
         [Fact]

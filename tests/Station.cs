@@ -27,11 +27,11 @@ namespace Renbevia.Tests
         /// Starts the program in a fresh AppDomain over dir on a UI thread of its own, the splash
         /// loading seqPath by itself, with its screen watched; main is the program's thread.
         /// </summary>
-        public static Station Launch(string dir, string seqPath, bool socketServer, out Thread main, int dutCount = 1)
+        public static Station Launch(string dir, string seqPath, bool socketServer, out Thread main, int dutCount = 1, Privilege privilege = Privilege.All)
         {
             Station station = Install.Create<Station>(Install.Domain(dir));
             station.Watch();
-            main = Install.Sta(() => station.Start(seqPath, socketServer, dutCount));
+            main = Install.Sta(() => station.Start(seqPath, socketServer, dutCount, privilege));
             return station;
         }
 
@@ -59,6 +59,14 @@ namespace Renbevia.Tests
                             }
                             form.BeginInvoke(new Action(form.Close));
                         }
+                        else if (form is Login && form.Visible)
+                        {
+                            lock (_messages)
+                            {
+                                _messages.Add("Login");
+                            }
+                            form.BeginInvoke(new Action(form.Close));
+                        }
                         else if (form is FormConfirmExit && form.Visible)
                         {
                             form.BeginInvoke(new Action(() =>
@@ -77,7 +85,7 @@ namespace Renbevia.Tests
         /// The start that Program.Main makes after its checks, on the calling (STA) thread, up to
         /// the end of the program: the splash loads seqPath by itself, as with -project.
         /// </summary>
-        public void Start(string seqPath, bool socketServer, int dutCount)
+        public void Start(string seqPath, bool socketServer, int dutCount, Privilege privilege)
         {
             string msg = string.Empty;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
@@ -86,7 +94,7 @@ namespace Renbevia.Tests
             OptionHelper.Instance.SeqPath = seqPath;
             OptionHelper.Instance.SocketServer = socketServer;
             OptionHelper.Instance.DutCount = dutCount;
-            OptionHelper.Instance.Privilege = Privilege.All;
+            OptionHelper.Instance.Privilege = privilege;
             App.SeqFileMode = true;
             UiHelp.Instance.Init();
             App.Instance.Init();
@@ -123,6 +131,16 @@ namespace Renbevia.Tests
             thread.Start();
             thread.Join();
             return result;
+        }
+
+        /// <summary>
+        /// Whether the title menu's settings item can be chosen.
+        /// </summary>
+        public bool SettingsItemEnabled()
+        {
+            AtyMain main = UiHelp.Instance.AtyMainCtx;
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(AtyMain).GetField("_advanceMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            return (bool)main.Invoke(new Func<bool>(() => menu.Items[0].Enabled));
         }
 
         public bool WaitMainWindow(int milliseconds)

@@ -42,6 +42,54 @@ namespace Renbevia.Tests
             Assert.False(station.WaitMainWindow(200));
         }
 
+        /// <summary>
+        /// Program.Main with the login on: the privilege switch, with a level or with a word,
+        /// still brings up the login, and cancelling it ends the program.
+        /// </summary>
+        [Fact]
+        public void WithTheLoginOnThePrivilegeSwitchStillAsksForTheLogin()
+        {
+            string dir = Install.New(4);
+            foreach (string level in new[] { "255", "high" })
+            {
+                AppDomain domain = Install.Domain(dir);
+                domain.DoCallBack(TurnLoginOn);
+                Station station = Install.Create<Station>(domain);
+                station.Watch();
+                Exception error = null;
+                Thread main = Install.Sta(() =>
+                {
+                    try
+                    {
+                        domain.ExecuteAssembly(Path.Combine(dir, "Renbevia.exe"), new[] { "-privilege", level });
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                });
+                try
+                {
+                    Assert.True(main.Join(60000));
+                }
+                finally
+                {
+                    ReleaseMutex();
+                }
+                Assert.Null(error);
+                Assert.Contains("Login", station.Messages);
+                Assert.False(station.WaitMainWindow(200));
+            }
+        }
+
+        private static void TurnLoginOn()
+        {
+            string msg = string.Empty;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Renbevia.Option.OptionHelper.Instance.Init(ref msg);
+            Renbevia.Option.OptionHelper.Instance.ShowLogin = true;
+        }
+
         private static void SaveExpiredRecord()
         {
             ValidityHelper.Instance.ValidityList.Add(new ValidityHelper.Validity

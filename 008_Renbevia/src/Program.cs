@@ -81,9 +81,9 @@ namespace Renbevia
                 RegistryKey hkseq = hkSoftware.CreateSubKey("Classes").CreateSubKey(".seq");
                 hkseq.SetValue("", "seq_auto_file");
                 RegistryKey hkseq_auto_file = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("edit").CreateSubKey("command");
-                hkseq_auto_file.SetValue("", "%SystemRoot%\\SysWow64\\NOTEPAD.EXE %1", RegistryValueKind.ExpandString);
+                hkseq_auto_file.SetValue("", "%SystemRoot%\\" + (addressWidth == "32" ? "System32" : "SysWow64") + "\\NOTEPAD.EXE \"%1\"", RegistryValueKind.ExpandString);
                 RegistryKey hkseq_auto_file1 = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command");
-                hkseq_auto_file1.SetValue("", Application.ExecutablePath + " -project %1", RegistryValueKind.ExpandString);
+                hkseq_auto_file1.SetValue("", "\"" + Application.ExecutablePath + "\" -project \"%1\"", RegistryValueKind.ExpandString);
             }
             catch (Exception)
             {
@@ -140,10 +140,11 @@ namespace Renbevia
                         else if (args[i].Equals("-privilege", StringComparison.OrdinalIgnoreCase))
                         {
                             ++i;
-                            if (i < args.Length)
+                            int level;
+                            if (i < args.Length && int.TryParse(args[i], out level))
                             {
                                 bPrivilege = true;
-                                OptionHelper.Instance.Privilege = (Privilege)Convert.ToInt32(args[i]);
+                                OptionHelper.Instance.Privilege = (Privilege)level;
                             }
                         }
                     }
@@ -157,7 +158,8 @@ namespace Renbevia
                     return;
                 }
 
-                if (!bPrivilege)
+                // With the login on, the switch's level is not taken without it.
+                if (!bPrivilege || OptionHelper.Instance.ShowLogin)
                 {
                     if (OptionHelper.Instance.ShowLogin)
                     {//login

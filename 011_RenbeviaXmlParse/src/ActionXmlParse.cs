@@ -412,13 +412,14 @@ namespace Renbevia.XmlParse
             _node.AppendChild(_spatInfo);
 
             XmlDocument rcDoc = new XmlDocument();
-            // With no resource data the action gets no FlowControl, so the GetData call below
-            // fails on the missing FlowControl and its result is discarded.
-            if (!String.IsNullOrEmpty(rcData))
+            // With no resource data rcDoc stays empty, so the action gets the default FlowControl.
             {
                 try
                 {
-                    rcDoc.LoadXml(rcData);
+                    if (!String.IsNullOrEmpty(rcData))
+                    {
+                        rcDoc.LoadXml(rcData);
+                    }
                 }
                 catch (System.Exception ex)
                 {

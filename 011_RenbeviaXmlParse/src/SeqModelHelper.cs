@@ -241,6 +241,12 @@ namespace Renbevia.XmlParse
         {
             if (node.Parent == null)
             {
+                // A created action that was never inserted still holds its name.
+                if (node is SeqAction)
+                {
+                    SeqAction.Names.Remove(node.Name);
+                    SeqAction.ActionList.Remove(node as SeqAction);
+                }
                 return;
             }
 

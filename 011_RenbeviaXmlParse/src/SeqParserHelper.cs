@@ -104,21 +104,19 @@ namespace Renbevia.XmlParse
                     StringBuilder err = new StringBuilder(1024);
                     AppAuthenticationImporter.ENC_GetErrMsg(err, 1024);
                     msg = LanguageHelp.GetString("doc_load_seq_failed") + " \r\n" + err;
-                    // On the error paths the buffer is freed only here; an exception thrown after
-                    // allocation skips FreeHGlobal.
                     Marshal.FreeHGlobal(free);
                     return false;
                 }
 
                 byte[] loadxmldata = new byte[readLen];
                 Marshal.Copy(free, loadxmldata, 0, (int)readLen);
+                // Freed before the text is parsed, so malformed XML does not leak the buffer.
+                Marshal.FreeHGlobal(free);
 
                 string loadxml = Func.EncodingUtf8(loadxmldata);
 
                 _seqDoc = new XmlDocument();
                 _seqDoc.LoadXml(loadxml);
-
-                Marshal.FreeHGlobal(free);
 
             }
             catch (XmlException ex)

@@ -614,13 +614,14 @@ namespace Renbevia.Option
                                             "Language", language, page);
             cmd.Parameters.AddWithValue("@name", name ?? "");
 
-            // GetValues is taken without calling Read first, so the result does not depend on a
-            // row having been advanced to.
-            SQLiteDataReader reader = cmd.ExecuteReader();
-            NameValueCollection coll = reader.GetValues();
-            reader.Close();
+            using (SQLiteDataReader reader = cmd.ExecuteReader())
+            {
+                reader.Read();
+                NameValueCollection coll = reader.GetValues();
+                reader.Close();
 
-            return coll;
+                return coll;
+            }
         }
 
         /// <summary>

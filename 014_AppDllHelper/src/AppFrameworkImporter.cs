@@ -266,7 +266,7 @@ namespace AppDllHelper
             /// </summary>
             public UInt32 dwPackSize;//Max:1MB
             public UInt32 dwPackFreq;
-            IntPtr pFilePath;  // TCHAR*
+            public IntPtr pFilePath;  // TCHAR*
         }
 
         [StructLayout(LayoutKind.Sequential)]

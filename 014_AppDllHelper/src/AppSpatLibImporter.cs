@@ -117,6 +117,10 @@ namespace AppDllHelper
         /// </summary>
         public static void Import()
         {
+            if (_handle != IntPtr.Zero)
+            {
+                return;
+            }
             _handle = ImportDll(AppDomain.CurrentDomain.BaseDirectory + @"App\SpatLibManager.dll");
 
             SP_LoadSpatLib = (Delegate_SP_LoadSpatLib)InvokeFunc(_handle, "SP_LoadSpatLib", typeof(Delegate_SP_LoadSpatLib));
@@ -131,6 +135,7 @@ namespace AppDllHelper
         public static void Release()
         {
             ReleaseLibrary(_handle);
+            _handle = IntPtr.Zero;
         }
     }
 }

@@ -175,11 +175,15 @@ namespace Renbevia.UiSpace
         }
 
         /// <summary>
-        /// Re-enables settings only when no DUT slot from 0 to MaxDutCount-1 is running. Any
-        /// running slot leaves it disabled.
+        /// Re-enables settings only when no DUT slot from 0 to MaxDutCount-1 is running and the
+        /// privilege has the EditOptionSimplePassword bit. Any running slot leaves it disabled.
         /// </summary>
         void OnAppFrameworkEnd(object sender, AppEventArgs e)
         {
+            if (((int)OptionHelper.Instance.Privilege & (int)Privilege.EditOptionSimplePassword) == 0)
+            {
+                return;
+            }
             for (int i = 0; i < OptionHelper.Instance.MaxDutCount; i++)
             {
                 if (DutManagerHelper.Instance.IsRunning(i))
@@ -476,6 +480,7 @@ namespace Renbevia.UiSpace
             {
                 var ErrInfo = new ErrorCode() { ShowInTaskbar = false };
                 ErrInfo.ShowDialog();
+                ErrInfo.Dispose();
             }
 
         }

@@ -220,10 +220,11 @@ namespace Renbevia.UiSpace
             if (e.CloseReason == CloseReason.UserClosing)
             {
                 _windowButtonsClose.Enabled = false;
-                // The close button stays disabled while Release runs and is enabled again only if
-                // Release returns false.
+                // The close button stays disabled while Release runs; if Release returns false the
+                // close is cancelled and the button enabled again.
                 if (!UiHelp.Instance.Release(false))
                 {
+                    e.Cancel = true;
                     _windowButtonsClose.Enabled = true;
                 }
             }

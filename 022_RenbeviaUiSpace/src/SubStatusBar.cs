@@ -116,6 +116,7 @@ namespace Renbevia.UiSpace
                 return;
             }
             Object value = niKey.GetValue("CurrentMxsPath");
+            niKey.Close();
             if (value == null)
             {
                 btn_ni.Visible = false;
@@ -144,6 +145,7 @@ namespace Renbevia.UiSpace
                 }
             }
             Object value = npKey.GetValue("");
+            npKey.Close();
             if (value == null)
             {
                 return;
@@ -265,18 +267,18 @@ namespace Renbevia.UiSpace
                 String logPath = ServerHelp.DutManagerHelper.Instance.GetLogPath(_id);
                 if (!String.IsNullOrEmpty(_notepadPath))
                 {
-                    ProcessStartInfo start = new ProcessStartInfo(_notepadPath, logPath);
+                    ProcessStartInfo start = new ProcessStartInfo(_notepadPath, "\"" + logPath + "\"");
                     Process.Start(start);
                 }
                 else
                 {
-                    ProcessStartInfo start = new ProcessStartInfo("Notepad.exe", logPath);
+                    ProcessStartInfo start = new ProcessStartInfo("Notepad.exe", "\"" + logPath + "\"");
                     Process.Start(start);
                 }
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -425,6 +427,7 @@ namespace Renbevia.UiSpace
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
