@@ -206,6 +206,96 @@ namespace Renbevia.Tests
             Assert.Equal(1u, station.TypeSubAddress(LanType.SubInstr, "1"));
         }
 
+        public class RowProbe : ConfigProbe
+        {
+            /// <summary>
+            /// DUT 1's power-supply and instrument rows on LAN, made for a user holding privilege:
+            /// whether each row's IP box can be edited.
+            /// </summary>
+            public bool[] IpEditable(Privilege privilege)
+            {
+                OptionHelper.Instance.Privilege = privilege;
+                FrameworkConfig.TaskConfig[0].PsDriverType = DriverType.LAN;
+                FrameworkConfig.TaskConfig[0].InsDriverType = DriverType.LAN;
+                SettingPlugin.PowerSupply supply = new SettingPlugin.PowerSupply { Id = 1 };
+                supply.Init();
+                supply.InitData();
+                SettingPlugin.Instrument instrument = new SettingPlugin.Instrument { Id = 1 };
+                instrument.Init();
+                instrument.InitData();
+                return new Control[] { supply, instrument }.Select(row => row.Controls.Find("ipControl_ip", true)[0].Enabled).ToArray();
+            }
+
+            /// <summary>
+            /// DUT 1's port row on UART port COM3, with COM4 and COM3 listed by the system (in a
+            /// registry under registryPath): the port shown, then the port shown once its list has
+            /// been opened and closed without a choice.
+            /// </summary>
+            public string OpenAndCloseThePortList(string registryPath)
+            {
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryPath);
+                try
+                {
+                    using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM"))
+                    {
+                        key.SetValue(@"\Device\Serial0", "COM4");
+                        key.SetValue(@"\Device\Serial1", "COM3");
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", null);
+                }
+                Global.GUIHelp.App.ResPath = AppDomain.CurrentDomain.BaseDirectory + "/UI/_res";
+                SettingPlugin.Port.StaticInit();
+                FrameworkConfig.TaskConfig[0].PortType = PortType.UART;
+                FrameworkConfig.TaskConfig[0].PortUartId = "COM3";
+                SettingPlugin.Port row = new SettingPlugin.Port { Id = 1 };
+                row.Init();
+                row.InitData();
+                Control list = row.Controls.Find("comboBox_uart", true)[0];
+                string before = list.Text;
+                typeof(SettingPlugin.Port).GetMethod("comboBox_uart_DropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(row, new object[] { list, EventArgs.Empty });
+                return before + " " + list.Text;
+            }
+        }
+
+        [Fact]
+        public void AUserWithoutTheSettingPrivilegeCannotEditTheIpOfALanRow()
+        {
+            Install.Run<RowProbe>(Install.New(4), probe =>
+            {
+                probe.Load();
+                Assert.Equal(new[] { false, false }, probe.IpEditable(Privilege.SeqLoad));
+                Assert.Equal(new[] { true, true }, probe.IpEditable(Privilege.All));
+            });
+        }
+
+        [Fact]
+        public void PastedTextInAnIpFieldIsTakenWithoutFailing()
+        {
+            using (InsSettingPlugin.IpControl ip = new InsSettingPlugin.IpControl { IP = 0xC0A80105 })
+            {
+                Control field = ip.Controls.Find("textBoxIp4", true)[0];
+                field.Text = "5a";
+                Assert.Equal(0u, ip.IP);
+                field.Text = "12345678901";
+                Assert.Equal("255", field.Text);
+                Assert.Equal(0xC0A801FFu, ip.IP);
+            }
+        }
+
+        [Fact]
+        public void OpeningThePortListAndClosingItKeepsThePortChosen()
+        {
+            string dir = Install.New(4);
+            Install.Run<RowProbe>(dir, probe =>
+            {
+                probe.Load();
+                Assert.Equal("COM3 COM3", probe.OpenAndCloseThePortList(Path.Combine(dir, "registry")));
+            });
+        }
+
         [Fact]
         public void AModelChangeResetsThePortMappingToTheModelsDefault()
         {

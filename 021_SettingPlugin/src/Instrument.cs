@@ -180,6 +180,7 @@ namespace SettingPlugin
         panel_gpibid.Enabled = false;
         panel1.Enabled = false;
         button_portmapping.Enabled = false;
+        ipControl_ip.Enabled = false;
 
         panel_address.BackColor = Color.FromArgb(240, 240, 240);
         panel_gpibid.BackColor = Color.FromArgb(240, 240, 240);

@@ -327,8 +327,8 @@ namespace SettingPlugin
                 // Enum uart port
                 EnumPort();
 
-                // EnumPort clears the list, so the saved port is put back afterwards, and only if
-                // one was saved.
+                // EnumPort keeps only the port shown before, so the saved port is put back
+                // afterwards, and only if one was saved.
                 if (!string.IsNullOrEmpty(_data.PortUartId))
                 {
                     comboBox_uart.Text = _data.PortUartId;
@@ -424,7 +424,7 @@ namespace SettingPlugin
         private void comboBox_uart_DropDown(object sender, EventArgs e)
         {
             // The list is rebuilt on each open, so ports plugged in since the last look are
-            // listed.
+            // listed; the port chosen stays chosen.
             EnumPort();
         }
 
@@ -435,7 +435,7 @@ namespace SettingPlugin
         {
             Microsoft.Win32.RegistryKey accesskey1 = Microsoft.Win32.Registry.LocalMachine;
             // Each value under this key is a serial port name. When the key cannot be opened, the
-            // current list is kept.
+            // current list is kept; else the port shown is chosen again once the list is rebuilt.
             Microsoft.Win32.RegistryKey skey1 = accesskey1.OpenSubKey("hardware\\devicemap\\serialcomm", false);
            
             if (skey1 == null)
@@ -443,6 +443,7 @@ namespace SettingPlugin
                 return;
             }
 
+            string selected = comboBox_uart.Text;
             comboBox_uart.Items.Clear();
             
             foreach (string sName in skey1.GetValueNames())
@@ -455,6 +456,8 @@ namespace SettingPlugin
                     comboBox_uart.Items.Add(strPort.ToUpper());
                 }
             }
+            skey1.Close();
+            comboBox_uart.Text = selected;
         }
 
         #region Baud rate

@@ -59,6 +59,7 @@ namespace SettingPlugin
                 panel_address.Enabled = false;
                 panel_gpibid.Enabled = false;
                 panel_voltage.Enabled = false;
+                ipControl_ip.Enabled = false;
 
                 panel_address.BackColor = Color.FromArgb(240, 240, 240);
                 panel_gpibid.BackColor = Color.FromArgb(240, 240, 240);

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace InsSettingPlugin
@@ -167,18 +168,20 @@ namespace InsSettingPlugin
         }
 
         /// <summary>
-        /// Shared by all four fields. An empty field is left as is; anything above 255 is replaced
-        /// with "255".
+        /// Shared by all four fields. An empty field, or one holding other than digits (pasted text
+        /// gets past the key filter), is left as is and reads as 0; any number above 255 is
+        /// replaced with "255".
         /// </summary>
         private void textBox_TextChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(((TextBox)sender).Text))
+            uint value;
+            if (string.IsNullOrEmpty(((TextBox)sender).Text) || !((TextBox)sender).Text.All(c => c >= '0' && c <= '9'))
             {
                 return;
             }
             else
             {
-                if (Convert.ToUInt32(((TextBox)sender).Text) > 255)
+                if (!uint.TryParse(((TextBox)sender).Text, out value) || value > 255)
                 {
                     ((TextBox)sender).Text = "255";
                 }
