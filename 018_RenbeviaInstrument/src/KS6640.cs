@@ -45,9 +45,8 @@ namespace Renbevia.Instrument
             _instrumentData[0].SubLanData[2].Default = 5025;
 
             _instrumentData[0].SubLanData[3].Enable = true;
-            // Unanchored, so any text containing a digit 0-3 matches, unlike the anchored pattern
-            // above.
-            _instrumentData[0].SubLanData[3].Regular = "[0-3]";
+            // Exactly one digit from 0 to 3.
+            _instrumentData[0].SubLanData[3].Regular = "^[0-3]$";
             _instrumentData[0].SubLanData[3].Prompt = "0-3";
             _instrumentData[0].SubLanData[3].Default = 0;
         }

@@ -198,14 +198,20 @@ namespace SettingPlugin
                 _instrument[i].InitData();
             }
             moduleTitle_instrument.InitData();
-            // Image.FromFile throws if the path does not exist.
-            label_image.Image = Image.FromFile(FrameworkConfig.InstrumentData.ImagePath);
+            // Image.FromFile throws if the path does not exist. The image replaced is disposed.
+            using (label_image.Image)
+            {
+                label_image.Image = Image.FromFile(FrameworkConfig.InstrumentData.ImagePath);
+            }
             _changed = false;
         }
 
         void DataLayer_InsTypeChanged()
         {
-            label_image.Image = Image.FromFile(Renbevia.Framework.FrameworkConfig.InstrumentData.ImagePath);
+            using (label_image.Image)
+            {
+                label_image.Image = Image.FromFile(Renbevia.Framework.FrameworkConfig.InstrumentData.ImagePath);
+            }
         }
 
         public void OnUpdate(object o, UsrEvArgs e)

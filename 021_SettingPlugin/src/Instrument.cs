@@ -249,10 +249,13 @@ namespace SettingPlugin
       if (e.Index == -1) return;
       e.DrawBackground();
       e.DrawFocusRectangle();
-      System.Drawing.StringFormat _stringFormat = new System.Drawing.StringFormat();
-      _stringFormat.Alignment = System.Drawing.StringAlignment.Near;//按字符串呈现，靠字符串的左边对齐
-      _stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-      e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, _stringFormat);//呈现字符串
+      using (System.Drawing.StringFormat _stringFormat = new System.Drawing.StringFormat())
+      using (SolidBrush brush = new SolidBrush(e.ForeColor))
+      {
+        _stringFormat.Alignment = System.Drawing.StringAlignment.Near;//按字符串呈现，靠字符串的左边对齐
+        _stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
+        e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, brush, e.Bounds, _stringFormat);//呈现字符串
+      }
     }
     private void comboBox_type_SelectedIndexChanged(object sender, EventArgs e)
     {
@@ -303,6 +306,7 @@ namespace SettingPlugin
     }
     private void textBox_sudaddress_Enter(object sender, EventArgs e)
     {
+      if (_toolTip != null) _toolTip.Dispose();
       _toolTip = new ToolTip();
       _toolTip.IsBalloon = true;
       _toolTip.SetToolTip(textBox_sudaddress, "");
@@ -459,9 +463,9 @@ namespace SettingPlugin
       {
         if (ins.Visible)
         {
-          // Once check is false, && skips CheckVersionInternal for later rows, so their version
-          // labels are not refreshed in this pass.
-          check = check && ins.CheckVersionInternal();
+          // Every visible row is checked, so each one's version labels are refreshed in this
+          // pass.
+          check = ins.CheckVersionInternal() && check;
           // The warning shows the suggested version of the last visible row.
           suggestVersion = FrameworkConfig.TaskConfig[ins._id].SuggestVersion;
         }

@@ -61,8 +61,9 @@ namespace SettingPlugin
 
         private ModeInfoLTE()
         {
-            // The overall range in MHz. The top value 3800 equals Band43's upper limit.
-            _minFreq = 703;
+            // The overall range in MHz. The bottom value 699 equals Band12's lower limit and the top
+            // value 3800 equals Band43's upper limit.
+            _minFreq = 699;
             _maxFreq = 3800;
             _antNum = 4;
             // Each entry holds the enum member, the label shown on screen, and two frequency pairs

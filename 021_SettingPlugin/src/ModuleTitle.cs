@@ -39,11 +39,13 @@ namespace SettingPlugin
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Pen pen = new Pen(ForeColor, 2);
-            pen.DashStyle = DashStyle.Custom;
-            pen.DashPattern = new float[] { 2f, 1f };
-            Graphics g = e.Graphics;
-            g.DrawLine(pen, 0, Height - 1, Width, Height - 1);
+            using (Pen pen = new Pen(ForeColor, 2))
+            {
+                pen.DashStyle = DashStyle.Custom;
+                pen.DashPattern = new float[] { 2f, 1f };
+                Graphics g = e.Graphics;
+                g.DrawLine(pen, 0, Height - 1, Width, Height - 1);
+            }
         }
     }
 }

@@ -395,10 +395,13 @@ namespace SettingPlugin
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            StringFormat sf = new StringFormat();
-            sf.Alignment = StringAlignment.Near;
-            sf.LineAlignment = StringAlignment.Center;
-            e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, sf);
+            using (StringFormat sf = new StringFormat())
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+            {
+                sf.Alignment = StringAlignment.Near;
+                sf.LineAlignment = StringAlignment.Center;
+                e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, brush, e.Bounds, sf);
+            }
         }
 
         /// <summary>

@@ -224,11 +224,14 @@ namespace SettingPlugin
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            StringFormat stringFormat = new System.Drawing.StringFormat();
-            stringFormat.Alignment = StringAlignment.Near;
-            stringFormat.LineAlignment = StringAlignment.Center;
+            using (StringFormat stringFormat = new System.Drawing.StringFormat())
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+            {
+                stringFormat.Alignment = StringAlignment.Near;
+                stringFormat.LineAlignment = StringAlignment.Center;
 
-            e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, stringFormat);
+                e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, brush, e.Bounds, stringFormat);
+            }
         }
 
         private void button_OK_Click(object sender, EventArgs e)
