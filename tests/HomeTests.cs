@@ -71,6 +71,17 @@ namespace Renbevia.Tests
         }
 
         [Fact]
+        public void EachPopupOfARunShowsItsTitleSetOnTheUiThreadAndItsSubmitPasses()
+        {
+            string dir = Install.New(4);
+            Station station = Start(dir, Path.Combine(dir, "data", "popup.seq"));
+
+            station.Click(0, true);
+            Assert.Equal(new[] { "Check the label - DUT1", "Check the screen - DUT1" }, station.SubmitPopups(2));
+            Assert.Equal(new[] { 1, 1 }, station.WaitCounted(0, 0, 30000));
+        }
+
+        [Fact]
         public void StopEndsARunningDut()
         {
             string dir = Install.New(4);

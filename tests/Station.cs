@@ -235,6 +235,34 @@ namespace Renbevia.Tests
         }
 
         /// <summary>
+        /// Answers count SpatLib popups of a run with Submit, as the page's button does: each
+        /// one's title (null for one that did not come), marked when it was set off the popup's
+        /// UI thread.
+        /// </summary>
+        public string[] SubmitPopups(int count)
+        {
+            FieldInfo field = typeof(ActionPlugin.FrmHome).GetField("_popup", BindingFlags.NonPublic | BindingFlags.Instance);
+            ActionPlugin.SpatLibPopup popup = null;
+            bool offThread = false;
+            string[] titles = new string[count];
+            for (int i = 0; i < count; i++)
+            {
+                if (!SpinWait.SpinUntil(() => (popup = (ActionPlugin.SpatLibPopup)field.GetValue(Home)) != null && popup.Visible, 10000))
+                {
+                    break;
+                }
+                if (i == 0)
+                {
+                    popup.TextChanged += (o, e) => offThread |= popup.InvokeRequired;
+                }
+                titles[i] = (string)popup.Invoke(new Func<string>(() => popup.Text)) + (offThread ? " (set off the UI thread)" : "");
+                popup.Invoke(new Action(popup.Submit));
+                SpinWait.SpinUntil(() => !popup.Visible, 10000);
+            }
+            return titles;
+        }
+
+        /// <summary>
         /// The test-item grid as painted: each row's cell texts, then its back colour's name.
         /// </summary>
         public string[][] GridRows()

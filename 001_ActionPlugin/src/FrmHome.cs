@@ -106,16 +106,18 @@ namespace ActionPlugin
                          _popup = new SpatLibPopup(this);
                      }));
                 }
-                _popup.ShowInTaskbar = false;
-
-                // SubId is zero-based, so SubId 0 gives the title suffix " - DUT1".
-                _popup.Text = cb.Wnd.title + " - DUT" + ((int)e.SubId + 1);
-                _popup.StartPosition = FormStartPosition.CenterScreen;
-                _popup.JsonFilePath = cb.jsonFilePath;
-                _popup.HtmlFilePath = String.Format(@"file:///{0}", cb.htmlFilePath);
-
+                // The popup is set up and shown on FrmHome's UI thread, as its handle was made
+                // there.
                 Invoke(new Action(() =>
                 {
+                    _popup.ShowInTaskbar = false;
+
+                    // SubId is zero-based, so SubId 0 gives the title suffix " - DUT1".
+                    _popup.Text = cb.Wnd.title + " - DUT" + ((int)e.SubId + 1);
+                    _popup.StartPosition = FormStartPosition.CenterScreen;
+                    _popup.JsonFilePath = cb.jsonFilePath;
+                    _popup.HtmlFilePath = String.Format(@"file:///{0}", cb.htmlFilePath);
+
                     _popup.Size = new Size(cb.Wnd.cx, cb.Wnd.cy);
                      // Invoke blocks until ShowDialog returns, so the DialogResult read below is
                      // final.
