@@ -247,7 +247,7 @@ namespace Renbevia.Tests
             string[] titles = new string[count];
             for (int i = 0; i < count; i++)
             {
-                if (!SpinWait.SpinUntil(() => (popup = (ActionPlugin.SpatLibPopup)field.GetValue(Home)) != null && popup.Visible, 10000))
+                if (!SpinWait.SpinUntil(() => (popup = (ActionPlugin.SpatLibPopup)field.GetValue(Home)) != null && popup.IsHandleCreated && popup.Visible, 10000))
                 {
                     break;
                 }

@@ -671,6 +671,7 @@ namespace ActionPlugin
                 }
 
                 bitmap.Save(file);
+                bitmap.Dispose();
 
                 DutManagerHelper.Instance.AddFileToLogFolder(_id, file, true);
             }

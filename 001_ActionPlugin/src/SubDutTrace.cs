@@ -287,12 +287,13 @@ namespace ActionPlugin
             int count = DutManagerHelper.Instance.GetItemCount(_id);
 
             // When the item count shrinks, the rows are cleared first. Setting RowCount then
-            // rebuilds the rows, and their values are fetched again.
+            // rebuilds the rows, and the invalidation fetches their values again.
             if (RowCount > count)
 
                 Rows.Clear();
 
             RowCount = count;
+            Invalidate();
 
             // count - 1 is the last row, so auto scroll keeps the newest result in view.
             if (m_bAutoScroll && count != 0)
@@ -304,7 +305,7 @@ namespace ActionPlugin
             base.OnRowPrePaint(e);
 
             // Cell 6 holds the pass or fail text. Any value other than "pass" paints the row red
-            // with white text.
+            // with white text; "pass" gives it back the grid's colours.
             if (RowCount > e.RowIndex
                 && Rows != null
                 && Rows[e.RowIndex] != null
@@ -321,6 +322,11 @@ namespace ActionPlugin
                     {
                         Rows[e.RowIndex].DefaultCellStyle.BackColor = Color.Red;
                         Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.White;
+                    }
+                    else
+                    {
+                        Rows[e.RowIndex].DefaultCellStyle.BackColor = Color.Empty;
+                        Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.Empty;
                     }
                 }
                 catch (Exception ex)

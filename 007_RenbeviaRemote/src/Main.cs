@@ -291,9 +291,9 @@ namespace Renbevia.Remote
         private void OnAppFrameworkEndEnd(Object sender, AppEventArgs e)
         {
 
-            // Each finished run uses up one loop. The UI is released only when the counter reaches
-            // exactly zero; until then the sequence is started again.
-            if ((--_leftCount) == 0)
+            // Each finished run uses up one loop. The UI is released when the counter reaches
+            // zero (at once for a count of zero or less); until then the sequence is started again.
+            if ((--_leftCount) <= 0)
             {
                 if (_result)
                 {
@@ -322,7 +322,7 @@ namespace Renbevia.Remote
             if (e.State == EventState.ING || e.State == EventState.SUCCESS)
             {
                 // After the final loop _leftCount is 0, so late progress events are ignored.
-                if (_leftCount != 0)
+                if (_leftCount > 0)
                 {
                     // Data is taken as a zero-based step index and Reserved as the step total, so
                     // adding 1 makes the last step reach 1.0. Example: step 4 of 10 gives (4+1)/10
@@ -405,8 +405,9 @@ namespace Renbevia.Remote
 
         private void SetJsonLoss(AppFrameworkImporter.LOSS_MODE_E mode, double[,] tb)
         {
-            // A mode missing from the JSON leaves that station table unchanged.
-            if (tb == null)
+            // A mode missing from the JSON, or whose rows have fewer columns than the table, leaves
+            // that station table unchanged.
+            if (tb == null || (tb.GetLength(0) > 0 && tb.GetLength(1) < (int)AppFrameworkImporter.COLOUM_NAME_E.COLOUM_MAX))
             {
                 return;
             }
@@ -450,6 +451,12 @@ namespace Renbevia.Remote
                 {
                     // If deserialization fails, the method returns before any table is touched.
                     imp = Newtonsoft.Json.JsonConvert.DeserializeObject<JsonLoss>(InputText);
+                    // An empty file or one without the Loss object holds no tables.
+                    if (imp == null || imp.Loss == null)
+                    {
+                        System.Console.WriteLine("Deserialize fail");
+                        return;
+                    }
                 }
                 catch (Exception)
                 {
