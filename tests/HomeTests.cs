@@ -97,6 +97,18 @@ namespace Renbevia.Tests
         }
 
         [Fact]
+        public void AToastRaisedOffTheUiThreadShowsAndFadesOnTheUiThread()
+        {
+            string dir = Install.New(4);
+            Station station = Start(dir, Path.Combine(dir, "Project", "demo.seq"));
+
+            Assert.Equal("True Done", station.ToastFromWorker("Done"));
+            // It fades out 3 s later, as its timer on the UI thread runs.
+            Thread.Sleep(5000);
+            Assert.Equal("False Done", station.ToastFromWorker(null));
+        }
+
+        [Fact]
         public void SpatLibPopupSavesItsJsonAndLoadsItBack()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "page", "data.json");

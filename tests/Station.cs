@@ -193,6 +193,24 @@ namespace Renbevia.Tests
         }
 
         /// <summary>
+        /// Raises a toast of text (unless null) from a worker thread, then reads on the UI thread
+        /// whether the toast window is shown and its text.
+        /// </summary>
+        public string ToastFromWorker(string text)
+        {
+            if (text != null)
+            {
+                Thread worker = new Thread(() => Toast.MakeText(text));
+                worker.Start();
+                worker.Join();
+            }
+            Form toast = (Form)typeof(AtyMain).GetField("m_frmToast", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UiHelp.Instance.AtyMainCtx);
+            string shown = null;
+            OnUi(() => shown = toast.Visible + " " + toast.Controls.Find("lb_toast", true)[0].Text);
+            return shown;
+        }
+
+        /// <summary>
         /// The station's total test and pass counts.
         /// </summary>
         public int[] Totals()

@@ -106,6 +106,15 @@ namespace Renbevia.Tests
         }
 
         [Fact]
+        public void Drop_AboveOrBelowANodeWithNoParent_LeavesTheTreeAsItWas()
+        {
+            _items["B"].Drop(_items["root"], DropTargetLocation.AboveItem);
+            _items["A1"].Drop(_items["root"], DropTargetLocation.BelowItem);
+
+            Assert.Equal("root(A(A1,A2),B,C)", Layout(_items["root"]));
+        }
+
+        [Fact]
         public void AddAndDelSelf_EditTheChildLists()
         {
             _items["B"].AddBefore(new Item("X"));
