@@ -26,6 +26,9 @@ namespace Global.GUIHelp
         {
             this.ShowInTaskbar = false;
             this.TopMost = true;
+            // The handle is made here, on the UI thread, so that a toast raised on another thread
+            // finds InvokeRequired set and is shown through Invoke.
+            this.CreateHandle();
 
             m_animOpacity.TargetOB = this;
             m_animOpacity.StartVar = 0.8;
@@ -48,8 +51,6 @@ namespace Global.GUIHelp
 
         private void OnToast (object sender, AppEventArgs e)
         {
-            this.Show();
-            
             if (this.InvokeRequired)
             {
                 this.Invoke(new Action<string>(Toast), e.Data.ToString ());
@@ -62,6 +63,8 @@ namespace Global.GUIHelp
 
         private void Toast(string msg)
         {            
+            this.Show();
+
             // Restores the opacity that the previous fade lowered, matching the fade's start
             // value.
             this.Opacity = 0.8;

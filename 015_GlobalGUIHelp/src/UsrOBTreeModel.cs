@@ -125,7 +125,7 @@ namespace Global.GUIHelp {
         /// before Par changes, so it still sees the old parent.
         /// </summary>
         public void Drop(UsrOBTreeModel dstNode, DropTargetLocation location) {
-            if (Par != null) {
+            if (Par != null && (location == DropTargetLocation.Item || dstNode.Par != null)) {
                 Par.GetCldren().Remove(this);
                 Par.HasCld = Par.GetCldren().Count > 0;
             }

@@ -461,10 +461,10 @@ namespace ASkin.UI.Controls
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            // In radio mode the button stays pressed after release. Other Radio buttons that share
-            // this Parent are released through IsPressed. Controls in other containers are not
-            // touched.
-            if (_radio)
+            // In radio mode the button stays pressed after a left release. Other Radio buttons
+            // that share this Parent are released through IsPressed. Controls in other containers
+            // are not touched.
+            if (_radio && e.Button == MouseButtons.Left)
             {
                 if (Parent != null)
                 {
