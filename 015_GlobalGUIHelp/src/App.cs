@@ -127,10 +127,11 @@ namespace Global.GUIHelp
         /// </summary>
         public static void AsyncSendBroadcast(object sender, object id, object subID, EventState state, object data)
         {
-            if (App._ev != null)
+            EventHandler<UsrEvArgs> ev = App._ev;
+            if (ev != null)
             {
                 UsrEvArgs e = new UsrEvArgs(id, subID, state, data);
-                Delegate[] invocationList = App._ev.GetInvocationList();
+                Delegate[] invocationList = ev.GetInvocationList();
                 foreach (Delegate handler in invocationList)
                 {
                     EventHandler<UsrEvArgs> eventHandler = (EventHandler<UsrEvArgs>)handler;
@@ -154,10 +155,11 @@ namespace Global.GUIHelp
         /// </summary>
         public static void SendBroadcast(object sender, object id, object subID, EventState state, object data)
         {
-            if (App._ev != null)
+            EventHandler<UsrEvArgs> ev = App._ev;
+            if (ev != null)
             {
                 UsrEvArgs e = new UsrEvArgs(id, subID, state, data);
-                App._ev(sender, e);
+                ev(sender, e);
             }
         }
 

@@ -31,12 +31,12 @@ namespace Global.GUIHelp
             InitializeComponent();
         }
 
-        protected override void OnMouseUp(MouseEventArgs mevent)
+        protected override void OnClick(EventArgs e)
         {
-            base.OnMouseUp(mevent);
+            base.OnClick(e);
 
-            // Raised on every mouse release, even when the pointer has left the button or another
-            // mouse button was pressed, since no bounds or button check is made.
+            // Raised on a click of the button, by the left mouse button released over it or by
+            // the keyboard.
             if (ClickedWithID != null)
             {//イベントハンドラの呼び出し
                 ClickedWithID(this, new CtrlEvArgs(ID));

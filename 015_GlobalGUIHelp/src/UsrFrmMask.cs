@@ -73,6 +73,10 @@ namespace Global.GUIHelp
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                this._brushBG.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()

@@ -67,6 +67,7 @@ namespace Global.GUIHelp
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
+                this.TimerAnim.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -159,7 +159,8 @@ namespace Global.GUIHelp
             using (Graphics g = Graphics.FromHwnd(this.Handle))
             {
                 // Pen 2 px wide, dashed from translucent grey and a dark slate colour.
-                using (Pen pen = new Pen(new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.DashedVertical, Color.FromArgb(50, 100, 100, 100), Color.FromArgb(255,60,72,82)), 2))
+                using (Brush brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.DashedVertical, Color.FromArgb(50, 100, 100, 100), Color.FromArgb(255,60,72,82)))
+                using (Pen pen = new Pen(brush, 2))
                 {
                     g.DrawRectangle(pen, rectSelect);
                 }
@@ -190,6 +191,16 @@ namespace Global.GUIHelp
 
             base.OnMouseUp(e);
 
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Added in the constructor; removed here so the disposed box is let go.
+            if (disposing)
+            {
+                Application.RemoveMessageFilter(this);
+            }
+            base.Dispose(disposing);
         }
 
     }

@@ -61,6 +61,7 @@ namespace Global.GUIHelp
 
         private void onTextChanged(object sender, EventArgs e)
         {
+            fixedSize = rcTxBox.getFixedSize ();
             this.updateTextRect();
         }
 

@@ -34,7 +34,8 @@ namespace ASkin.UI.Controls
         int _hoverBorderWidth;
         int _pressBorderWidth;
         int _disableBorderWidth;
-        int _borderWidth;
+        // The width actually painted starts at the normal width, like the colours below.
+        int _borderWidth = 1;
 
         /// <summary>
         /// These hold the colours actually painted. They start equal to the normal colours, so the

@@ -27,6 +27,7 @@ namespace ASkin.UI.Controls
             set
             {
                 _textAlign = value;
+                Invalidate();
             }
         }
 
@@ -41,6 +42,7 @@ namespace ASkin.UI.Controls
             set
             {
                 _tabNormalForeColor = value;
+                Invalidate();
             }
         }
 
@@ -55,6 +57,7 @@ namespace ASkin.UI.Controls
             set
             {
                 _tabDisableForeColor = value;
+                Invalidate();
             }
         }
 
@@ -70,6 +73,7 @@ namespace ASkin.UI.Controls
             set
             {
                 _backColor = value;
+                Invalidate();
             }
         }
 
