@@ -34,7 +34,8 @@ namespace ASkin.UI.Controls
         int _hoverBorderWidth;
         int _pressBorderWidth;
         int _disableBorderWidth;
-        int _borderWidth;
+        // The width actually painted starts at the normal width, like the colours below.
+        int _borderWidth = 1;
 
         /// <summary>
         /// These hold the colours actually painted. They start equal to the normal colours, so the
@@ -461,10 +462,10 @@ namespace ASkin.UI.Controls
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            // In radio mode the button stays pressed after release. Other Radio buttons that share
-            // this Parent are released through IsPressed. Controls in other containers are not
-            // touched.
-            if (_radio)
+            // In radio mode the button stays pressed after a left release. Other Radio buttons
+            // that share this Parent are released through IsPressed. Controls in other containers
+            // are not touched.
+            if (_radio && e.Button == MouseButtons.Left)
             {
                 if (Parent != null)
                 {
