@@ -13,10 +13,10 @@ namespace Renbevia.Tests
     /// </summary>
     public class HomeTests
     {
-        private static Station Start(string dir, string seqPath, int dutCount = 1)
+        private static Station Start(string dir, string seqPath, int dutCount = 1, Renbevia.Option.Privilege privilege = Renbevia.Option.Privilege.All)
         {
             Thread main;
-            Station station = Station.Launch(dir, seqPath, false, out main, dutCount);
+            Station station = Station.Launch(dir, seqPath, false, out main, dutCount, privilege);
             Assert.True(station.WaitMainWindow(60000));
             return station;
         }
@@ -74,9 +74,7 @@ namespace Renbevia.Tests
         public void ARunEndingLeavesTheSettingsItemOffWithoutTheEditPrivilege()
         {
             string dir = Install.New(4);
-            Thread main;
-            Station station = Station.Launch(dir, Path.Combine(dir, "Project", "demo.seq"), false, out main, 1, Renbevia.Option.Privilege.Setting);
-            Assert.True(station.WaitMainWindow(60000));
+            Station station = Start(dir, Path.Combine(dir, "Project", "demo.seq"), 1, Renbevia.Option.Privilege.Setting);
             Assert.False(station.SettingsItemEnabled());
 
             station.Click(0, true);

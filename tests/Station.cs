@@ -138,9 +138,10 @@ namespace Renbevia.Tests
         /// </summary>
         public bool SettingsItemEnabled()
         {
-            AtyMain main = UiHelp.Instance.AtyMainCtx;
-            ContextMenuStrip menu = (ContextMenuStrip)typeof(AtyMain).GetField("_advanceMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-            return (bool)main.Invoke(new Func<bool>(() => menu.Items[0].Enabled));
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(AtyMain).GetField("_advanceMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UiHelp.Instance.AtyMainCtx);
+            bool enabled = false;
+            OnUi(() => enabled = menu.Items[0].Enabled);
+            return enabled;
         }
 
         public bool WaitMainWindow(int milliseconds)
