@@ -2,7 +2,7 @@
  * Stand-in for App/Framework.dll, the product's test engine, which drives the phones and the
  * instruments. The engine is a host program that is not rebuilt here; this plain replacement is
  * built as a Linux shared object with that file name and bound by AppFrameworkImporter
- * (014_AppDllHelper/src/AppFrameworkImporter.cs). It drives nothing: it reads the test sequence
+ * (AppDllHelper/AppFrameworkImporter.cs). It drives nothing: it reads the test sequence
  * and reports, through the task's callback, results derived from the sequence text alone.
  *
  * Exports (cdecl; strings from the caller are UTF-16 in Windows form, '\' is turned into '/'):

@@ -1,7 +1,7 @@
 /*
  * Stand-in for App/LibEncrypt.dll, the product's file encryption and key verification library,
  * built as a Linux shared object with that file name and bound by AppAuthenticationImporter
- * (014_AppDllHelper/src/AppAuthenticationImporter.cs). The product's encryption is not reproduced:
+ * (AppDllHelper/AppAuthenticationImporter.cs). The product's encryption is not reproduced:
  * files are read and written as they are (plain), a request to encrypt is refused, and key files
  * are never accepted.
  *

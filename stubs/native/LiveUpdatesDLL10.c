@@ -1,7 +1,7 @@
 /*
  * Stand-in for LiveUpdate/LiveUpdatesDLL10.dll, the product's update checker, built as a Linux
  * shared object with that file name and bound by LiveUpdateImporter
- * (014_AppDllHelper/src/LiveUpdateImporter.cs). A plain stand-in for an update service that is not
+ * (AppDllHelper/LiveUpdateImporter.cs). A plain stand-in for an update service that is not
  * rebuilt here: there is no update service, so nothing is checked. The automatic check at start-up
  * stays silent; a check asked for by the user says so on stderr.
  *

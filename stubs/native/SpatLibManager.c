@@ -1,7 +1,7 @@
 /*
  * Stand-in for App/SpatLibManager.dll, the product's manager of SpatLib test libraries, built as a
  * Linux shared object with that file name and bound by AppSpatLibImporter
- * (014_AppDllHelper/src/AppSpatLibImporter.cs). It loads every *.dll file in one folder (not its
+ * (AppDllHelper/AppSpatLibImporter.cs). It loads every *.dll file in one folder (not its
  * subfolders) with dlopen and describes each in a SPATLIB_INFO: the library's name (the file name
  * without ".dll") and path, as UTF-16, and in Fn the library's exports named like the fields of
  * SPAT_EXPORT_FUNCS (Startup, Cleanup, ...), NULL where it has none. lpData stays NULL. A file that

@@ -1,6 +1,6 @@
 /*
  * Stand-in for App/iSpLog.dll, the product's logging library, built as a Linux shared object with
- * that file name and bound by AppISpLogImporter (014_AppDllHelper/src/AppDllHelper.cs). Each handle
+ * that file name and bound by AppISpLogImporter (AppDllHelper/AppDllHelper.cs). Each handle
  * writes one local text log file, a line per call:
  *
  *   yyyy-mm-dd hh:mm:ss.mmm [LEVEL] text

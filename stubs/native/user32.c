@@ -6,9 +6,9 @@
  *
  * Exports (the C# bool is a 4-byte int, 1 for true):
  *
- *   void SwitchToThisWindow(void *hWnd, int fAltTab)          022_RenbeviaUiSpace SubStatusBar.cs
- *   int  GetCaretPos(POINT *lpPoint)                          015_GlobalGUIHelp UsrRichTextBox.cs
- *   int  AnimateWindow(void *hwnd, int dwTime, int dwFlags)   002_ASkin UI/Animation/WinApi.cs
+ *   void SwitchToThisWindow(void *hWnd, int fAltTab)          UiSpace/SubStatusBar.cs
+ *   int  GetCaretPos(POINT *lpPoint)                          Global/GUIHelp/UsrRichTextBox.cs
+ *   int  AnimateWindow(void *hwnd, int dwTime, int dwFlags)   ASkin/UI/Animation/WinApi.cs
  *
  * Build: gcc -shared -fPIC -O2 -Wall -o libuser32shim.so user32.c
  */
