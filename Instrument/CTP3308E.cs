@@ -27,11 +27,11 @@ namespace Renbevia.Instrument
             _instrumentData[0].DllName = "CTP3308E";
             _instrumentData[0].API = false;
 
-            _instrumentData[0].SubLanData[1].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.SubInstr].Enable = true;
             // The pattern accepts exactly one character, 0 or 1, which matches the prompt text.
-            _instrumentData[0].SubLanData[1].Regular = "^[0-1]{1}$";
-            _instrumentData[0].SubLanData[1].Prompt = "0-1";
-            _instrumentData[0].SubLanData[1].Default = 0;
+            _instrumentData[0].SubLanData[(int)LanType.SubInstr].Regular = "^[0-1]{1}$";
+            _instrumentData[0].SubLanData[(int)LanType.SubInstr].Prompt = "0-1";
+            _instrumentData[0].SubLanData[(int)LanType.SubInstr].Default = 0;
         }
     }
 }
