@@ -34,10 +34,10 @@ namespace Renbevia.Instrument
             _instrumentData[0].API = false;
             // Only the first sub-address entry is enabled, with an empty pattern and prompt and a
             // default of 0.
-            _instrumentData[0].SubLanData[0].Enable = true;
-            _instrumentData[0].SubLanData[0].Regular = "";
-            _instrumentData[0].SubLanData[0].Prompt = "";
-            _instrumentData[0].SubLanData[0].Default = 0;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Regular = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Prompt = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Default = 0;
         }
     }
 }
