@@ -32,12 +32,12 @@ namespace Renbevia.Instrument
             _instrumentData[0].IpHead = "TCPIP";
             _instrumentData[0].DllName = "IQ201X";
             _instrumentData[0].API = true;
-            _instrumentData[0].SubLanData[0].Enable = true;
-            _instrumentData[0].SubLanData[0].Regular = "";
-            _instrumentData[0].SubLanData[0].Prompt = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Regular = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Prompt = "";
             // The first sub-LAN input starts enabled, with no pattern, no prompt and a default of
             // zero.
-            _instrumentData[0].SubLanData[0].Default = 0;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Default = 0;
         }
     }
 }
