@@ -26,10 +26,10 @@ namespace Renbevia.Instrument
 		    _instrumentData[0].IpHead					="TCPIP";
 		    _instrumentData[0].DllName					="HP8960";
 		    _instrumentData[0].API						=false;
-        	_instrumentData[0].SubLanData[0].Enable		=true;
-            _instrumentData[0].SubLanData[0].Regular	="";
-            _instrumentData[0].SubLanData[0].Prompt		="";
-            _instrumentData[0].SubLanData[0].Default	=0;
+        	_instrumentData[0].SubLanData[(int)LanType.Instr].Enable		=true;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Regular	="";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Prompt		="";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Default	=0;
 		}
 
     }
