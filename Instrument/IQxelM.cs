@@ -41,10 +41,10 @@ namespace Renbevia.Instrument
 
             // Only the first address-entry setting is filled; an empty Regular and Prompt leave
             // nothing to match or show.
-            _instrumentData[0].SubLanData[0].Enable = true;
-            _instrumentData[0].SubLanData[0].Regular = "";
-            _instrumentData[0].SubLanData[0].Prompt = "";
-            _instrumentData[0].SubLanData[0].Default = 0;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Regular = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Prompt = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Default = 0;
         }
     }
 }
