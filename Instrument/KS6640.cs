@@ -32,23 +32,23 @@ namespace Renbevia.Instrument
             _instrumentData[0].DllName = "KS6640";
             _instrumentData[0].API = false;
 
-            _instrumentData[0].SubLanData[0].Enable = true;
-            _instrumentData[0].SubLanData[0].Regular = "";
-            _instrumentData[0].SubLanData[0].Prompt = "";
-            _instrumentData[0].SubLanData[0].Default = 0;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Regular = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Prompt = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Default = 0;
 
-            _instrumentData[0].SubLanData[2].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.Socket].Enable = true;
             // The pattern accepts exactly 5025, 5125, 5225 or 5325: a 5, one digit from 0 to 3,
             // then 25. The {1} only repeats the final 5 once.
-            _instrumentData[0].SubLanData[2].Regular = "^5[0-3]25{1}$";
-            _instrumentData[0].SubLanData[2].Prompt = "5025,5125,5225,5325";
-            _instrumentData[0].SubLanData[2].Default = 5025;
+            _instrumentData[0].SubLanData[(int)LanType.Socket].Regular = "^5[0-3]25{1}$";
+            _instrumentData[0].SubLanData[(int)LanType.Socket].Prompt = "5025,5125,5225,5325";
+            _instrumentData[0].SubLanData[(int)LanType.Socket].Default = 5025;
 
-            _instrumentData[0].SubLanData[3].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.HiSlip].Enable = true;
             // Exactly one digit from 0 to 3.
-            _instrumentData[0].SubLanData[3].Regular = "^[0-3]$";
-            _instrumentData[0].SubLanData[3].Prompt = "0-3";
-            _instrumentData[0].SubLanData[3].Default = 0;
+            _instrumentData[0].SubLanData[(int)LanType.HiSlip].Regular = "^[0-3]$";
+            _instrumentData[0].SubLanData[(int)LanType.HiSlip].Prompt = "0-3";
+            _instrumentData[0].SubLanData[(int)LanType.HiSlip].Default = 0;
         }
     }
 }
