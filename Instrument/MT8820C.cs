@@ -35,13 +35,13 @@ namespace Renbevia.Instrument
             _instrumentData[0].IpHead = "TCPIP0";//自动识别TCPIP下的地址
             _instrumentData[0].DllName = "MT8820C";
             _instrumentData[0].API = false;
-            _instrumentData[0].SubLanData[2].Enable = true; //启用LXI的PORT
+            _instrumentData[0].SubLanData[(int)LanType.Socket].Enable = true; //启用LXI的PORT
             // The pattern accepts only 56001 or 56002; the {1} adds nothing, and any other value,
             // including a leading zero or extra digit, fails the match.
-            _instrumentData[0].SubLanData[2].Regular = @"^5600[1-2]{1}$"; //端口，限制在56001-56002之内
-            _instrumentData[0].SubLanData[2].Prompt = @"56001-56002";
+            _instrumentData[0].SubLanData[(int)LanType.Socket].Regular = @"^5600[1-2]{1}$"; //端口，限制在56001-56002之内
+            _instrumentData[0].SubLanData[(int)LanType.Socket].Prompt = @"56001-56002";
             // The default 56001 must stay inside the Regular range above.
-            _instrumentData[0].SubLanData[2].Default = 56001; //默认端口号
+            _instrumentData[0].SubLanData[(int)LanType.Socket].Default = 56001; //默认端口号
         }
 
     };
