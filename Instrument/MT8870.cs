@@ -56,18 +56,18 @@ namespace Renbevia.Instrument {
             //pm common param
 
 			//廠編
-            _instrumentData[0].SubLanData[0].Enable = true;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Enable = true;
             // Empty Regular and Prompt here, with Default 0.
-            _instrumentData[0].SubLanData[0].Regular = "";
-            _instrumentData[0].SubLanData[0].Prompt = "";
-            _instrumentData[0].SubLanData[0].Default = 0u;
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Regular = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Prompt = "";
+            _instrumentData[0].SubLanData[(int)LanType.Instr].Default = 0u;
 
 			//port
-			_instrumentData[0].SubLanData[2].Enable = true;
+			_instrumentData[0].SubLanData[(int)LanType.Socket].Enable = true;
 			// Accepts exactly 56001 to 56004; Default 56001 satisfies it.
-			_instrumentData[0].SubLanData[2].Regular = @"^5600[1-4]{1}$";
-			_instrumentData[0].SubLanData[2].Prompt = "56001-56004";
-			_instrumentData[0].SubLanData[2].Default = 56001u;
+			_instrumentData[0].SubLanData[(int)LanType.Socket].Regular = @"^5600[1-4]{1}$";
+			_instrumentData[0].SubLanData[(int)LanType.Socket].Prompt = "56001-56004";
+			_instrumentData[0].SubLanData[(int)LanType.Socket].Default = 56001u;
         }
 
 		
