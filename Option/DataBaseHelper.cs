@@ -71,7 +71,7 @@ namespace Renbevia.Option
                 // Any stored version other than 7 counts as outdated, and that includes a missing
                 // row (null). An older or a newer file both lead to every table being dropped,
                 // which loses all losses, counters and font settings.
-                if (version != 7.ToString())
+                if (version != KeyName.Version.ToString())
                 {
                     if (!OptionHelper.Instance.CmdLine)
                     {
@@ -79,7 +79,7 @@ namespace Renbevia.Option
                         // command-line mode no dialog is shown and the drop always happens.
                         if (1 != (int)MessageBox.Show(
                         String.Format("Option.db in use is not supported, whose version is {0}, which is out of data. Renbevia will update it to version {1}.", 
-                        version, 7.ToString()),
+                        version, KeyName.Version.ToString()),
                         "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
                         {
                             return false;

@@ -158,7 +158,7 @@ namespace Renbevia.Option
 			}
 		
 			BeginTransaction();
-			_databaseVersion = (int)(GetConfig("DatabaseVersion", 7));
+			_databaseVersion = (int)(GetConfig("DatabaseVersion", KeyName.Version));
 			_exitNoQuestion = (bool)(GetConfig("ExitNoQuestion", false));
 			_supportEncryptSeq = (bool)(GetConfig("SupportEncryptSeq", false));
 			_assertDump = (bool)(GetConfig("AssertDump", true));
