@@ -75,9 +75,9 @@ namespace Renbevia.Option
                 {
                     if (!OptionHelper.Instance.CmdLine)
                     {
-                        // Only the OK button (DialogResult value 1) goes on to the update. In
+                        // Only the OK button goes on to the update. In
                         // command-line mode no dialog is shown and the drop always happens.
-                        if (1 != (int)MessageBox.Show(
+                        if (DialogResult.OK != MessageBox.Show(
                         String.Format("Option.db in use is not supported, whose version is {0}, which is out of data. Renbevia will update it to version {1}.", 
                         version, KeyName.Version.ToString()),
                         "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
