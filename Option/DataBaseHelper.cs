@@ -87,7 +87,8 @@ namespace Renbevia.Option
                     }
 
                     // After the drop, CreateDefaultTables below rebuilds every table and refills
-                    // the loss defaults. The version row itself is not written in the code shown.
+                    // the loss defaults. The version row itself is not written here; OptionHelper.Init
+                    // writes it back as the default of its DatabaseVersion read.
                     DropTables();
                 }
             }
