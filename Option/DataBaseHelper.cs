@@ -56,7 +56,7 @@ namespace Renbevia.Option
         /// </summary>
         internal bool Init(ref string msg)
         {
-            bool ret = true;
+            bool success = true;
 
             // The path is relative to the program folder, so the database moves with the install
             // directory rather than with the working directory.
@@ -65,7 +65,7 @@ namespace Renbevia.Option
 
             if (File.Exists(_dbPath))//存在
             {
-                ret = ret && ConnDb(ref msg);
+                success = success && ConnDb(ref msg);
                 string version = GetConfig("DatabaseVersion");
 
                 // Any stored version other than 7 counts as outdated, and that includes a missing
@@ -95,18 +95,18 @@ namespace Renbevia.Option
             else
             {
                 // A new file is connected only when creation succeeded, because each step is
-                // skipped once ret is false.
-                ret = ret && CreateDb(ref msg);
-                ret = ret && ConnDb(ref msg);
+                // skipped once success is false.
+                success = success && CreateDb(ref msg);
+                success = success && ConnDb(ref msg);
             }
 
             // All the creates and default inserts run in one transaction, which makes the first
-            // build much faster. The commit happens even if ret is false.
+            // build much faster. The commit happens even if success is false.
             BeginTransaction();
-            ret = ret && CreateDefaultTables(ref msg);
+            success = success && CreateDefaultTables(ref msg);
             EndTransaction(true);
 
-            return ret;
+            return success;
         }
 
         private void DropTables()
@@ -688,7 +688,7 @@ namespace Renbevia.Option
             SQLiteCommand cmd = _conn.CreateCommand();
             StringBuilder builder = new StringBuilder();
 
-            bool ret = true;
+            bool existed = true;
 
             // The existence check comes before the create, because after "create if not exists"
             // the count would always be 1.
@@ -696,7 +696,7 @@ namespace Renbevia.Option
             cmd.CommandText = builder.ToString();
             if ((Int64)cmd.ExecuteScalar() == 0)
             {
-                ret = false;
+                existed = false;
             }
 
             builder = new StringBuilder();
@@ -721,7 +721,7 @@ namespace Renbevia.Option
             cmd.CommandText = builder.ToString();
             cmd.ExecuteNonQuery();
 
-            return ret;
+            return existed;
         }
 
         /// <summary>
