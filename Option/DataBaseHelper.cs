@@ -275,14 +275,14 @@ namespace Renbevia.Option
             CreateConfigTable();
 
             //多种语言界面
-            List<string> EnumList = new List<string>(Enum.GetNames(typeof(Language)));
+            List<string> languageNames = new List<string>(Enum.GetNames(typeof(Language)));
             // Every Language enum name and every page gets its own font table, named like
             // Language_English_Home.
-            foreach (string s in EnumList)
+            foreach (string languageName in languageNames)
             {
                 foreach (Page page in Enum.GetValues(typeof(Page)))
                 {
-                    CreateLanguageTable(s, page);
+                    CreateLanguageTable(languageName, page);
                 }
             }
 
