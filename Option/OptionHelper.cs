@@ -665,7 +665,7 @@ namespace Renbevia.Option
 				if (_exitNoQuestion != value)
 				{
 					_exitNoQuestion = value;
-					SetConfig("ExitNoQuestion", (object)_exitNoQuestion);
+					SetConfig("ExitNoQuestion", _exitNoQuestion);
 				}
 			}
 		}
@@ -681,7 +681,7 @@ namespace Renbevia.Option
 				if (_supportEncryptSeq != value)
 				{
 					_supportEncryptSeq = value;
-					SetConfig("SupportEncryptSeq", (object)_supportEncryptSeq);
+					SetConfig("SupportEncryptSeq", _supportEncryptSeq);
 				}
 			}
 		}
@@ -697,7 +697,7 @@ namespace Renbevia.Option
 				if (_packageLogs != value)
 				{
 					_packageLogs = value;
-					SetConfig("PackageLogs", (object)_packageLogs);
+					SetConfig("PackageLogs", _packageLogs);
 				}
 			}
 		}
@@ -714,7 +714,7 @@ namespace Renbevia.Option
 			set
 			{
 				_deleteLogs = value;
-				SetConfig("DeleteLogs", (object)_deleteLogs);
+				SetConfig("DeleteLogs", _deleteLogs);
 			}
 		}
 
@@ -737,7 +737,7 @@ namespace Renbevia.Option
 				if (_dutCount != value)
 				{
 					_dutCount = value;
-					SetConfig("DutCount", (object)_dutCount);
+					SetConfig("DutCount", _dutCount);
 					NotifyPropertyChanged(() => DutCount);
 				}
 			}
@@ -768,7 +768,7 @@ namespace Renbevia.Option
 				{
 					_seqPath = value;
 				}
-				SetConfig("SeqPath", (object)_seqPath);
+				SetConfig("SeqPath", _seqPath);
 			}
 		}
 
@@ -870,7 +870,7 @@ namespace Renbevia.Option
 				if (_assertDump != value)
 				{
 					_assertDump = value;
-					SetConfig("AssertDump", (object)_assertDump);
+					SetConfig("AssertDump", _assertDump);
 				}
 			}
 		}
@@ -916,7 +916,7 @@ namespace Renbevia.Option
 				if (_loopInterval != value)
 				{
 					_loopInterval = value;
-					SetConfig("LoopInterval", (object)_loopInterval);
+					SetConfig("LoopInterval", _loopInterval);
 					NotifyPropertyChanged(() => LoopInterval);
 				}
 			}
@@ -933,7 +933,7 @@ namespace Renbevia.Option
 				if (_loopBreakErrorCode != value)
 				{
 					_loopBreakErrorCode = value;
-					SetConfig("LoopBreakErrorCode", (object)_loopBreakErrorCode);
+					SetConfig("LoopBreakErrorCode", _loopBreakErrorCode);
 					NotifyPropertyChanged(() => LoopBreakErrorCode);
 				}
 			}
@@ -950,7 +950,7 @@ namespace Renbevia.Option
 				if (_saveDataToFile != value)
 				{
 					_saveDataToFile = value;
-					SetConfig("SaveDataToFile", (object)_saveDataToFile);
+					SetConfig("SaveDataToFile", _saveDataToFile);
 				}
 			}
 		}
@@ -966,7 +966,7 @@ namespace Renbevia.Option
 				if (_saveDataToDatabase != value)
 				{
 					_saveDataToDatabase = value;
-					SetConfig("SaveDataToDatabase", (object)_saveDataToDatabase);
+					SetConfig("SaveDataToDatabase", _saveDataToDatabase);
 					NotifyPropertyChanged(() => SaveDataToDatabase);
 				}
 			}
@@ -983,7 +983,7 @@ namespace Renbevia.Option
 				if (_loopBreak != value)
 				{
 					_loopBreak = value;
-					SetConfig("LoopBreak", (object)_loopBreak);
+					SetConfig("LoopBreak", _loopBreak);
 				}
 			}
 		}
@@ -999,7 +999,7 @@ namespace Renbevia.Option
 				if (_loopMaxTimes != value)
 				{
 					_loopMaxTimes = value;
-					SetConfig("LoopMaxTimes", (object)_loopMaxTimes);
+					SetConfig("LoopMaxTimes", _loopMaxTimes);
 				}
 			}
 		}
@@ -1015,7 +1015,7 @@ namespace Renbevia.Option
 				if (_logelPath != value)
 				{
 					_logelPath = value;
-					SetConfig("LogelPath", (object)_logelPath);
+					SetConfig("LogelPath", _logelPath);
 				}
 			}
 		}
@@ -1035,7 +1035,7 @@ namespace Renbevia.Option
 				if (_mesAddress != value)
 				{
 					_mesAddress = value;
-					SetConfig("MesAddress", (object)_mesAddress);
+					SetConfig("MesAddress", _mesAddress);
 				}
 			}
 		}
@@ -1051,7 +1051,7 @@ namespace Renbevia.Option
 				if (_mesDatabase != value)
 				{
 					_mesDatabase = value;
-					SetConfig("MesDatabase", (object)_mesDatabase);
+					SetConfig("MesDatabase", _mesDatabase);
 				}
 			}
 		}
@@ -1067,7 +1067,7 @@ namespace Renbevia.Option
 				if (_mesUID != value)
 				{
 					_mesUID = value;
-					SetConfig("MesUID", (object)_mesUID);
+					SetConfig("MesUID", _mesUID);
 				}
 			}
 		}
@@ -1083,7 +1083,7 @@ namespace Renbevia.Option
 				if (_mesPassword != value)
 				{
 					_mesPassword = value;
-					SetConfig("MesPassword", (object)_mesPassword);
+					SetConfig("MesPassword", _mesPassword);
 				}
 			}
 		}
@@ -1099,7 +1099,7 @@ namespace Renbevia.Option
 				if (_mesAutoSave != value)
 				{
 					_mesAutoSave = value;
-					SetConfig("MesAutoSave", (object)_mesAutoSave);
+					SetConfig("MesAutoSave", _mesAutoSave);
 				}
 			}
 		}
@@ -1132,7 +1132,7 @@ namespace Renbevia.Option
 				if (_failStop != value)
 				{
 					_failStop = value;
-					SetConfig("FailStop", (object)_failStop);
+					SetConfig("FailStop", _failStop);
 					NotifyPropertyChanged(() => FailStop);
 				}
 			}
@@ -1149,7 +1149,7 @@ namespace Renbevia.Option
 				if (_saveFinalFlag != value)
 				{
 					_saveFinalFlag = value;
-					SetConfig("SaveFinalFlag", (object)_saveFinalFlag);
+					SetConfig("SaveFinalFlag", _saveFinalFlag);
 					NotifyPropertyChanged(() => SaveFinalFlag);
 				}
 			}
@@ -1166,7 +1166,7 @@ namespace Renbevia.Option
 				if (_failRetryCount != value)
 				{
 					_failRetryCount = value;
-					SetConfig("FailRetryCount", (object)_failRetryCount);
+					SetConfig("FailRetryCount", _failRetryCount);
 					NotifyPropertyChanged(() => FailRetryCount);
 				}
 			}
@@ -1195,7 +1195,7 @@ namespace Renbevia.Option
 				if (_showLogin != value)
 				{
 					_showLogin = value;
-					SetConfig("ShowLogin", (object)_showLogin);
+					SetConfig("ShowLogin", _showLogin);
 				}
 			}
 		}
@@ -1211,7 +1211,7 @@ namespace Renbevia.Option
 				if (_alarmFlicker != value)
 				{
 					_alarmFlicker = value;
-					SetConfig("AlarmFlicker", (object)_alarmFlicker);
+					SetConfig("AlarmFlicker", _alarmFlicker);
 				}
 			}
 		}
@@ -1227,7 +1227,7 @@ namespace Renbevia.Option
 				if (_simplifiedCSV != value)
 				{
 					_simplifiedCSV = value;
-					SetConfig("SimplifiedCSV", (object)_simplifiedCSV);
+					SetConfig("SimplifiedCSV", _simplifiedCSV);
 				}
 			}
 		}
@@ -1244,7 +1244,7 @@ namespace Renbevia.Option
 				if (_autoStart != value)
 				{
 					_autoStart = value;
-					SetConfig("AutoStart", (object)_autoStart);
+					SetConfig("AutoStart", _autoStart);
 					NotifyPropertyChanged(() => AutoStart);
 				}
 			}
@@ -1279,7 +1279,7 @@ namespace Renbevia.Option
 				if (_socketServer != value)
 				{
 					_socketServer = value;
-					SetConfig("SocketServer", (object)_socketServer);
+					SetConfig("SocketServer", _socketServer);
 					NotifyPropertyChanged(() => SocketServer);
 				}
 			}
@@ -1296,7 +1296,7 @@ namespace Renbevia.Option
 				if (_silentMes != value)
 				{
 					_silentMes = value;
-					SetConfig("SilentMes", (object)_silentMes);
+					SetConfig("SilentMes", _silentMes);
 					// The INI flag is the inverse of this option: silent gives ShowLoginUI=0, and
 					// not silent gives 1. The file is only updated if it already exists. It is
 					// never created here.
@@ -1328,7 +1328,7 @@ namespace Renbevia.Option
 				if (_nameKey != value)
 				{
 					_nameKey = value;
-					SetConfig("NameKey", (object)_nameKey);
+					SetConfig("NameKey", _nameKey);
 					NotifyPropertyChanged(() => NameKey);
 				}
 			}
