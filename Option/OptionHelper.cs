@@ -140,11 +140,11 @@ namespace Renbevia.Option
 			// The INI values must be read before the database opens, because MaxDutCount sizes the
 			// per-DUT option array below.
 			pFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Setting\SystemConfig.ini");
-			int iRet = GetPrivateProfileInt("OCK", "Remote", 0, pFile);
+			int remote = GetPrivateProfileInt("OCK", "Remote", 0, pFile);
 
 			// Only the exact value 1 turns remote on. Any other number, including a missing key,
 			// leaves it off.
-			_ockRemote = (iRet == 1) ? true : false;
+			_ockRemote = (remote == 1) ? true : false;
 			_maxDutCount = GetPrivateProfileInt("DutCountSupported", "MaxDutCount", 4, pFile);
 			// At least four DUT slots always exist, even if the INI asks for fewer.
 			if(_maxDutCount < 4)
