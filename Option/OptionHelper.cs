@@ -387,19 +387,19 @@ namespace Renbevia.Option
 			{
 				foreach (var f in item.Value)
 				{
-					foreach (var f2 in f.ObjectList)
+					foreach (var objectInfo in f.ObjectList)
 					{
-						Type type = f2.Target.GetType();
-						if (!string.IsNullOrEmpty(f2.FontPropertyName))
+						Type type = objectInfo.Target.GetType();
+						if (!string.IsNullOrEmpty(objectInfo.FontPropertyName))
 						{
-							PropertyInfo propertyInfo = type.GetProperty(f2.FontPropertyName);
+							PropertyInfo propertyInfo = type.GetProperty(objectInfo.FontPropertyName);
 							if (propertyInfo.PropertyType == typeof(Font))
 							{
 								if (f.Font != null)
 								{
 									try
 									{
-										propertyInfo.SetValue(f2.Target, f.Font, null);
+										propertyInfo.SetValue(objectInfo.Target, f.Font, null);
 									}
 									catch (System.Exception)
 									{
@@ -407,25 +407,25 @@ namespace Renbevia.Option
 								}
 							}
 						}
-						if (!string.IsNullOrEmpty(f2.ForeColorPropertyName))
+						if (!string.IsNullOrEmpty(objectInfo.ForeColorPropertyName))
 						{
-							PropertyInfo propertyInfo = type.GetProperty(f2.ForeColorPropertyName);
+							PropertyInfo propertyInfo = type.GetProperty(objectInfo.ForeColorPropertyName);
 							if (propertyInfo.PropertyType == typeof(Color))
 							{
 								if (f.ForeColor != null)
 								{
-									propertyInfo.SetValue(f2.Target, (Color)f.ForeColor, null);
+									propertyInfo.SetValue(objectInfo.Target, (Color)f.ForeColor, null);
 								}
 							}
 						}
-						if (!string.IsNullOrEmpty(f2.BackColorPropertyName))
+						if (!string.IsNullOrEmpty(objectInfo.BackColorPropertyName))
 						{
-							PropertyInfo propertyInfo = type.GetProperty(f2.BackColorPropertyName);
+							PropertyInfo propertyInfo = type.GetProperty(objectInfo.BackColorPropertyName);
 							if (propertyInfo.PropertyType == typeof(Color))
 							{
 								if (f.BackColor != null)
 								{
-									propertyInfo.SetValue(f2.Target, (Color)f.BackColor, null);
+									propertyInfo.SetValue(objectInfo.Target, (Color)f.BackColor, null);
 								}
 							}
 						}
