@@ -495,8 +495,8 @@ namespace Renbevia.Option
 						FontStyle fs = FontStyle.Regular;
 						// The bold flag is stored as bool.ToString(), so it reads back as "True"
 						// or "False".
-						bool reg = bool.Parse(nvc["blod"]);
-						if (reg)
+						bool bold = bool.Parse(nvc["blod"]);
+						if (bold)
 						{
 							fs = FontStyle.Bold;
 						}
