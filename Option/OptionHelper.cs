@@ -235,11 +235,9 @@ namespace Renbevia.Option
 		/// </summary>
 		public void RegisterEvent(string name, Action<int> d)
 		{
-			Action<int> action;
 			if (!_optionEventDict.ContainsKey(name))
 			{
-				action = new Action<int>(d);
-				_optionEventDict.Add(name, action);
+				_optionEventDict.Add(name, new Action<int>(d));
 				return;
 			}
 			
