@@ -17,12 +17,12 @@ namespace Renbevia.Option
         /// The list is static and unsynchronized. The changed event sends the new exception as
         /// sender, and Clear raises no event.
         /// </summary>
-        public static void Add(RenbeviaException _exception)
+        public static void Add(RenbeviaException exception)
         {
-            _exceptionList.Add(_exception);
+            _exceptionList.Add(exception);
             if (ExceptionChanged != null)
             {
-                ExceptionChanged(_exception, EventArgs.Empty);
+                ExceptionChanged(exception, EventArgs.Empty);
             }
         }
 
