@@ -56,7 +56,7 @@ namespace Renbevia.Option
         /// </summary>
         internal bool Init(ref string msg)
         {
-            bool ret = true;
+            bool success = true;
 
             // The path is relative to the program folder, so the database moves with the install
             // directory rather than with the working directory.
@@ -65,21 +65,21 @@ namespace Renbevia.Option
 
             if (File.Exists(_dbPath))//存在
             {
-                ret = ret && ConnDb(ref msg);
+                success = success && ConnDb(ref msg);
                 string version = GetConfig("DatabaseVersion");
 
                 // Any stored version other than 7 counts as outdated, and that includes a missing
                 // row (null). An older or a newer file both lead to every table being dropped,
                 // which loses all losses, counters and font settings.
-                if (version != 7.ToString())
+                if (version != KeyName.Version.ToString())
                 {
                     if (!OptionHelper.Instance.CmdLine)
                     {
-                        // Only the OK button (DialogResult value 1) goes on to the update. In
+                        // Only the OK button goes on to the update. In
                         // command-line mode no dialog is shown and the drop always happens.
-                        if (1 != (int)MessageBox.Show(
+                        if (DialogResult.OK != MessageBox.Show(
                         String.Format("Option.db in use is not supported, whose version is {0}, which is out of data. Renbevia will update it to version {1}.", 
-                        version, 7.ToString()),
+                        version, KeyName.Version.ToString()),
                         "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
                         {
                             return false;
@@ -87,25 +87,26 @@ namespace Renbevia.Option
                     }
 
                     // After the drop, CreateDefaultTables below rebuilds every table and refills
-                    // the loss defaults. The version row itself is not written in the code shown.
+                    // the loss defaults. The version row itself is not written here; OptionHelper.Init
+                    // writes it back as the default of its DatabaseVersion read.
                     DropTables();
                 }
             }
             else
             {
                 // A new file is connected only when creation succeeded, because each step is
-                // skipped once ret is false.
-                ret = ret && CreateDb(ref msg);
-                ret = ret && ConnDb(ref msg);
+                // skipped once success is false.
+                success = success && CreateDb(ref msg);
+                success = success && ConnDb(ref msg);
             }
 
             // All the creates and default inserts run in one transaction, which makes the first
-            // build much faster. The commit happens even if ret is false.
+            // build much faster. The commit happens even if success is false.
             BeginTransaction();
-            ret = ret && CreateDefaultTables(ref msg);
+            success = success && CreateDefaultTables(ref msg);
             EndTransaction(true);
 
-            return ret;
+            return success;
         }
 
         private void DropTables()
@@ -274,14 +275,14 @@ namespace Renbevia.Option
             CreateConfigTable();
 
             //多种语言界面
-            List<string> EnumList = new List<string>(Enum.GetNames(typeof(Language)));
+            List<string> languageNames = new List<string>(Enum.GetNames(typeof(Language)));
             // Every Language enum name and every page gets its own font table, named like
             // Language_English_Home.
-            foreach (string s in EnumList)
+            foreach (string languageName in languageNames)
             {
                 foreach (Page page in Enum.GetValues(typeof(Page)))
                 {
-                    CreateLanguageTable(s, page);
+                    CreateLanguageTable(languageName, page);
                 }
             }
 
@@ -687,7 +688,7 @@ namespace Renbevia.Option
             SQLiteCommand cmd = _conn.CreateCommand();
             StringBuilder builder = new StringBuilder();
 
-            bool ret = true;
+            bool existed = true;
 
             // The existence check comes before the create, because after "create if not exists"
             // the count would always be 1.
@@ -695,7 +696,7 @@ namespace Renbevia.Option
             cmd.CommandText = builder.ToString();
             if ((Int64)cmd.ExecuteScalar() == 0)
             {
-                ret = false;
+                existed = false;
             }
 
             builder = new StringBuilder();
@@ -720,7 +721,7 @@ namespace Renbevia.Option
             cmd.CommandText = builder.ToString();
             cmd.ExecuteNonQuery();
 
-            return ret;
+            return existed;
         }
 
         /// <summary>

@@ -140,11 +140,11 @@ namespace Renbevia.Option
 			// The INI values must be read before the database opens, because MaxDutCount sizes the
 			// per-DUT option array below.
 			pFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Setting\SystemConfig.ini");
-			int iRet = GetPrivateProfileInt("OCK", "Remote", 0, pFile);
+			int remote = GetPrivateProfileInt("OCK", "Remote", 0, pFile);
 
 			// Only the exact value 1 turns remote on. Any other number, including a missing key,
 			// leaves it off.
-			_ockRemote = (iRet == 1) ? true : false;
+			_ockRemote = (remote == 1) ? true : false;
 			_maxDutCount = GetPrivateProfileInt("DutCountSupported", "MaxDutCount", 4, pFile);
 			// At least four DUT slots always exist, even if the INI asks for fewer.
 			if(_maxDutCount < 4)
@@ -158,7 +158,7 @@ namespace Renbevia.Option
 			}
 		
 			BeginTransaction();
-			_databaseVersion = (int)(GetConfig("DatabaseVersion", 7));
+			_databaseVersion = (int)(GetConfig("DatabaseVersion", KeyName.Version));
 			_exitNoQuestion = (bool)(GetConfig("ExitNoQuestion", false));
 			_supportEncryptSeq = (bool)(GetConfig("SupportEncryptSeq", false));
 			_assertDump = (bool)(GetConfig("AssertDump", true));
@@ -235,11 +235,9 @@ namespace Renbevia.Option
 		/// </summary>
 		public void RegisterEvent(string name, Action<int> d)
 		{
-			Action<int> action;
 			if (!_optionEventDict.ContainsKey(name))
 			{
-				action = new Action<int>(d);
-				_optionEventDict.Add(name, action);
+				_optionEventDict.Add(name, new Action<int>(d));
 				return;
 			}
 			
@@ -387,19 +385,19 @@ namespace Renbevia.Option
 			{
 				foreach (var f in item.Value)
 				{
-					foreach (var f2 in f.ObjectList)
+					foreach (var objectInfo in f.ObjectList)
 					{
-						Type type = f2.Target.GetType();
-						if (!string.IsNullOrEmpty(f2.FontPropertyName))
+						Type type = objectInfo.Target.GetType();
+						if (!string.IsNullOrEmpty(objectInfo.FontPropertyName))
 						{
-							PropertyInfo propertyInfo = type.GetProperty(f2.FontPropertyName);
+							PropertyInfo propertyInfo = type.GetProperty(objectInfo.FontPropertyName);
 							if (propertyInfo.PropertyType == typeof(Font))
 							{
 								if (f.Font != null)
 								{
 									try
 									{
-										propertyInfo.SetValue(f2.Target, f.Font, null);
+										propertyInfo.SetValue(objectInfo.Target, f.Font, null);
 									}
 									catch (System.Exception)
 									{
@@ -407,25 +405,25 @@ namespace Renbevia.Option
 								}
 							}
 						}
-						if (!string.IsNullOrEmpty(f2.ForeColorPropertyName))
+						if (!string.IsNullOrEmpty(objectInfo.ForeColorPropertyName))
 						{
-							PropertyInfo propertyInfo = type.GetProperty(f2.ForeColorPropertyName);
+							PropertyInfo propertyInfo = type.GetProperty(objectInfo.ForeColorPropertyName);
 							if (propertyInfo.PropertyType == typeof(Color))
 							{
 								if (f.ForeColor != null)
 								{
-									propertyInfo.SetValue(f2.Target, (Color)f.ForeColor, null);
+									propertyInfo.SetValue(objectInfo.Target, (Color)f.ForeColor, null);
 								}
 							}
 						}
-						if (!string.IsNullOrEmpty(f2.BackColorPropertyName))
+						if (!string.IsNullOrEmpty(objectInfo.BackColorPropertyName))
 						{
-							PropertyInfo propertyInfo = type.GetProperty(f2.BackColorPropertyName);
+							PropertyInfo propertyInfo = type.GetProperty(objectInfo.BackColorPropertyName);
 							if (propertyInfo.PropertyType == typeof(Color))
 							{
 								if (f.BackColor != null)
 								{
-									propertyInfo.SetValue(f2.Target, (Color)f.BackColor, null);
+									propertyInfo.SetValue(objectInfo.Target, (Color)f.BackColor, null);
 								}
 							}
 						}
@@ -495,8 +493,8 @@ namespace Renbevia.Option
 						FontStyle fs = FontStyle.Regular;
 						// The bold flag is stored as bool.ToString(), so it reads back as "True"
 						// or "False".
-						bool reg = bool.Parse(nvc["blod"]);
-						if (reg)
+						bool bold = bool.Parse(nvc["blod"]);
+						if (bold)
 						{
 							fs = FontStyle.Bold;
 						}
@@ -665,7 +663,7 @@ namespace Renbevia.Option
 				if (_exitNoQuestion != value)
 				{
 					_exitNoQuestion = value;
-					SetConfig("ExitNoQuestion", (object)_exitNoQuestion);
+					SetConfig("ExitNoQuestion", _exitNoQuestion);
 				}
 			}
 		}
@@ -681,7 +679,7 @@ namespace Renbevia.Option
 				if (_supportEncryptSeq != value)
 				{
 					_supportEncryptSeq = value;
-					SetConfig("SupportEncryptSeq", (object)_supportEncryptSeq);
+					SetConfig("SupportEncryptSeq", _supportEncryptSeq);
 				}
 			}
 		}
@@ -697,7 +695,7 @@ namespace Renbevia.Option
 				if (_packageLogs != value)
 				{
 					_packageLogs = value;
-					SetConfig("PackageLogs", (object)_packageLogs);
+					SetConfig("PackageLogs", _packageLogs);
 				}
 			}
 		}
@@ -714,7 +712,7 @@ namespace Renbevia.Option
 			set
 			{
 				_deleteLogs = value;
-				SetConfig("DeleteLogs", (object)_deleteLogs);
+				SetConfig("DeleteLogs", _deleteLogs);
 			}
 		}
 
@@ -737,7 +735,7 @@ namespace Renbevia.Option
 				if (_dutCount != value)
 				{
 					_dutCount = value;
-					SetConfig("DutCount", (object)_dutCount);
+					SetConfig("DutCount", _dutCount);
 					NotifyPropertyChanged(() => DutCount);
 				}
 			}
@@ -768,7 +766,7 @@ namespace Renbevia.Option
 				{
 					_seqPath = value;
 				}
-				SetConfig("SeqPath", (object)_seqPath);
+				SetConfig("SeqPath", _seqPath);
 			}
 		}
 
@@ -870,7 +868,7 @@ namespace Renbevia.Option
 				if (_assertDump != value)
 				{
 					_assertDump = value;
-					SetConfig("AssertDump", (object)_assertDump);
+					SetConfig("AssertDump", _assertDump);
 				}
 			}
 		}
@@ -916,7 +914,7 @@ namespace Renbevia.Option
 				if (_loopInterval != value)
 				{
 					_loopInterval = value;
-					SetConfig("LoopInterval", (object)_loopInterval);
+					SetConfig("LoopInterval", _loopInterval);
 					NotifyPropertyChanged(() => LoopInterval);
 				}
 			}
@@ -933,7 +931,7 @@ namespace Renbevia.Option
 				if (_loopBreakErrorCode != value)
 				{
 					_loopBreakErrorCode = value;
-					SetConfig("LoopBreakErrorCode", (object)_loopBreakErrorCode);
+					SetConfig("LoopBreakErrorCode", _loopBreakErrorCode);
 					NotifyPropertyChanged(() => LoopBreakErrorCode);
 				}
 			}
@@ -950,7 +948,7 @@ namespace Renbevia.Option
 				if (_saveDataToFile != value)
 				{
 					_saveDataToFile = value;
-					SetConfig("SaveDataToFile", (object)_saveDataToFile);
+					SetConfig("SaveDataToFile", _saveDataToFile);
 				}
 			}
 		}
@@ -966,7 +964,7 @@ namespace Renbevia.Option
 				if (_saveDataToDatabase != value)
 				{
 					_saveDataToDatabase = value;
-					SetConfig("SaveDataToDatabase", (object)_saveDataToDatabase);
+					SetConfig("SaveDataToDatabase", _saveDataToDatabase);
 					NotifyPropertyChanged(() => SaveDataToDatabase);
 				}
 			}
@@ -983,7 +981,7 @@ namespace Renbevia.Option
 				if (_loopBreak != value)
 				{
 					_loopBreak = value;
-					SetConfig("LoopBreak", (object)_loopBreak);
+					SetConfig("LoopBreak", _loopBreak);
 				}
 			}
 		}
@@ -999,7 +997,7 @@ namespace Renbevia.Option
 				if (_loopMaxTimes != value)
 				{
 					_loopMaxTimes = value;
-					SetConfig("LoopMaxTimes", (object)_loopMaxTimes);
+					SetConfig("LoopMaxTimes", _loopMaxTimes);
 				}
 			}
 		}
@@ -1015,7 +1013,7 @@ namespace Renbevia.Option
 				if (_logelPath != value)
 				{
 					_logelPath = value;
-					SetConfig("LogelPath", (object)_logelPath);
+					SetConfig("LogelPath", _logelPath);
 				}
 			}
 		}
@@ -1035,7 +1033,7 @@ namespace Renbevia.Option
 				if (_mesAddress != value)
 				{
 					_mesAddress = value;
-					SetConfig("MesAddress", (object)_mesAddress);
+					SetConfig("MesAddress", _mesAddress);
 				}
 			}
 		}
@@ -1051,7 +1049,7 @@ namespace Renbevia.Option
 				if (_mesDatabase != value)
 				{
 					_mesDatabase = value;
-					SetConfig("MesDatabase", (object)_mesDatabase);
+					SetConfig("MesDatabase", _mesDatabase);
 				}
 			}
 		}
@@ -1067,7 +1065,7 @@ namespace Renbevia.Option
 				if (_mesUID != value)
 				{
 					_mesUID = value;
-					SetConfig("MesUID", (object)_mesUID);
+					SetConfig("MesUID", _mesUID);
 				}
 			}
 		}
@@ -1083,7 +1081,7 @@ namespace Renbevia.Option
 				if (_mesPassword != value)
 				{
 					_mesPassword = value;
-					SetConfig("MesPassword", (object)_mesPassword);
+					SetConfig("MesPassword", _mesPassword);
 				}
 			}
 		}
@@ -1099,7 +1097,7 @@ namespace Renbevia.Option
 				if (_mesAutoSave != value)
 				{
 					_mesAutoSave = value;
-					SetConfig("MesAutoSave", (object)_mesAutoSave);
+					SetConfig("MesAutoSave", _mesAutoSave);
 				}
 			}
 		}
@@ -1132,7 +1130,7 @@ namespace Renbevia.Option
 				if (_failStop != value)
 				{
 					_failStop = value;
-					SetConfig("FailStop", (object)_failStop);
+					SetConfig("FailStop", _failStop);
 					NotifyPropertyChanged(() => FailStop);
 				}
 			}
@@ -1149,7 +1147,7 @@ namespace Renbevia.Option
 				if (_saveFinalFlag != value)
 				{
 					_saveFinalFlag = value;
-					SetConfig("SaveFinalFlag", (object)_saveFinalFlag);
+					SetConfig("SaveFinalFlag", _saveFinalFlag);
 					NotifyPropertyChanged(() => SaveFinalFlag);
 				}
 			}
@@ -1166,7 +1164,7 @@ namespace Renbevia.Option
 				if (_failRetryCount != value)
 				{
 					_failRetryCount = value;
-					SetConfig("FailRetryCount", (object)_failRetryCount);
+					SetConfig("FailRetryCount", _failRetryCount);
 					NotifyPropertyChanged(() => FailRetryCount);
 				}
 			}
@@ -1195,7 +1193,7 @@ namespace Renbevia.Option
 				if (_showLogin != value)
 				{
 					_showLogin = value;
-					SetConfig("ShowLogin", (object)_showLogin);
+					SetConfig("ShowLogin", _showLogin);
 				}
 			}
 		}
@@ -1211,7 +1209,7 @@ namespace Renbevia.Option
 				if (_alarmFlicker != value)
 				{
 					_alarmFlicker = value;
-					SetConfig("AlarmFlicker", (object)_alarmFlicker);
+					SetConfig("AlarmFlicker", _alarmFlicker);
 				}
 			}
 		}
@@ -1227,7 +1225,7 @@ namespace Renbevia.Option
 				if (_simplifiedCSV != value)
 				{
 					_simplifiedCSV = value;
-					SetConfig("SimplifiedCSV", (object)_simplifiedCSV);
+					SetConfig("SimplifiedCSV", _simplifiedCSV);
 				}
 			}
 		}
@@ -1244,7 +1242,7 @@ namespace Renbevia.Option
 				if (_autoStart != value)
 				{
 					_autoStart = value;
-					SetConfig("AutoStart", (object)_autoStart);
+					SetConfig("AutoStart", _autoStart);
 					NotifyPropertyChanged(() => AutoStart);
 				}
 			}
@@ -1279,7 +1277,7 @@ namespace Renbevia.Option
 				if (_socketServer != value)
 				{
 					_socketServer = value;
-					SetConfig("SocketServer", (object)_socketServer);
+					SetConfig("SocketServer", _socketServer);
 					NotifyPropertyChanged(() => SocketServer);
 				}
 			}
@@ -1296,7 +1294,7 @@ namespace Renbevia.Option
 				if (_silentMes != value)
 				{
 					_silentMes = value;
-					SetConfig("SilentMes", (object)_silentMes);
+					SetConfig("SilentMes", _silentMes);
 					// The INI flag is the inverse of this option: silent gives ShowLoginUI=0, and
 					// not silent gives 1. The file is only updated if it already exists. It is
 					// never created here.
@@ -1328,7 +1326,7 @@ namespace Renbevia.Option
 				if (_nameKey != value)
 				{
 					_nameKey = value;
-					SetConfig("NameKey", (object)_nameKey);
+					SetConfig("NameKey", _nameKey);
 					NotifyPropertyChanged(() => NameKey);
 				}
 			}
