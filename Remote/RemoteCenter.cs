@@ -257,7 +257,7 @@ namespace Renbevia.Remote
             if (!DutManagerHelper.Instance.Enable)
             {
                 System.Console.WriteLine(@"[Report] Init Environment Fail");
-                ((Dictionary<string, Object>)App.GlobalInfo)["returnValue"] = (uint)ErrorCodeDefinition.DUT_INIT_FAIL;
+                App.GlobalInfo["returnValue"] = (uint)ErrorCodeDefinition.DUT_INIT_FAIL;
                 UiSpace.UiHelp.Instance.Release(false);
             }
             else
@@ -285,7 +285,7 @@ namespace Renbevia.Remote
             // The result is ANDed across every report of every loop, so a single failure makes the
             // final status "fail".
             _result = _result && (e.State == EventState.SUCCESS ? true : false);
-            ((Dictionary<string, Object>)App.GlobalInfo)["returnValue"] = reportValue["errorCode"];
+            App.GlobalInfo["returnValue"] = reportValue["errorCode"];
         }
 
         private void OnAppFrameworkEndEnd(Object sender, AppEventArgs e)
