@@ -231,7 +231,7 @@ namespace Renbevia.Remote
             // it, and the framework events report progress, results and the end of each loop.
             App.Instance.AppEvent[(int)AppName.APP_NAME_GUI_UIHELP].RegistEvent(Global.GUIHelp.EventId.UI_HELP_SPLASH_READY, OnSplashReady);
             App.Instance.AppEvent[(int)AppName.APP_NAME_GUI_UIHELP].RegistEvent(Global.GUIHelp.EventId.UI_HELP_READY, OnUI_Ready);
-            App.Instance.AppEvent[(int)AppName.APP_NAME_FRAMEWORK].RegistEvent(Renbevia.ServerHelp.EventId.FRAMEWORK_IMPORTER_ONE_FINISH, this.OnAppFrameworkEndEnd);
+            App.Instance.AppEvent[(int)AppName.APP_NAME_FRAMEWORK].RegistEvent(Renbevia.ServerHelp.EventId.FRAMEWORK_IMPORTER_ONE_FINISH, this.OnAppFrameworkEnd);
             App.Instance.AppEvent[(int)AppName.APP_NAME_FRAMEWORK].RegistEvent(Renbevia.ServerHelp.EventId.FRAMEWORK_IMPORTER_PROGRESS, this.OnAppFrameworkStatus);
             App.Instance.AppEvent[(int)AppName.APP_NAME_FRAMEWORK].RegistEvent(Renbevia.ServerHelp.EventId.FRAMEWORK_IMPORTER_RESULT, this.OnAppFrameworkResult);
             return true;
@@ -288,7 +288,7 @@ namespace Renbevia.Remote
             App.GlobalInfo["returnValue"] = reportValue["errorCode"];
         }
 
-        private void OnAppFrameworkEndEnd(Object sender, AppEventArgs e)
+        private void OnAppFrameworkEnd(Object sender, AppEventArgs e)
         {
 
             // Each finished run uses up one loop. The UI is released when the counter reaches
