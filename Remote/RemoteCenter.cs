@@ -351,19 +351,19 @@ namespace Renbevia.Remote
         /// </summary>
         private double[,] GetJsonLoss(AppFrameworkImporter.LOSS_MODE_E mode)
         {
-            double[,] tempLossValue =
+            double[,] lossValue =
                 new double[FrameworkConfig.TaskConfig[0].ArrLoss[(int)mode].Rows.Count, (int)AppFrameworkImporter.COLOUM_NAME_E.COLOUM_MAX];
             for (int j = 0;
                  j < FrameworkConfig.TaskConfig[0].ArrLoss[(int)mode].Rows.Count;
                  j++)
             {
-                System.Data.DataRow tempRow = FrameworkConfig.TaskConfig[0].ArrLoss[(int)mode].Rows[j];
+                System.Data.DataRow row = FrameworkConfig.TaskConfig[0].ArrLoss[(int)mode].Rows[j];
                 for (int k = 0; k < (int)AppFrameworkImporter.COLOUM_NAME_E.COLOUM_MAX; k++)
                 {
-                    tempLossValue[j, k] = Convert.ToDouble(tempRow.ItemArray[k]);
+                    lossValue[j, k] = Convert.ToDouble(row.ItemArray[k]);
                 }
             }
-            return tempLossValue;
+            return lossValue;
         }
 
         private bool Loss_Export(String path)
