@@ -327,15 +327,15 @@ namespace Renbevia.Remote
                     // Data is taken as a zero-based step index and Reserved as the step total, so
                     // adding 1 makes the last step reach 1.0. Example: step 4 of 10 gives (4+1)/10
                     // = 0.5.
-                    double p = (double.Parse(e.Data.ToString()) + 1) / double.Parse(e.Reserved.ToString());
+                    double progress = (double.Parse(e.Data.ToString()) + 1) / double.Parse(e.Reserved.ToString());
                     // This spreads the fraction across all loops. With count 2 and 1 run left, 0.5
                     // becomes 1/2 + 0.5/2 = 0.75.
-                    p = (_count - _leftCount) * 1.0 / _count + p * 1.0 / _count;
+                    progress = (_count - _leftCount) * 1.0 / _count + progress * 1.0 / _count;
                     // This maps the overall fraction into the -minp..-maxp percent window. With
                     // minp 10 and maxp 90, 0.75 becomes 0.1 + 0.75*0.8 = 0.7, printed as "70%".
-                    p = (_minProcess / 100) + p * (_maxProcess - _minProcess) / 100;
+                    progress = (_minProcess / 100) + progress * (_maxProcess - _minProcess) / 100;
 
-                    System.Console.WriteLine(@"[Status] {0:0%}", p);
+                    System.Console.WriteLine(@"[Status] {0:0%}", progress);
                 }
             }
         }
