@@ -536,14 +536,14 @@ namespace Renbevia.Remote
         {
             var list = new List<CommandLineArgument>();
 
-            var n = this;
+            var current = this;
             for (int i = 0; i < count; i++)
             {
-                var an = n.Next;
-                if (an == null)
+                var next = current.Next;
+                if (next == null)
                     break;
-                list.Add(an);
-                n = an;
+                list.Add(next);
+                current = next;
             }
 
             return list;
