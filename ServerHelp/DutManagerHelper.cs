@@ -111,12 +111,12 @@ namespace Renbevia.ServerHelp
                 F.ENVIROMENT_SETTING setting = BuildSetting(i);
                 IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(setting));
                 Marshal.StructureToPtr(setting, ptr, false);
-                uint ret = F.InitEnvironment(_duts[i].Task, ptr);
+                uint error = F.InitEnvironment(_duts[i].Task, ptr);
                 Marshal.DestroyStructure(ptr, typeof(F.ENVIROMENT_SETTING));
                 Marshal.FreeHGlobal(ptr);
-                ok = ret == 0 && ok;
+                ok = error == 0 && ok;
                 App.Instance.AppEvent[(int)DataLayerEvent.Type_Equipment].CallEvent(this, new AppEventArgs(EventId.Event_Id_INTIT_ENVIRONMENT_STATUS, i,
-                    ret == 0 ? EventState.Ok : EventState.Fail, ret == 0 ? null : string.Format("InitEnvironment: error {0}", ret), null));
+                    error == 0 ? EventState.Ok : EventState.Fail, error == 0 ? null : string.Format("InitEnvironment: error {0}", error), null));
             }
             Enable = ok;
             Raise(ModuleId.App, EventId.InitEnvironment, 0, ok ? EventState.Success : EventState.Fail, null, null);
