@@ -151,10 +151,10 @@ namespace Renbevia.ServerHelp
                 model.IpHead + "::" + Ip(task.InsIp) + string.Format(subAddr, task.InsSubAddr) + lanEnd);
             setting.rf.deviceName = model.Name;
             setting.rf.pDevInfo = setting.rf.io.szGpibAddr;
-            setting.rf.arrAntMap = Ports(task.InsPortMapping, 0);
-            setting.rf.arrAntMapWlan = Ports(task.InsPortMapping, 1);
-            setting.rf.arrAntMapBT = Ports(task.InsPortMapping, 2);
-            setting.rf.arrAntMapGPS = Ports(task.InsPortMapping, 3);
+            setting.rf.arrAntMap = Ports(task.InsPortMapping, (int)F.PORT_MAPPING_MODE.Cellular);
+            setting.rf.arrAntMapWlan = Ports(task.InsPortMapping, (int)F.PORT_MAPPING_MODE.WLAN);
+            setting.rf.arrAntMapBT = Ports(task.InsPortMapping, (int)F.PORT_MAPPING_MODE.BT);
+            setting.rf.arrAntMapGPS = Ports(task.InsPortMapping, (int)F.PORT_MAPPING_MODE.GPS);
             setting.rf.loss.gsmLoss = Loss(task, F.LOSS_MODE_E.GSM);
             setting.rf.loss.tdLoss = Loss(task, F.LOSS_MODE_E.TD);
             setting.rf.loss.c2kLoss = Loss(task, F.LOSS_MODE_E.C2K);
@@ -188,7 +188,7 @@ namespace Renbevia.ServerHelp
         /// </summary>
         private static F.RF_PORT[] Ports(int[,] mapping, int row)
         {
-            return Enumerable.Range(0, 8).Select(col => (F.RF_PORT)(mapping[row, col] - 1)).ToArray();
+            return Enumerable.Range(0, (int)F.RF_ANT.MAX_RF_ANT).Select(col => (F.RF_PORT)(mapping[row, col] - 1)).ToArray();
         }
 
         private static F.RF_CABLE_LOSS_UNIT Loss(FrameworkTaskConfig task, F.LOSS_MODE_E mode)
