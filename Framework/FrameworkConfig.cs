@@ -148,8 +148,8 @@ namespace Renbevia.Framework
         private static int[,] ParseMapping(string text)
         {
             int[] values = text.Split(',').Select(int.Parse).ToArray();
-            int[,] mapping = new int[4, 8];
-            Buffer.BlockCopy(values, 0, mapping, 0, Math.Min(values.Length, 32) * sizeof(int));
+            int[,] mapping = new int[(int)AppFrameworkImporter.PORT_MAPPING_MODE.MAX_PORT_MAPPING_MODE, (int)AppFrameworkImporter.RF_ANT.MAX_RF_ANT];
+            Buffer.BlockCopy(values, 0, mapping, 0, Math.Min(values.Length, mapping.Length) * sizeof(int));
             return mapping;
         }
     }
