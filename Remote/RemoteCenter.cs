@@ -231,7 +231,7 @@ namespace Renbevia.Remote
             // it, and the framework events report progress, results and the end of each loop.
             App.Instance.AppEvent[(int)AppName.APP_NAME_GUI_UIHELP].RegistEvent(Global.GUIHelp.EventId.UI_HELP_SPLASH_READY, OnSplashReady);
             App.Instance.AppEvent[(int)AppName.APP_NAME_GUI_UIHELP].RegistEvent(Global.GUIHelp.EventId.UI_HELP_READY, OnUI_Ready);
-            App.Instance.AppEvent[(int)AppName.APP_NAME_FRAMEWORK].RegistEvent(Renbevia.ServerHelp.EventId.FRAMEWORK_IMPORTER_ONE_FINISH, this.OnAppFrameworkEndEnd);
+            App.Instance.AppEvent[(int)AppName.APP_NAME_FRAMEWORK].RegistEvent(Renbevia.ServerHelp.EventId.FRAMEWORK_IMPORTER_ONE_FINISH, this.OnAppFrameworkEnd);
             App.Instance.AppEvent[(int)AppName.APP_NAME_FRAMEWORK].RegistEvent(Renbevia.ServerHelp.EventId.FRAMEWORK_IMPORTER_PROGRESS, this.OnAppFrameworkStatus);
             App.Instance.AppEvent[(int)AppName.APP_NAME_FRAMEWORK].RegistEvent(Renbevia.ServerHelp.EventId.FRAMEWORK_IMPORTER_RESULT, this.OnAppFrameworkResult);
             return true;
@@ -257,7 +257,7 @@ namespace Renbevia.Remote
             if (!DutManagerHelper.Instance.Enable)
             {
                 System.Console.WriteLine(@"[Report] Init Environment Fail");
-                ((Dictionary<string, Object>)App.GlobalInfo)["returnValue"] = (uint)ErrorCodeDefinition.DUT_INIT_FAIL;
+                App.GlobalInfo["returnValue"] = (uint)ErrorCodeDefinition.DUT_INIT_FAIL;
                 UiSpace.UiHelp.Instance.Release(false);
             }
             else
@@ -285,10 +285,10 @@ namespace Renbevia.Remote
             // The result is ANDed across every report of every loop, so a single failure makes the
             // final status "fail".
             _result = _result && (e.State == EventState.SUCCESS ? true : false);
-            ((Dictionary<string, Object>)App.GlobalInfo)["returnValue"] = reportValue["errorCode"];
+            App.GlobalInfo["returnValue"] = reportValue["errorCode"];
         }
 
-        private void OnAppFrameworkEndEnd(Object sender, AppEventArgs e)
+        private void OnAppFrameworkEnd(Object sender, AppEventArgs e)
         {
 
             // Each finished run uses up one loop. The UI is released when the counter reaches
@@ -327,15 +327,15 @@ namespace Renbevia.Remote
                     // Data is taken as a zero-based step index and Reserved as the step total, so
                     // adding 1 makes the last step reach 1.0. Example: step 4 of 10 gives (4+1)/10
                     // = 0.5.
-                    double p = (double.Parse(e.Data.ToString()) + 1) / double.Parse(e.Reserved.ToString());
+                    double progress = (double.Parse(e.Data.ToString()) + 1) / double.Parse(e.Reserved.ToString());
                     // This spreads the fraction across all loops. With count 2 and 1 run left, 0.5
                     // becomes 1/2 + 0.5/2 = 0.75.
-                    p = (_count - _leftCount) * 1.0 / _count + p * 1.0 / _count;
+                    progress = (_count - _leftCount) * 1.0 / _count + progress * 1.0 / _count;
                     // This maps the overall fraction into the -minp..-maxp percent window. With
                     // minp 10 and maxp 90, 0.75 becomes 0.1 + 0.75*0.8 = 0.7, printed as "70%".
-                    p = (_minProcess / 100) + p * (_maxProcess - _minProcess) / 100;
+                    progress = (_minProcess / 100) + progress * (_maxProcess - _minProcess) / 100;
 
-                    System.Console.WriteLine(@"[Status] {0:0%}", p);
+                    System.Console.WriteLine(@"[Status] {0:0%}", progress);
                 }
             }
         }
@@ -351,19 +351,19 @@ namespace Renbevia.Remote
         /// </summary>
         private double[,] GetJsonLoss(AppFrameworkImporter.LOSS_MODE_E mode)
         {
-            double[,] tempLossValue =
+            double[,] lossValue =
                 new double[FrameworkConfig.TaskConfig[0].ArrLoss[(int)mode].Rows.Count, (int)AppFrameworkImporter.COLOUM_NAME_E.COLOUM_MAX];
             for (int j = 0;
                  j < FrameworkConfig.TaskConfig[0].ArrLoss[(int)mode].Rows.Count;
                  j++)
             {
-                System.Data.DataRow tempRow = FrameworkConfig.TaskConfig[0].ArrLoss[(int)mode].Rows[j];
+                System.Data.DataRow row = FrameworkConfig.TaskConfig[0].ArrLoss[(int)mode].Rows[j];
                 for (int k = 0; k < (int)AppFrameworkImporter.COLOUM_NAME_E.COLOUM_MAX; k++)
                 {
-                    tempLossValue[j, k] = Convert.ToDouble(tempRow.ItemArray[k]);
+                    lossValue[j, k] = Convert.ToDouble(row.ItemArray[k]);
                 }
             }
-            return tempLossValue;
+            return lossValue;
         }
 
         private bool Loss_Export(String path)
@@ -536,14 +536,14 @@ namespace Renbevia.Remote
         {
             var list = new List<CommandLineArgument>();
 
-            var n = this;
+            var current = this;
             for (int i = 0; i < count; i++)
             {
-                var an = n.Next;
-                if (an == null)
+                var next = current.Next;
+                if (next == null)
                     break;
-                list.Add(an);
-                n = an;
+                list.Add(next);
+                current = next;
             }
 
             return list;
