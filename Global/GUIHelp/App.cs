@@ -53,27 +53,27 @@ namespace Global.GUIHelp
         {
             add
             {
-                EventHandler<UsrEvArgs> eventHandler = App._ev;
-                EventHandler<UsrEvArgs> eventHandler2;
+                EventHandler<UsrEvArgs> current = App._ev;
+                EventHandler<UsrEvArgs> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<UsrEvArgs> value2 = (EventHandler<UsrEvArgs>)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<UsrEvArgs>>(ref App._ev, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<UsrEvArgs> combined = (EventHandler<UsrEvArgs>)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler<UsrEvArgs>>(ref App._ev, combined, expected);
                 }
-                while ((object)eventHandler != eventHandler2);
+                while ((object)current != expected);
             }
             remove
             {
-                EventHandler<UsrEvArgs> eventHandler = App._ev;
-                EventHandler<UsrEvArgs> eventHandler2;
+                EventHandler<UsrEvArgs> current = App._ev;
+                EventHandler<UsrEvArgs> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<UsrEvArgs> value2 = (EventHandler<UsrEvArgs>)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<UsrEvArgs>>(ref App._ev, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<UsrEvArgs> remaining = (EventHandler<UsrEvArgs>)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler<UsrEvArgs>>(ref App._ev, remaining, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
 
