@@ -98,11 +98,11 @@ namespace Global.GUIHelp
         {
             // One AppEvent is created per name in EventChannel, so the array can be indexed by the
             // channel's position.
-            int i = Enum.GetNames(typeof(EventChannel)).Length;
-            this._appEvent = new AppEvent[i];
-            for (int j = 0; j < i; j++)
+            int channelCount = Enum.GetNames(typeof(EventChannel)).Length;
+            this._appEvent = new AppEvent[channelCount];
+            for (int i = 0; i < channelCount; i++)
             {
-                this._appEvent[j] = new AppEvent();
+                this._appEvent[i] = new AppEvent();
             }
         }
 
