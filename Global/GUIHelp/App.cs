@@ -131,11 +131,9 @@ namespace Global.GUIHelp
             if (ev != null)
             {
                 UsrEvArgs e = new UsrEvArgs(id, subID, state, data);
-                Delegate[] invocationList = ev.GetInvocationList();
-                foreach (Delegate handler in invocationList)
+                foreach (Delegate handler in ev.GetInvocationList())
                 {
-                    EventHandler<UsrEvArgs> eventHandler = (EventHandler<UsrEvArgs>)handler;
-                    eventHandler.BeginInvoke(sender, e, null, null);
+                    ((EventHandler<UsrEvArgs>)handler).BeginInvoke(sender, e, null, null);
                 }
             }
         }
