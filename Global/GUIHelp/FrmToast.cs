@@ -46,7 +46,7 @@ namespace Global.GUIHelp
                 m_animOpacity.Start(300);
             };
 
-            App.Instance.AppEvent[0].RegistEvent (EventId.Toast, OnToast);
+            App.Instance.AppEvent[(int)EventChannel.Common].RegistEvent (EventId.Toast, OnToast);
         }
 
         private void OnToast (object sender, AppEventArgs e)

@@ -24,7 +24,7 @@ namespace Global.GUIHelp
 
         public static void MakeText(string text)
         {
-            App.Instance.AppEvent[0].CallEvent(null, new AppEventArgs(EventId.Toast, 0, EventState.Show, text, null));
+            App.Instance.AppEvent[(int)EventChannel.Common].CallEvent(null, new AppEventArgs(EventId.Toast, 0, EventState.Show, text, null));
         }
 
         /// <summary>
