@@ -51,23 +51,23 @@ namespace Global.GUIHelp {
             set {
                 CheckOnlySelf = value;
                 if (Par != null) {
-                    // check stays true only while no sibling is Checked or Indeterminate, so it
-                    // means all are Unchecked. uncheck likewise means all are Checked. For
+                    // allUnchecked stays true only while no sibling is Checked or Indeterminate,
+                    // allChecked only while none is Unchecked or Indeterminate. For
                     // example, siblings Checked and Unchecked give the parent Indeterminate. An
                     // empty CLdren list leaves both flags true and yields Unchecked. The update
                     // repeats up to the root.
-                    bool check = true, uncheck = true;
+                    bool allUnchecked = true, allChecked = true;
                     foreach (UsrOBTreeModel nd in Par.CLdren) {
                         switch (nd.CheckWithRef) {
-                            case CheckState.Unchecked: uncheck = false; break;
-                            case CheckState.Checked: check = false; break;
-                            case CheckState.Indeterminate: uncheck = false; check = false; break;
+                            case CheckState.Unchecked: allChecked = false; break;
+                            case CheckState.Checked: allUnchecked = false; break;
+                            case CheckState.Indeterminate: allChecked = false; allUnchecked = false; break;
                         }
                     }
-                    if (check) {
+                    if (allUnchecked) {
                         Par.CheckWithPar = CheckState.Unchecked;
                     }
-                    else if (uncheck) {
+                    else if (allChecked) {
                         Par.CheckWithPar = CheckState.Checked;
                     }
                     else {
