@@ -274,32 +274,32 @@ namespace Global.GUIHelp {
         /// The hook runs first. The child is linked and added only when this node's children are
         /// loaded. HasCld is set either way.
         /// </summary>
-        public void AddCld(UsrOBTreeModel dstNode) {
-            OnAddCld(dstNode);
+        public void AddCld(UsrOBTreeModel newNode) {
+            OnAddCld(newNode);
             if (Loaded) {
-                dstNode.Par = this;
-                GetCldren().Add(dstNode);
+                newNode.Par = this;
+                GetCldren().Add(newNode);
             }
             HasCld = true;
         }
 
-        public void AddBefore(UsrOBTreeModel dstNode) {
-            OnAddBefore(dstNode);
+        public void AddBefore(UsrOBTreeModel newNode) {
+            OnAddBefore(newNode);
             if (Par != null) {
                 int idx = Par.GetCldren().IndexOf(this);
-                dstNode.Par = Par;
-                Par.GetCldren().Insert(Func.Max(idx, 0), dstNode);
+                newNode.Par = Par;
+                Par.GetCldren().Insert(Func.Max(idx, 0), newNode);
             }
         }
 
-        public void AddAfter(UsrOBTreeModel dstNode) {
-            OnAddAfter(dstNode);
+        public void AddAfter(UsrOBTreeModel newNode) {
+            OnAddAfter(newNode);
             if (Par != null) {
                 int idx = Par.GetCldren().IndexOf(this);
-                dstNode.Par = Par;
+                newNode.Par = Par;
                 // If this node is not in the list, IndexOf gives -1 and the new node goes in at
                 // index 0.
-                Par.GetCldren().Insert(idx + 1, dstNode);
+                Par.GetCldren().Insert(idx + 1, newNode);
             }
         }
 
