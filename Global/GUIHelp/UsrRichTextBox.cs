@@ -69,10 +69,10 @@ namespace Global.GUIHelp
 
         public Size getFixedSize()
         {
-            double width = getMaxWidth() + 20;
-            double height = (getFontHeight("[]")+2) * Lines.Length;
+            int width = getMaxWidth() + 20;
+            int height = (getFontHeight("[]")+2) * Lines.Length;
 
-            return new Size((int)width, (int)height);
+            return new Size(width, height);
         }
 
         public string GetRectangleText(Rectangle rect)
@@ -87,7 +87,7 @@ namespace Global.GUIHelp
             int nMsg = m.Msg;
             switch (nMsg)
             {
-                case (int)0x201         :
+                case 0x201:
                     break;
                 default:
                     break;
@@ -175,7 +175,7 @@ namespace Global.GUIHelp
             int msgID = m.Msg;
             switch (msgID)
             {
-                case (int)0x0F:
+                case 0x0F:
                     if (selectEnable)
                     {
                         drawRectSelect();
