@@ -84,8 +84,7 @@ namespace Global.GUIHelp
         }
         public bool PreFilterMessage(ref Message m)
         {
-            int nMsg = m.Msg;
-            switch (nMsg)
+            switch (m.Msg)
             {
                 case 0x201:
                     break;
@@ -100,8 +99,7 @@ namespace Global.GUIHelp
             base.OnKeyDown(e);
             // Keys.Menu is the Alt key. selectEnable stays true after Alt is released and only a
             // left press clears it, so the rectangle is painted until then.
-            int nKeyValue = e.KeyValue;
-            switch (nKeyValue)
+            switch (e.KeyValue)
             {                
                 case (int)Keys.Menu:
                     altPressed = true;
@@ -115,8 +113,7 @@ namespace Global.GUIHelp
         protected override void OnKeyUp(KeyEventArgs e)
         {
             base.OnKeyUp(e);
-            int nKeyValue = e.KeyValue;
-            switch (nKeyValue)
+            switch (e.KeyValue)
             {
                 case (int)Keys.Menu:
                     altPressed = false;
@@ -172,8 +169,7 @@ namespace Global.GUIHelp
             // Base processing runs first so the rectangle is drawn over the control's own output.
             base.WndProc(ref m);
 
-            int msgID = m.Msg;
-            switch (msgID)
+            switch (m.Msg)
             {
                 case 0x0F:
                     if (selectEnable)
