@@ -79,9 +79,8 @@ namespace Global.GUIHelp
             // image can animate.
             if (this.m_gifHelp.IsRunning && !this.ImgRect.IsEmpty && this.m_gifHelp.CanAnimate)
             {
-                object obj = this.m_gifHelp.Img;
                 // The image is locked while drawn, because frames are advanced off the UI thread.
-                lock (obj)
+                lock (this.m_gifHelp.Img)
                 {
                     // The whole source image is scaled into ImgRect, 30 by 30 pixels by default.
                     e.Graphics.DrawImage(this.m_gifHelp.Img, this.ImgRect, new Rectangle(0, 0, this.m_gifHelp.Img.Width, this.m_gifHelp.Img.Height), GraphicsUnit.Pixel);
