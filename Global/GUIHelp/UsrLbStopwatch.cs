@@ -48,7 +48,7 @@ namespace Global.GUIHelp
             this.Stop();
             base.Text = "0:0:0.000";
             // freq is the refresh period in milliseconds.
-            this.TimerAnim.Interval = (double)freq;
+            this.TimerAnim.Interval = freq;
             this.TimerAnim.Enabled = true;
             this.TimerAnim.Start();
             this.m_sw.Reset();
