@@ -37,13 +37,13 @@ namespace Renbevia.ISpLog
 
             _iSpLogHelper.Init();
 
-            string year = DateTime.Now.ToString("yyyy_MM_dd");
+            string date = DateTime.Now.ToString("yyyy_MM_dd");
 
-            string day = DateTime.Now.ToString("HH_mm_ss");
+            string time = DateTime.Now.ToString("HH_mm_ss");
 
             // Gives LogPath\Log\yyyy_MM_dd\Framework_yyyy_MM_dd_HH_mm_ss.Log, one folder per day
             // and one file per Init.
-            string fileName = Path.Combine(OptionHelper.Instance.LogPath, string.Format(@"Log\{0}\Framework_{0}_{1}.Log", year, day));
+            string fileName = Path.Combine(OptionHelper.Instance.LogPath, string.Format(@"Log\{0}\Framework_{0}_{1}.Log", date, time));
 
             _iSpLogHelper.Open(fileName);
         }
