@@ -53,27 +53,27 @@ namespace Global.GUIHelp
         {
             add
             {
-                EventHandler<UsrEvArgs> eventHandler = App._ev;
-                EventHandler<UsrEvArgs> eventHandler2;
+                EventHandler<UsrEvArgs> current = App._ev;
+                EventHandler<UsrEvArgs> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<UsrEvArgs> value2 = (EventHandler<UsrEvArgs>)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<UsrEvArgs>>(ref App._ev, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<UsrEvArgs> combined = (EventHandler<UsrEvArgs>)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler<UsrEvArgs>>(ref App._ev, combined, expected);
                 }
-                while ((object)eventHandler != eventHandler2);
+                while ((object)current != expected);
             }
             remove
             {
-                EventHandler<UsrEvArgs> eventHandler = App._ev;
-                EventHandler<UsrEvArgs> eventHandler2;
+                EventHandler<UsrEvArgs> current = App._ev;
+                EventHandler<UsrEvArgs> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<UsrEvArgs> value2 = (EventHandler<UsrEvArgs>)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<UsrEvArgs>>(ref App._ev, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<UsrEvArgs> remaining = (EventHandler<UsrEvArgs>)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler<UsrEvArgs>>(ref App._ev, remaining, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
 
@@ -98,11 +98,11 @@ namespace Global.GUIHelp
         {
             // One AppEvent is created per name in EventChannel, so the array can be indexed by the
             // channel's position.
-            int i = Enum.GetNames(typeof(EventChannel)).Length;
-            this._appEvent = new AppEvent[i];
-            for (int j = 0; j < i; j++)
+            int channelCount = Enum.GetNames(typeof(EventChannel)).Length;
+            this._appEvent = new AppEvent[channelCount];
+            for (int i = 0; i < channelCount; i++)
             {
-                this._appEvent[j] = new AppEvent();
+                this._appEvent[i] = new AppEvent();
             }
         }
 
@@ -131,11 +131,9 @@ namespace Global.GUIHelp
             if (ev != null)
             {
                 UsrEvArgs e = new UsrEvArgs(id, subID, state, data);
-                Delegate[] invocationList = ev.GetInvocationList();
-                foreach (Delegate handler in invocationList)
+                foreach (Delegate handler in ev.GetInvocationList())
                 {
-                    EventHandler<UsrEvArgs> eventHandler = (EventHandler<UsrEvArgs>)handler;
-                    eventHandler.BeginInvoke(sender, e, null, null);
+                    ((EventHandler<UsrEvArgs>)handler).BeginInvoke(sender, e, null, null);
                 }
             }
         }

@@ -51,23 +51,23 @@ namespace Global.GUIHelp {
             set {
                 CheckOnlySelf = value;
                 if (Par != null) {
-                    // check stays true only while no sibling is Checked or Indeterminate, so it
-                    // means all are Unchecked. uncheck likewise means all are Checked. For
+                    // allUnchecked stays true only while no sibling is Checked or Indeterminate,
+                    // allChecked only while none is Unchecked or Indeterminate. For
                     // example, siblings Checked and Unchecked give the parent Indeterminate. An
                     // empty CLdren list leaves both flags true and yields Unchecked. The update
                     // repeats up to the root.
-                    bool check = true, uncheck = true;
+                    bool allUnchecked = true, allChecked = true;
                     foreach (UsrOBTreeModel nd in Par.CLdren) {
                         switch (nd.CheckWithRef) {
-                            case CheckState.Unchecked: uncheck = false; break;
-                            case CheckState.Checked: check = false; break;
-                            case CheckState.Indeterminate: uncheck = false; check = false; break;
+                            case CheckState.Unchecked: allChecked = false; break;
+                            case CheckState.Checked: allUnchecked = false; break;
+                            case CheckState.Indeterminate: allChecked = false; allUnchecked = false; break;
                         }
                     }
-                    if (check) {
+                    if (allUnchecked) {
                         Par.CheckWithPar = CheckState.Unchecked;
                     }
-                    else if (uncheck) {
+                    else if (allChecked) {
                         Par.CheckWithPar = CheckState.Checked;
                     }
                     else {
@@ -274,32 +274,32 @@ namespace Global.GUIHelp {
         /// The hook runs first. The child is linked and added only when this node's children are
         /// loaded. HasCld is set either way.
         /// </summary>
-        public void AddCld(UsrOBTreeModel dstNode) {
-            OnAddCld(dstNode);
+        public void AddCld(UsrOBTreeModel newNode) {
+            OnAddCld(newNode);
             if (Loaded) {
-                dstNode.Par = this;
-                GetCldren().Add(dstNode);
+                newNode.Par = this;
+                GetCldren().Add(newNode);
             }
             HasCld = true;
         }
 
-        public void AddBefore(UsrOBTreeModel dstNode) {
-            OnAddBefore(dstNode);
+        public void AddBefore(UsrOBTreeModel newNode) {
+            OnAddBefore(newNode);
             if (Par != null) {
                 int idx = Par.GetCldren().IndexOf(this);
-                dstNode.Par = Par;
-                Par.GetCldren().Insert(Func.Max(idx, 0), dstNode);
+                newNode.Par = Par;
+                Par.GetCldren().Insert(Func.Max(idx, 0), newNode);
             }
         }
 
-        public void AddAfter(UsrOBTreeModel dstNode) {
-            OnAddAfter(dstNode);
+        public void AddAfter(UsrOBTreeModel newNode) {
+            OnAddAfter(newNode);
             if (Par != null) {
                 int idx = Par.GetCldren().IndexOf(this);
-                dstNode.Par = Par;
+                newNode.Par = Par;
                 // If this node is not in the list, IndexOf gives -1 and the new node goes in at
                 // index 0.
-                Par.GetCldren().Insert(idx + 1, dstNode);
+                Par.GetCldren().Insert(idx + 1, newNode);
             }
         }
 

@@ -69,10 +69,10 @@ namespace Global.GUIHelp
 
         public Size getFixedSize()
         {
-            double width = getMaxWidth() + 20;
-            double height = (getFontHeight("[]")+2) * Lines.Length;
+            int width = getMaxWidth() + 20;
+            int height = (getFontHeight("[]")+2) * Lines.Length;
 
-            return new Size((int)width, (int)height);
+            return new Size(width, height);
         }
 
         public string GetRectangleText(Rectangle rect)
@@ -84,10 +84,9 @@ namespace Global.GUIHelp
         }
         public bool PreFilterMessage(ref Message m)
         {
-            int nMsg = m.Msg;
-            switch (nMsg)
+            switch (m.Msg)
             {
-                case (int)0x201         :
+                case 0x201:
                     break;
                 default:
                     break;
@@ -100,8 +99,7 @@ namespace Global.GUIHelp
             base.OnKeyDown(e);
             // Keys.Menu is the Alt key. selectEnable stays true after Alt is released and only a
             // left press clears it, so the rectangle is painted until then.
-            int nKeyValue = e.KeyValue;
-            switch (nKeyValue)
+            switch (e.KeyValue)
             {                
                 case (int)Keys.Menu:
                     altPressed = true;
@@ -115,8 +113,7 @@ namespace Global.GUIHelp
         protected override void OnKeyUp(KeyEventArgs e)
         {
             base.OnKeyUp(e);
-            int nKeyValue = e.KeyValue;
-            switch (nKeyValue)
+            switch (e.KeyValue)
             {
                 case (int)Keys.Menu:
                     altPressed = false;
@@ -172,10 +169,9 @@ namespace Global.GUIHelp
             // Base processing runs first so the rectangle is drawn over the control's own output.
             base.WndProc(ref m);
 
-            int msgID = m.Msg;
-            switch (msgID)
+            switch (m.Msg)
             {
-                case (int)0x0F:
+                case 0x0F:
                     if (selectEnable)
                     {
                         drawRectSelect();
