@@ -73,8 +73,8 @@ namespace Renbevia.UiSpace
             //iniMaxPath
             GetMaxPath();
             GetNotepadPath();
-            App.Instance.AppEvent[0].RegistEvent(Global.GUIHelp.EventId.DutSelect, OnDutSelect);
-            App.Instance.AppEvent[0].RegistEvent(Renbevia.IUI.EventId.UI_SHOWN, OnUI_Shown);
+            App.Instance.AppEvent[(int)EventChannel.Common].RegistEvent(Global.GUIHelp.EventId.DutSelect, OnDutSelect);
+            App.Instance.AppEvent[(int)EventChannel.Common].RegistEvent(Renbevia.IUI.EventId.UI_SHOWN, OnUI_Shown);
             // Image.FromFile throws if an icon file is missing, which stops the rest of Init.
             this.btn_trace.Image = Image.FromFile(App.ResPath + "/drawable/icon/trace.png");
             this.btn_ni.Image = Image.FromFile(App.ResPath + "/drawable/icon/NI.jpg");

@@ -41,10 +41,10 @@ namespace Renbevia.UiSpace
             // Controls filled.
             LoadPlugin();
 
-            App.Instance.AppEvent[0].RegistEvent(Global.GUIHelp.EventId.Workspace,
+            App.Instance.AppEvent[(int)EventChannel.Common].RegistEvent(Global.GUIHelp.EventId.Workspace,
                 OnUI_Workspace);
 
-            App.Instance.AppEvent[0].RegistEvent(Global.GUIHelp.EventId.Shown,
+            App.Instance.AppEvent[(int)EventChannel.Common].RegistEvent(Global.GUIHelp.EventId.Shown,
                 OnUI_Shown);
 
         }

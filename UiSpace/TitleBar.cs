@@ -84,7 +84,7 @@ namespace Renbevia.UiSpace
         {
             Button button = (Button)sender;
             SetCurrent(button);
-            App.Instance.AppEvent[0].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.Workspace, (int)button.Tag, EventState.Show, null, null));
+            App.Instance.AppEvent[(int)EventChannel.Common].CallEvent(this, new AppEventArgs(Global.GUIHelp.EventId.Workspace, (int)button.Tag, EventState.Show, null, null));
         }
 
         private void SetCurrent(Button current)
