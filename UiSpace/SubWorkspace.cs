@@ -93,7 +93,7 @@ namespace Renbevia.UiSpace
 
                         form.Visible = false;
 
-                        ((IUi) plugin).Init();
+                        plugin.Init();
                         _idLst.Add(plugin.Attb.ID);
 
                         Controls.Add(form);
