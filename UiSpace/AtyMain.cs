@@ -102,8 +102,7 @@ namespace Renbevia.UiSpace
             // offset.
             int w, h;
 
-            Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
-            w = workingArea.Width;
+            w = Screen.PrimaryScreen.WorkingArea.Width;
             h = Screen.PrimaryScreen.WorkingArea.Height;
 
             this.Width = w - 200;

@@ -187,11 +187,9 @@ namespace Renbevia.UiSpace
         /// </summary>
         private void InvokeChangeProgress(int progress, string msg)
         {
-            Action act = null;
             if (InvokeRequired)
             {
-                act = ()=>ChangeProgress( progress, msg);
-                Invoke(act);
+                Invoke(new Action(() => ChangeProgress(progress, msg)));
             }
             else
             {

@@ -355,8 +355,7 @@ namespace Renbevia.UiSpace
             Process[] plist = System.Diagnostics.Process.GetProcessesByName("freqCalc");
             if (plist.Length > 0)
             {
-                IntPtr p = plist[0].MainWindowHandle;
-                SwitchToThisWindow(p, true);
+                SwitchToThisWindow(plist[0].MainWindowHandle, true);
             }
             else
             {
@@ -377,8 +376,7 @@ namespace Renbevia.UiSpace
                 Process[] plist = System.Diagnostics.Process.GetProcessesByName("NIMax");
                 if (plist.Length > 0)
                 {
-                    IntPtr p = plist[0].MainWindowHandle;
-                    SwitchToThisWindow(p, true);
+                    SwitchToThisWindow(plist[0].MainWindowHandle, true);
                 }
                 else
                 {
@@ -402,8 +400,7 @@ namespace Renbevia.UiSpace
             Process[] plist = System.Diagnostics.Process.GetProcessesByName("ScanDisturbingTx");
             if (plist.Length > 0)
             {
-                IntPtr p = plist[0].MainWindowHandle;
-                SwitchToThisWindow(p, true);
+                SwitchToThisWindow(plist[0].MainWindowHandle, true);
             }
             else
             {
