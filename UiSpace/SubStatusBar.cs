@@ -301,19 +301,19 @@ namespace Renbevia.UiSpace
             }
 
 
-            bool bFind = false;
+            bool logelRunning = false;
             Process[] plist = Process.GetProcesses();
             // Only one Logel or ArmLogel may run at a time, whichever DUT started it.
             foreach (Process p in plist)
             {
                 if (p.ProcessName == "Logel" || p.ProcessName == "ArmLogel")
                 {
-                    bFind = true;
+                    logelRunning = true;
                     break;
                 }
             }
 
-            if (bFind)
+            if (logelRunning)
             {
                 MessageBox.Show(LanguageHelp.GetString("logel_opend"), "Logel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
