@@ -75,8 +75,7 @@ namespace Renbevia
             }
             try
             {
-                RegistryKey hklm = Registry.CurrentUser;
-                RegistryKey hkSoftware = hklm.CreateSubKey("Software");
+                RegistryKey hkSoftware = Registry.CurrentUser.CreateSubKey("Software");
 
                 RegistryKey hkseq = hkSoftware.CreateSubKey("Classes").CreateSubKey(".seq");
                 hkseq.SetValue("", "seq_auto_file");
