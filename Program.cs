@@ -79,10 +79,10 @@ namespace Renbevia
 
                 RegistryKey hkseq = hkSoftware.CreateSubKey("Classes").CreateSubKey(".seq");
                 hkseq.SetValue("", "seq_auto_file");
-                RegistryKey hkseq_auto_file = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("edit").CreateSubKey("command");
-                hkseq_auto_file.SetValue("", "%SystemRoot%\\" + (addressWidth == "32" ? "System32" : "SysWow64") + "\\NOTEPAD.EXE \"%1\"", RegistryValueKind.ExpandString);
-                RegistryKey hkseq_auto_file1 = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command");
-                hkseq_auto_file1.SetValue("", "\"" + Application.ExecutablePath + "\" -project \"%1\"", RegistryValueKind.ExpandString);
+                RegistryKey hkseq_edit_command = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("edit").CreateSubKey("command");
+                hkseq_edit_command.SetValue("", "%SystemRoot%\\" + (addressWidth == "32" ? "System32" : "SysWow64") + "\\NOTEPAD.EXE \"%1\"", RegistryValueKind.ExpandString);
+                RegistryKey hkseq_open_command = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command");
+                hkseq_open_command.SetValue("", "\"" + Application.ExecutablePath + "\" -project \"%1\"", RegistryValueKind.ExpandString);
             }
             catch (Exception)
             {
