@@ -170,7 +170,7 @@ namespace Renbevia
                     }
                     else
                     {//release 
-                        OptionHelper.Instance.Privilege = (Privilege)255;
+                        OptionHelper.Instance.Privilege = Privilege.All;
                     }
                 }
                 
