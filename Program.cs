@@ -75,15 +75,14 @@ namespace Renbevia
             }
             try
             {
-                RegistryKey hklm = Registry.CurrentUser;
-                RegistryKey hkSoftware = hklm.CreateSubKey("Software");
+                RegistryKey hkSoftware = Registry.CurrentUser.CreateSubKey("Software");
 
                 RegistryKey hkseq = hkSoftware.CreateSubKey("Classes").CreateSubKey(".seq");
                 hkseq.SetValue("", "seq_auto_file");
-                RegistryKey hkseq_auto_file = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("edit").CreateSubKey("command");
-                hkseq_auto_file.SetValue("", "%SystemRoot%\\" + (addressWidth == "32" ? "System32" : "SysWow64") + "\\NOTEPAD.EXE \"%1\"", RegistryValueKind.ExpandString);
-                RegistryKey hkseq_auto_file1 = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command");
-                hkseq_auto_file1.SetValue("", "\"" + Application.ExecutablePath + "\" -project \"%1\"", RegistryValueKind.ExpandString);
+                RegistryKey hkseq_edit_command = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("edit").CreateSubKey("command");
+                hkseq_edit_command.SetValue("", "%SystemRoot%\\" + (addressWidth == "32" ? "System32" : "SysWow64") + "\\NOTEPAD.EXE \"%1\"", RegistryValueKind.ExpandString);
+                RegistryKey hkseq_open_command = hkSoftware.CreateSubKey("Classes").CreateSubKey("seq_auto_file").CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command");
+                hkseq_open_command.SetValue("", "\"" + Application.ExecutablePath + "\" -project \"%1\"", RegistryValueKind.ExpandString);
             }
             catch (Exception)
             {
@@ -171,7 +170,7 @@ namespace Renbevia
                     }
                     else
                     {//release 
-                        OptionHelper.Instance.Privilege = (Privilege)255;
+                        OptionHelper.Instance.Privilege = Privilege.All;
                     }
                 }
                 

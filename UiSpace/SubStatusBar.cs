@@ -73,8 +73,8 @@ namespace Renbevia.UiSpace
             //iniMaxPath
             GetMaxPath();
             GetNotepadPath();
-            App.Instance.AppEvent[0].RegistEvent(Global.GUIHelp.EventId.DutSelect, OnDutSelect);
-            App.Instance.AppEvent[0].RegistEvent(Renbevia.IUI.EventId.UI_SHOWN, OnUI_Shown);
+            App.Instance.AppEvent[(int)EventChannel.Common].RegistEvent(Global.GUIHelp.EventId.DutSelect, OnDutSelect);
+            App.Instance.AppEvent[(int)EventChannel.Common].RegistEvent(Renbevia.IUI.EventId.UI_SHOWN, OnUI_Shown);
             // Image.FromFile throws if an icon file is missing, which stops the rest of Init.
             this.btn_trace.Image = Image.FromFile(App.ResPath + "/drawable/icon/trace.png");
             this.btn_ni.Image = Image.FromFile(App.ResPath + "/drawable/icon/NI.jpg");
@@ -301,19 +301,19 @@ namespace Renbevia.UiSpace
             }
 
 
-            bool bFind = false;
+            bool logelRunning = false;
             Process[] plist = Process.GetProcesses();
             // Only one Logel or ArmLogel may run at a time, whichever DUT started it.
             foreach (Process p in plist)
             {
                 if (p.ProcessName == "Logel" || p.ProcessName == "ArmLogel")
                 {
-                    bFind = true;
+                    logelRunning = true;
                     break;
                 }
             }
 
-            if (bFind)
+            if (logelRunning)
             {
                 MessageBox.Show(LanguageHelp.GetString("logel_opend"), "Logel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -355,8 +355,7 @@ namespace Renbevia.UiSpace
             Process[] plist = System.Diagnostics.Process.GetProcessesByName("freqCalc");
             if (plist.Length > 0)
             {
-                IntPtr p = plist[0].MainWindowHandle;
-                SwitchToThisWindow(p, true);
+                SwitchToThisWindow(plist[0].MainWindowHandle, true);
             }
             else
             {
@@ -377,8 +376,7 @@ namespace Renbevia.UiSpace
                 Process[] plist = System.Diagnostics.Process.GetProcessesByName("NIMax");
                 if (plist.Length > 0)
                 {
-                    IntPtr p = plist[0].MainWindowHandle;
-                    SwitchToThisWindow(p, true);
+                    SwitchToThisWindow(plist[0].MainWindowHandle, true);
                 }
                 else
                 {
@@ -402,8 +400,7 @@ namespace Renbevia.UiSpace
             Process[] plist = System.Diagnostics.Process.GetProcessesByName("ScanDisturbingTx");
             if (plist.Length > 0)
             {
-                IntPtr p = plist[0].MainWindowHandle;
-                SwitchToThisWindow(p, true);
+                SwitchToThisWindow(plist[0].MainWindowHandle, true);
             }
             else
             {
