@@ -7,14 +7,14 @@ namespace Global.GUIHelp
     {
         private Dictionary<object, EventHandler<AppEventArgs>> _eventMap = new Dictionary<object, EventHandler<AppEventArgs>>();
 
-        public void RegistEvent(object obj, EventHandler<AppEventArgs> target)
+        public void RegistEvent(object id, EventHandler<AppEventArgs> handler)
         {
             // The first handler for an id is stored directly; later ones are combined and run in
             // registration order.
-            if (!_eventMap.ContainsKey(obj))
-                _eventMap.Add(obj, target.Invoke);
+            if (!_eventMap.ContainsKey(id))
+                _eventMap.Add(id, handler.Invoke);
             else
-                _eventMap[obj] = (EventHandler<AppEventArgs>)Delegate.Combine(_eventMap[obj], target);
+                _eventMap[id] = (EventHandler<AppEventArgs>)Delegate.Combine(_eventMap[id], handler);
         }
 
         /// <summary>
