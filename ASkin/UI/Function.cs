@@ -9,16 +9,16 @@ namespace ASkin.UI
         /// Control.SetStyle is protected, so reflection lets code outside a subclass change styles
         /// on any control.
         /// </summary>
-        public static void SetStyle(Control control, ControlStyles styles, bool flag)
+        public static void SetStyle(Control control, ControlStyles styles, bool value)
         {
-            MethodInfo b = typeof(Control).GetMethod("SetStyle", BindingFlags.Instance | BindingFlags.NonPublic);
-            b.Invoke(control, new object[] { styles, flag });
+            MethodInfo method = typeof(Control).GetMethod("SetStyle", BindingFlags.Instance | BindingFlags.NonPublic);
+            method.Invoke(control, new object[] { styles, value });
         }
 
         public static void UpdateStyles(Control control)
         {
-            MethodInfo b = typeof(Control).GetMethod("UpdateStyles", BindingFlags.Instance | BindingFlags.NonPublic);
-            b.Invoke(control, null);
+            MethodInfo method = typeof(Control).GetMethod("UpdateStyles", BindingFlags.Instance | BindingFlags.NonPublic);
+            method.Invoke(control, null);
         }
     }
 }
