@@ -22,7 +22,7 @@ namespace ASkin.UI.Animation
                 return;
             }
 
-            _propertyInfo = isColor(control, property);
+            _propertyInfo = GetColorProperty(control, property);
 
             // Without Core.Context, the target is set at once and there is no stepping.
             if (Core.Context == null)
@@ -52,7 +52,7 @@ namespace ASkin.UI.Animation
             });
         }
 
-        PropertyInfo isColor(Control control, string property)
+        PropertyInfo GetColorProperty(Control control, string property)
         {
             Type type = control.GetType();
             // NonPublic lets private properties, such as those on ASkinButton, be animated.
