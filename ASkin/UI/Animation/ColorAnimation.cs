@@ -72,8 +72,7 @@ namespace ASkin.UI.Animation
         private int GetValue(int startColor, int targetColor)
         {
             // Passes the signed change per channel. For 255 to 200, the change is -55.
-            var value = (double)(targetColor - startColor);
-            return (int)MakeTransition(_currentTime, startColor, _targetTime, value);
+            return (int)MakeTransition(_currentTime, startColor, _targetTime, targetColor - startColor);
         }
     }
 }

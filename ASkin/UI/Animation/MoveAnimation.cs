@@ -41,8 +41,7 @@ namespace ASkin.UI.Animation
         private int GetValue(int startPos, int targetPos)
         {
             // Signed distance on one axis. From 10 to 110, the change is 100.
-            var value = (double)(targetPos - startPos);
-            return (int)MakeTransition(_currentTime, startPos, _targetTime, value);
+            return (int)MakeTransition(_currentTime, startPos, _targetTime, targetPos - startPos);
         }
     }
 }
