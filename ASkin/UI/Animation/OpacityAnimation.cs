@@ -39,8 +39,8 @@ namespace ASkin.UI.Animation
         private double GetValue(double start, double target)
         {
             // The difference passes through float, so the step size carries single precision.
-            double val = (float)(target - start);
-            return MakeTransition(_currentTime, start, _targetTime, val);
+            double change = (float)(target - start);
+            return MakeTransition(_currentTime, start, _targetTime, change);
         }
     }
 }
