@@ -106,12 +106,12 @@ namespace ASkin.UI.Controls
 
         private void DrawTabSelected(int index, PaintEventArgs e)
         {
-            using (SolidBrush bkD = new SolidBrush(Color.FromArgb(64, 64, 64)))
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(64, 64, 64)))
             {
-                Rectangle bkRect = this.GetTabRect(index);
+                Rectangle tabRect = this.GetTabRect(index);
                 // The bar starts 1.5 px above the tab's bottom edge, so the 3 px bar straddles it.
                 // It is drawn after the grey line so it covers that line under this tab.
-                e.Graphics.FillRectangle(bkD, (float)bkRect.X, (float)bkRect.Bottom - 1.5f, (float)bkRect.Width, _tabBottomBorderHeight);
+                e.Graphics.FillRectangle(brush, (float)tabRect.X, (float)tabRect.Bottom - 1.5f, (float)tabRect.Width, _tabBottomBorderHeight);
             }
         }
 
@@ -137,7 +137,7 @@ namespace ASkin.UI.Controls
         private void DrawTab(int index, PaintEventArgs e)
         {
             TabPage page = TabPages[index];
-            Rectangle Rect = GetTabRect(index);
+            Rectangle tabRect = GetTabRect(index);
             Color color;
 
             // The control's Enabled state, not the page's, picks the title color.
@@ -150,7 +150,7 @@ namespace ASkin.UI.Controls
                 color = this._tabNormalForeColor;
             }
 
-            TextRenderer.DrawText(e.Graphics, page.Text, this.Font, Rect, color, this.BackColor, ASkinPaint.GetTextFormatFlags(this._textAlign));
+            TextRenderer.DrawText(e.Graphics, page.Text, this.Font, tabRect, color, this.BackColor, ASkinPaint.GetTextFormatFlags(this._textAlign));
         }
 
         protected override void OnResize(EventArgs e)
