@@ -111,7 +111,7 @@ namespace ASkin.UI.Controls
                 Rectangle tabRect = this.GetTabRect(index);
                 // The bar starts 1.5 px above the tab's bottom edge, so the 3 px bar straddles it.
                 // It is drawn after the grey line so it covers that line under this tab.
-                e.Graphics.FillRectangle(brush, (float)tabRect.X, (float)tabRect.Bottom - 1.5f, (float)tabRect.Width, _tabBottomBorderHeight);
+                e.Graphics.FillRectangle(brush, tabRect.X, tabRect.Bottom - 1.5f, tabRect.Width, _tabBottomBorderHeight);
             }
         }
 
@@ -130,7 +130,7 @@ namespace ASkin.UI.Controls
 
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(180, 180, 180)))
             {
-                e.Graphics.FillRectangle(brush, (float)GetTabRect(0).X, GetTabRect(0).Bottom - 1.5f, this.DisplayRectangle.Width + horizontalOffset * 2, _tabBottomBorderHeight);
+                e.Graphics.FillRectangle(brush, GetTabRect(0).X, GetTabRect(0).Bottom - 1.5f, this.DisplayRectangle.Width + horizontalOffset * 2, _tabBottomBorderHeight);
             }
         }
 
