@@ -44,7 +44,7 @@ namespace ASkin.Channel
         /// The delegate type must match the export's signature; a mismatch is not detected here and
         /// fails only when called.
         /// </summary>
-        public static Delegate InvokeFunc(IntPtr handle, string ApiName, Type t)
+        public static Delegate InvokeFunc(IntPtr handle, string ApiName, Type delegateType)
         {
             if (handle == IntPtr.Zero)
                 throw new InvalidDataException();
@@ -54,7 +54,7 @@ namespace ASkin.Channel
             if (fun == IntPtr.Zero)
                 throw new TypeLoadException();
 
-            Delegate funDelegate = Marshal.GetDelegateForFunctionPointer(fun, t);
+            Delegate funDelegate = Marshal.GetDelegateForFunctionPointer(fun, delegateType);
             if (funDelegate == null)
             {
                 throw new TypeLoadException();
