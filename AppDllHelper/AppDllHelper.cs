@@ -63,13 +63,13 @@ namespace AppDllHelper
 
         /// <summary>
         /// Despite the name, nothing is called: the export is looked up and wrapped as a delegate
-        /// of type t. A wrong signature or calling convention in t shows up only when the delegate
-        /// is invoked.
+        /// of type delegateType. A wrong signature or calling convention in it shows up only when the
+        /// delegate is invoked.
         /// </summary>
-        public static Delegate InvokeFunc(IntPtr handle, string ApiName, Type t)
+        public static Delegate InvokeFunc(IntPtr handle, string ApiName, Type delegateType)
         {
             IntPtr pApi;
-            Delegate d;
+            Delegate apiDelegate;
             // Export names are matched exactly, so they must be the undecorated names the library
             // exports.
             pApi = GetProcAddress(handle, ApiName);
@@ -77,12 +77,12 @@ namespace AppDllHelper
             {
                 throw new Exception(string.Format("Load function failed!\r\n{0}", ApiName));
             }
-            d = Marshal.GetDelegateForFunctionPointer(pApi, t);
-            if (d == null)
+            apiDelegate = Marshal.GetDelegateForFunctionPointer(pApi, delegateType);
+            if (apiDelegate == null)
             {
                 throw new Exception(string.Format("Marshal converts function failed!\r\n{0}", ApiName));
             }
-            return d;
+            return apiDelegate;
         }
     }
 
