@@ -27,9 +27,9 @@ namespace AppDllHelper
             /// 520 bytes, i.e. MAX_PATH UTF-16 characters. The raw bytes must be decoded, for
             /// example with Encoding.Unicode, up to the first null character.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 260 * 2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_PATH * 2)]
             public byte[] LibaryName;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 260 * 2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_PATH * 2)]
             public byte[] LibaryPath;
         }
 
