@@ -38,8 +38,7 @@ namespace Renbevia.XmlParse
                 return;
             }
 
-            var lambda = (LambdaExpression)property;
-            var memberExpression = lambda.Body as MemberExpression;
+            var memberExpression = property.Body as MemberExpression;
             if (memberExpression == null)
             {
                 return;   

@@ -27,12 +27,11 @@ namespace Renbevia.XmlParse
             {
                 return;
             }
-            var lambda=property as Expression<Func<T>>;
-            if (lambda == null)
+            if (property == null)
             {
                 return;
             }          
-            var memberExpression=lambda.Body as MemberExpression;
+            var memberExpression=property.Body as MemberExpression;
             if (memberExpression == null)
             {
                 return;
