@@ -377,7 +377,7 @@ namespace Renbevia.XmlParse
                         // Requires an Elements attribute on the control node with at least one
                         // non-empty entry; otherwise this throws.
                         string[] strs = _controlNode.Attribute["Elements"].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                        bool vis = _controlNode.Value == strs[0];
+                        bool hidden = _controlNode.Value == strs[0];
                         int index = _children.GetIndex(_controlNode);
                         if (index == -1)
                         {
@@ -385,7 +385,7 @@ namespace Renbevia.XmlParse
                         }
                         for (int i = index + 1; i < _children.Count; i++)
                         {
-                            _children[i].Invisible = vis;
+                            _children[i].Invisible = hidden;
                         }
 
                     }
