@@ -252,12 +252,12 @@ namespace Renbevia.XmlParse
                 // as well.
                 for (int i = 1; i < count; i++)
                 {
-                    var name1 = "Group" + (i + 1);
-                    var name2 = "Group" + i;
-                    if (_parent.Children[name1] == null)
+                    var newName = "Group" + (i + 1);
+                    var sourceName = "Group" + i;
+                    if (_parent.Children[newName] == null)
                     {
 
-                        SeqModelHelper.InsertAfter(_parent.Children[name2].Clone(name1), _parent.Children[name2]);
+                        SeqModelHelper.InsertAfter(_parent.Children[sourceName].Clone(newName), _parent.Children[sourceName]);
 
                     }
                 }
@@ -376,8 +376,8 @@ namespace Renbevia.XmlParse
                         }
                         // Requires an Elements attribute on the control node with at least one
                         // non-empty entry; otherwise this throws.
-                        string[] strs = _controlNode.Attribute["Elements"].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                        bool hidden = _controlNode.Value == strs[0];
+                        string[] elements = _controlNode.Attribute["Elements"].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        bool hidden = _controlNode.Value == elements[0];
                         int index = _children.GetIndex(_controlNode);
                         if (index == -1)
                         {
