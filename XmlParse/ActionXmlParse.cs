@@ -869,20 +869,20 @@ namespace Renbevia.XmlParse
         /// </summary>
         private bool GetDataPrivate(XmlElement element, ref string msg)
         {
-            foreach (XmlNode value in element.ChildNodes)
+            foreach (XmlNode child in element.ChildNodes)
             {
-                if ((value.NodeType == XmlNodeType.Element))
+                if ((child.NodeType == XmlNodeType.Element))
                 {
-                    XmlElement node = value as XmlElement;
+                    XmlElement node = child as XmlElement;
                     if (node.Name == "Node")
                     {
-                        XmlAttribute atrTP = node.GetAttributeNode("Type");
-                        if (atrTP == null)
+                        XmlAttribute typeAttribute = node.GetAttributeNode("Type");
+                        if (typeAttribute == null)
                         {
                             msg = "There is no 'Type' in Node Attribute!";
                             return false;
                         }
-                        if (atrTP.InnerText == "Action")
+                        if (typeAttribute.InnerText == "Action")
                         {
                             var action = new SeqAction();
                             if (!action.GetData(node, ref msg))
@@ -898,7 +898,7 @@ namespace Renbevia.XmlParse
                             SeqAction.Names.Add(action.Name);
                             _children.Add(action);
                         }
-                        else if (atrTP.InnerText == "Folder")
+                        else if (typeAttribute.InnerText == "Folder")
                         {
                             var folder = new SeqFolder();
                             if(!folder.GetData(node, ref msg))
@@ -936,17 +936,17 @@ namespace Renbevia.XmlParse
         {
             // The parent is edited while any child is edited; each recount may change Edited and
             // so move the recount up to the next folder.
-            bool poly = false;
+            bool edited = false;
             foreach (SeqNode child in _children)
             {
                 if (child.Edited)
                 {
-                    poly = true;
+                    edited = true;
                     break;
                 }
             }
 
-            Edited = poly;
+            Edited = edited;
         }
     }
 
