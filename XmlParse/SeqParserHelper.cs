@@ -96,22 +96,22 @@ namespace Renbevia.XmlParse
 
                 // The native buffer is sized from the reported length, and only readLen bytes are
                 // copied out of it.
-                IntPtr free = Marshal.AllocHGlobal((int)fileLen);
+                IntPtr buffer = Marshal.AllocHGlobal((int)fileLen);
                 UInt32 readLen = 0;
-                re=AppAuthenticationImporter.ENC_LoadFile(seqPath, free, fileLen, ref readLen);
+                re=AppAuthenticationImporter.ENC_LoadFile(seqPath, buffer, fileLen, ref readLen);
                 if (re != AppAuthenticationImporter.ENC_RET.ENC_SUCCESS)
                 {
                     StringBuilder err = new StringBuilder(1024);
                     AppAuthenticationImporter.ENC_GetErrMsg(err, 1024);
                     msg = LanguageHelp.GetString("doc_load_seq_failed") + " \r\n" + err;
-                    Marshal.FreeHGlobal(free);
+                    Marshal.FreeHGlobal(buffer);
                     return false;
                 }
 
                 byte[] loadxmldata = new byte[readLen];
-                Marshal.Copy(free, loadxmldata, 0, (int)readLen);
+                Marshal.Copy(buffer, loadxmldata, 0, (int)readLen);
                 // Freed before the text is parsed, so malformed XML does not leak the buffer.
-                Marshal.FreeHGlobal(free);
+                Marshal.FreeHGlobal(buffer);
 
                 string loadxml = Func.EncodingUtf8(loadxmldata);
 
