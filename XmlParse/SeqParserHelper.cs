@@ -170,9 +170,7 @@ namespace Renbevia.XmlParse
 
                 _seqDoc.Save(ms);
                 
-                IntPtr tiIntptr = IntPtr.Zero;
-                    
-                AppAuthenticationImporter.ENC_RET re = AppAuthenticationImporter.ENC_SaveFile(_seqPath, 0,tiIntptr,false,
+                AppAuthenticationImporter.ENC_RET re = AppAuthenticationImporter.ENC_SaveFile(_seqPath, 0,IntPtr.Zero,false,
                     ms.GetBuffer(), (uint)ms.Length);
                 if (re != AppAuthenticationImporter.ENC_RET.ENC_SUCCESS)
                 {
