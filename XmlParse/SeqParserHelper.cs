@@ -170,7 +170,7 @@ namespace Renbevia.XmlParse
 
                 _seqDoc.Save(ms);
                 
-                AppAuthenticationImporter.ENC_RET re = AppAuthenticationImporter.ENC_SaveFile(_seqPath, 0,IntPtr.Zero,false,
+                AppAuthenticationImporter.ENC_RET re = AppAuthenticationImporter.ENC_SaveFile(_seqPath, (int)AppAuthenticationImporter.ENC_SAVE_TYPE.ENC_TYPE_AUTO,IntPtr.Zero,false,
                     ms.GetBuffer(), (uint)ms.Length);
                 if (re != AppAuthenticationImporter.ENC_RET.ENC_SUCCESS)
                 {
