@@ -27,12 +27,11 @@ namespace Renbevia.XmlParse
             {
                 return;
             }
-            var lambda=property as Expression<Func<T>>;
-            if (lambda == null)
+            if (property == null)
             {
                 return;
             }          
-            var memberExpression=lambda.Body as MemberExpression;
+            var memberExpression=property.Body as MemberExpression;
             if (memberExpression == null)
             {
                 return;
@@ -253,12 +252,12 @@ namespace Renbevia.XmlParse
                 // as well.
                 for (int i = 1; i < count; i++)
                 {
-                    var name1 = "Group" + (i + 1);
-                    var name2 = "Group" + i;
-                    if (_parent.Children[name1] == null)
+                    var newName = "Group" + (i + 1);
+                    var sourceName = "Group" + i;
+                    if (_parent.Children[newName] == null)
                     {
 
-                        SeqModelHelper.InsertAfter(_parent.Children[name2].Clone(name1), _parent.Children[name2]);
+                        SeqModelHelper.InsertAfter(_parent.Children[sourceName].Clone(newName), _parent.Children[sourceName]);
 
                     }
                 }
@@ -377,8 +376,8 @@ namespace Renbevia.XmlParse
                         }
                         // Requires an Elements attribute on the control node with at least one
                         // non-empty entry; otherwise this throws.
-                        string[] strs = _controlNode.Attribute["Elements"].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                        bool vis = _controlNode.Value == strs[0];
+                        string[] elements = _controlNode.Attribute["Elements"].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        bool hidden = _controlNode.Value == elements[0];
                         int index = _children.GetIndex(_controlNode);
                         if (index == -1)
                         {
@@ -386,7 +385,7 @@ namespace Renbevia.XmlParse
                         }
                         for (int i = index + 1; i < _children.Count; i++)
                         {
-                            _children[i].Invisible = vis;
+                            _children[i].Invisible = hidden;
                         }
 
                     }
