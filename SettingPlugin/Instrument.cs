@@ -105,12 +105,12 @@ namespace SettingPlugin
       _frmMapping.PortCount = FrameworkConfig.InstrumentData.PortCount;
       _frmMapping.InitData();
 
-      DispalyInstrumentSetting();
+      DisplayInstrumentSetting();
     }
     /// <summary>
     /// 根据已知的LanType，更改界面显示的内容
     /// </summary>
-    private void DispalyInstrumentSetting()
+    private void DisplayInstrumentSetting()
     {
       textBox_sudaddress.Text = "";
       _toolTipText = "";
@@ -160,7 +160,7 @@ namespace SettingPlugin
     #region 公共方法
     /// <summary>
     /// Call after Id is set and before InitData. The child forms take _id here, and the dictionary
-    /// created here is used by DispalyInstrumentSetting.
+    /// created here is used by DisplayInstrumentSetting.
     /// </summary>
     public void Init()
     {
@@ -229,9 +229,9 @@ namespace SettingPlugin
 
       CheckVersionInternal();
 
-      DispalyInstrumentSetting();
+      DisplayInstrumentSetting();
 
-      // The mapping form is re-initialised after DispalyInstrumentSetting already copied its
+      // The mapping form is re-initialised after DisplayInstrumentSetting already copied its
       // string, so the text box is refreshed again below.
       _frmMapping.PortCount = FrameworkConfig.InstrumentData.PortCount;
       _frmMapping.InitData();
