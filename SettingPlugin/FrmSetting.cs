@@ -98,7 +98,7 @@ namespace SettingPlugin
             OptionHelper.Instance.RegisterFontEvent(Renbevia.Option.Page.Page_Setting, "Button: Title", button_apply, "Font", "ForeColor", "");
 
             App.Instance.AppEvent[(int)DataLayerEvent.Type_Setting].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_APPLICATION_FINISH_SETTING, OnAppFrameworkEnd);
-            App.Instance.AppEvent[(int)DataLayerEvent.Type_Setting].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_APPLICATION_WORKING, OnAppFrameworkWroking);
+            App.Instance.AppEvent[(int)DataLayerEvent.Type_Setting].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_APPLICATION_WORKING, OnAppFrameworkWorking);
             App.Instance.AppEvent[(int)DataLayerEvent.Type_Equipment].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_INTIT_ENVIRONMENT_STATUS, OnInitEnvironmentStatus);
             App.Instance.AppEvent[(int)DataLayerEvent.Type_Equipment].RegistEvent(Renbevia.ServerHelp.EventId.Event_Id_INIT_STATUS, UpdateSetting);
         }
@@ -149,7 +149,7 @@ namespace SettingPlugin
           
         }
 
-        void OnAppFrameworkWroking(object sender, AppEventArgs e)
+        void OnAppFrameworkWorking(object sender, AppEventArgs e)
         {
             if (InvokeRequired)
             {
