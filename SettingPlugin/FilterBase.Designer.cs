@@ -41,7 +41,7 @@ namespace SettingPlugin
             this.checkBox_SelectAll.TabIndex = 1;
             this.checkBox_SelectAll.Text = "Select All";
             this.checkBox_SelectAll.UseVisualStyleBackColor = true;
-            this.checkBox_SelectAll.CheckedChanged += new System.EventHandler(this.button_SelectAll_Click);
+            this.checkBox_SelectAll.CheckedChanged += new System.EventHandler(this.checkBox_SelectAll_CheckedChanged);
             // 
             // checkBox_sameTRX
             // 

@@ -51,7 +51,7 @@ namespace SettingPlugin
         /// Wired to the select-all box's CheckedChanged. Ticking selects every band and unticking
         /// clears every band.
         /// </summary>
-        private void button_SelectAll_Click(object sender, EventArgs e)
+        private void checkBox_SelectAll_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBox_SelectAll.CheckState == CheckState.Checked)
             {
