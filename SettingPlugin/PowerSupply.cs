@@ -53,7 +53,7 @@ namespace SettingPlugin
         {
             // Without privilege bit 0 the row is read-only. The panels are greyed by hand so they
             // look disabled.
-            if (((int)OptionHelper.Instance.Privilege & 1) == 0)
+            if ((OptionHelper.Instance.Privilege & Privilege.Setting) == 0)
             {
                 comboBox_type.Enabled = false;
                 panel_address.Enabled = false;
