@@ -436,10 +436,9 @@ namespace SettingPlugin
         /// </summary>
         private void EnumPort()
         {
-            Microsoft.Win32.RegistryKey accesskey1 = Microsoft.Win32.Registry.LocalMachine;
             // Each value under this key is a serial port name. When the key cannot be opened, the
             // current list is kept; else the port shown is chosen again once the list is rebuilt.
-            Microsoft.Win32.RegistryKey skey1 = accesskey1.OpenSubKey("hardware\\devicemap\\serialcomm", false);
+            Microsoft.Win32.RegistryKey skey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("hardware\\devicemap\\serialcomm", false);
            
             if (skey1 == null)
             {
