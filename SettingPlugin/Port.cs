@@ -438,9 +438,9 @@ namespace SettingPlugin
         {
             // Each value under this key is a serial port name. When the key cannot be opened, the
             // current list is kept; else the port shown is chosen again once the list is rebuilt.
-            Microsoft.Win32.RegistryKey skey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("hardware\\devicemap\\serialcomm", false);
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("hardware\\devicemap\\serialcomm", false);
            
-            if (skey1 == null)
+            if (key == null)
             {
                 return;
             }
@@ -448,9 +448,9 @@ namespace SettingPlugin
             string selected = comboBox_uart.Text;
             comboBox_uart.Items.Clear();
             
-            foreach (string sName in skey1.GetValueNames())
+            foreach (string sName in key.GetValueNames())
             {
-                string strPort = (string)skey1.GetValue(sName); 
+                string strPort = (string)key.GetValue(sName); 
                 // Names are upper-cased before matching and storing, so the PortUartId comparisons
                 // in CheckValid see one case.
                 if(strPort.ToUpper().IndexOf("COM") != -1)
@@ -458,7 +458,7 @@ namespace SettingPlugin
                     comboBox_uart.Items.Add(strPort.ToUpper());
                 }
             }
-            skey1.Close();
+            key.Close();
             comboBox_uart.Text = selected;
         }
 
