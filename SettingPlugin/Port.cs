@@ -504,66 +504,66 @@ namespace SettingPlugin
         /// </summary>
         internal static bool CheckValid()
         {
-            foreach (var a in _collection)
+            foreach (var row in _collection)
             {
-                if (a.Visible == false)
+                if (row.Visible == false)
                 {
                     continue;
                 }
 
                 //UART is not selected
-                if (a.comboBox_type.SelectedIndex == 1 
-                    && a.comboBox_uart.SelectedIndex == -1)
+                if (row.comboBox_type.SelectedIndex == 1 
+                    && row.comboBox_uart.SelectedIndex == -1)
                 {
-                    a.comboBox_uart.Focus();
+                    row.comboBox_uart.Focus();
                     Toast.MakeText("UART Port " + LanguageHelp.GetString("invalid_var"));
                     return false;
                 }
 
                 // Each pair is visited in both orders, but the first clash found returns, so it is
                 // reported once.
-                foreach (var b in _collection)
+                foreach (var other in _collection)
                 {
-                    if (b.Visible == false)
+                    if (other.Visible == false)
                     {
                         continue;
                     }
 
-                    if (a == b)
+                    if (row == other)
                     {
                         continue;
                     }
 
                     // Compares the stored config, not the on-screen text.
-                    var ta = FrameworkConfig.TaskConfig[a._id];
-                    var tb = FrameworkConfig.TaskConfig[b._id];
-                    if (ta.PortType != tb.PortType)
+                    var rowData = FrameworkConfig.TaskConfig[row._id];
+                    var otherData = FrameworkConfig.TaskConfig[other._id];
+                    if (rowData.PortType != otherData.PortType)
                     {
                         continue;
                     }
 
                     //USB port ID conflict
-                    if (ta.PortType == PortType.USB)
+                    if (rowData.PortType == PortType.USB)
                     {
-                        if (ta.PortUsbId != tb.PortUsbId)
+                        if (rowData.PortUsbId != otherData.PortUsbId)
                         {   
                             continue;
                         }
 
                         Toast.MakeText(string.Format("{0} {1} {2} {3}",
-                            LanguageHelp.GetString("DUT_Port"), a.Id, b.Id, LanguageHelp.GetString("Setting_conflict")));
+                            LanguageHelp.GetString("DUT_Port"), row.Id, other.Id, LanguageHelp.GetString("Setting_conflict")));
 
                         return false;
                     }
                     else//UART port ID conflict
                     {
-                        if (ta.PortUartId != tb.PortUartId)
+                        if (rowData.PortUartId != otherData.PortUartId)
                         {
                             continue;
                         }
 
                         Toast.MakeText(string.Format("{0} {1} {2} {3}",
-                            LanguageHelp.GetString("DUT_Port"), a.Id, b.Id, LanguageHelp.GetString("Setting_conflict")));
+                            LanguageHelp.GetString("DUT_Port"), row.Id, other.Id, LanguageHelp.GetString("Setting_conflict")));
 
                         return false;
                     }
