@@ -256,43 +256,43 @@ namespace SettingPlugin
         /// </summary>
         internal static bool CheckValid()
         {
-            foreach (var i in _collection)
+            foreach (var row in _collection)
             {
-                if (!i.Visible)
+                if (!row.Visible)
                     continue;
 
-                var data0 = FrameworkConfig.TaskConfig[i._id];
+                var rowData = FrameworkConfig.TaskConfig[row._id];
                 // The limit is strictly above 5, so 5.0 passes without a prompt. Dummy rows never
                 // prompt.
-                if (data0.PsDriverType != DriverType.Dummy && data0.PsVoltage > 5)
-                    if (MessageBox.Show(LanguageHelp.GetString("High_voltage"), string.Format("DUT{0}", i._id + 1), MessageBoxButtons.OKCancel) != DialogResult.OK)
+                if (rowData.PsDriverType != DriverType.Dummy && rowData.PsVoltage > 5)
+                    if (MessageBox.Show(LanguageHelp.GetString("High_voltage"), string.Format("DUT{0}", row._id + 1), MessageBoxButtons.OKCancel) != DialogResult.OK)
                         return false;
 
-                foreach (var j in _collection)
+                foreach (var other in _collection)
                 {
-                    if (!j.Visible)
+                    if (!other.Visible)
                         continue;
 
                     // Each clashing pair is met twice, once from each side. The first one found is
                     // reported.
-                    if (i == j)
+                    if (row == other)
                         continue;
 
-                    var data1 = FrameworkConfig.TaskConfig[j._id];
+                    var otherData = FrameworkConfig.TaskConfig[other._id];
                     // Rows of different types never clash, even NI488.2 and Visa on the same board
                     // and address. LAN IPs are not compared.
-                    if (data0.PsDriverType != data1.PsDriverType)
+                    if (rowData.PsDriverType != otherData.PsDriverType)
                         continue;
 
-                    switch (data0.PsDriverType)
+                    switch (rowData.PsDriverType)
                     {
                         case DriverType.GpibNi:
                         case DriverType.GpibVisa:
                             {
-                                if (data0.PsGpibId == data1.PsGpibId && data0.PsGpibAddr == data1.PsGpibAddr)
+                                if (rowData.PsGpibId == otherData.PsGpibId && rowData.PsGpibAddr == otherData.PsGpibAddr)
                                 {
                                     // The message shows the 1-based Id of both rows.
-                                    Toast.MakeText(string.Format("{0} {1} {2} {3}", LanguageHelp.GetString("PowerSupply"), i.Id, j.Id, LanguageHelp.GetString("Setting_conflict")));
+                                    Toast.MakeText(string.Format("{0} {1} {2} {3}", LanguageHelp.GetString("PowerSupply"), row.Id, other.Id, LanguageHelp.GetString("Setting_conflict")));
                                     return false;
                                 }
                             }
