@@ -51,7 +51,7 @@ namespace SettingPlugin
     #region 成员变量
     /// <summary>
     /// Id is one-based for display while _id stays zero-based for indexing TaskConfig. Setting Id =
-    /// 1 stores _id = 0 and shades the row 245, Id = 2 gives 240. Values above 50 make c negative,
+    /// 1 stores _id = 0 and shades the row 245, Id = 2 gives 240. Values above 50 make shade negative,
     /// and Color.FromArgb throws.
     /// </summary>
     public int Id
@@ -64,8 +64,8 @@ namespace SettingPlugin
       {
         _id = value - 1;
         label_id.Text = value.ToString();
-        int c = 255 - 5 * (value + 1);
-        BackColor = Color.FromArgb(c, c, c);
+        int shade = 255 - 5 * (value + 1);
+        BackColor = Color.FromArgb(shade, shade, shade);
       }
     }
 

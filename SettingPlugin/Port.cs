@@ -253,9 +253,9 @@ namespace SettingPlugin
                 label_id.Text = value.ToString();
 
                 // Rows get darker as Id grows: Id 1 gives 245 and Id 3 gives 235. Id must stay at
-                // or below 50 to keep b within 0..255.
-                int b = 255 - 5 * (value + 1);
-                BackColor = Color.FromArgb(b, b, b);
+                // or below 50 to keep shade within 0..255.
+                int shade = 255 - 5 * (value + 1);
+                BackColor = Color.FromArgb(shade, shade, shade);
             }
         }
 

@@ -38,8 +38,8 @@ namespace SettingPlugin
                 label_id.Text = value.ToString();
                 // Rows get darker as Id rises. Id 1 gives 245 and Id 3 gives 235. Id 50 gives 0,
                 // and any higher Id goes negative, which Color.FromArgb rejects.
-                int num = 255 - 5 * (value + 1);
-                BackColor = Color.FromArgb(num, num, num);
+                int shade = 255 - 5 * (value + 1);
+                BackColor = Color.FromArgb(shade, shade, shade);
             }
         }
 
