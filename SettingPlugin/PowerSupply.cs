@@ -203,10 +203,10 @@ namespace SettingPlugin
                 textBox_gpibid.Text = _data.PsGpibId.ToString();
                 return;
             }
-            uint num = uint.Parse(textBox_gpibid.Text);
-            if (_data.PsGpibId != num)
+            uint gpibid = uint.Parse(textBox_gpibid.Text);
+            if (_data.PsGpibId != gpibid)
             {
-                _data.PsGpibId = num;
+                _data.PsGpibId = gpibid;
                 if (SettingChanged != null)
                     SettingChanged();
             }
@@ -222,10 +222,10 @@ namespace SettingPlugin
                 textBox_address.Text = _data.PsGpibAddr.ToString();
                 return;
             }
-            uint num = uint.Parse(textBox_address.Text);
-            if (_data.PsGpibAddr != num)
+            uint address = uint.Parse(textBox_address.Text);
+            if (_data.PsGpibAddr != address)
             {
-                _data.PsGpibAddr = num;
+                _data.PsGpibAddr = address;
                 if (SettingChanged != null)
                     SettingChanged();
             }
@@ -233,18 +233,18 @@ namespace SettingPlugin
 
         private void textBox_voltage_Leave(object sender, EventArgs e)
         {
-            double val;
+            double voltage;
             // Parsing uses the current culture. Any parsable number is stored, including
             // negatives. Only CheckValid looks at the size.
-            if (!double.TryParse(textBox_voltage.Text, out val))
+            if (!double.TryParse(textBox_voltage.Text, out voltage))
             {
                 Toast.MakeText(LanguageHelp.GetString("invalid_var"));
                 textBox_voltage.Text = _data.PsVoltage.ToString();
                 return;
             }
-            if (_data.PsVoltage != val)
+            if (_data.PsVoltage != voltage)
             {
-                _data.PsVoltage = val;
+                _data.PsVoltage = voltage;
                 if (SettingChanged != null)
                     SettingChanged();
             }
