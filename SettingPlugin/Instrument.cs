@@ -249,12 +249,12 @@ namespace SettingPlugin
       if (e.Index == -1) return;
       e.DrawBackground();
       e.DrawFocusRectangle();
-      using (System.Drawing.StringFormat _stringFormat = new System.Drawing.StringFormat())
+      using (System.Drawing.StringFormat sf = new System.Drawing.StringFormat())
       using (SolidBrush brush = new SolidBrush(e.ForeColor))
       {
-        _stringFormat.Alignment = System.Drawing.StringAlignment.Near;//按字符串呈现，靠字符串的左边对齐
-        _stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-        e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, brush, e.Bounds, _stringFormat);//呈现字符串
+        sf.Alignment = System.Drawing.StringAlignment.Near;//按字符串呈现，靠字符串的左边对齐
+        sf.LineAlignment = System.Drawing.StringAlignment.Center;
+        e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, brush, e.Bounds, sf);//呈现字符串
       }
     }
     private void comboBox_type_SelectedIndexChanged(object sender, EventArgs e)
