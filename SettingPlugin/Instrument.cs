@@ -457,7 +457,7 @@ namespace SettingPlugin
     /// </summary>
     internal static void CheckVersion()
     {
-      bool check = true;
+      bool allMatch = true;
       string suggestVersion = "";
       foreach (Instrument ins in _collection)
       {
@@ -465,12 +465,12 @@ namespace SettingPlugin
         {
           // Every visible row is checked, so each one's version labels are refreshed in this
           // pass.
-          check = ins.CheckVersionInternal() && check;
+          allMatch = ins.CheckVersionInternal() && allMatch;
           // The warning shows the suggested version of the last visible row.
           suggestVersion = FrameworkConfig.TaskConfig[ins._id].SuggestVersion;
         }
       }
-      if (!check)
+      if (!allMatch)
       {
         MessageBox.Show(LanguageHelp.GetString("ins_ver_warn") + "\r\n" +
                     LanguageHelp.GetString("suggest_version") + suggestVersion, LanguageHelp.GetString("warn"));
