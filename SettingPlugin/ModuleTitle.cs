@@ -43,8 +43,7 @@ namespace SettingPlugin
             {
                 pen.DashStyle = DashStyle.Custom;
                 pen.DashPattern = new float[] { 2f, 1f };
-                Graphics g = e.Graphics;
-                g.DrawLine(pen, 0, Height - 1, Width, Height - 1);
+                e.Graphics.DrawLine(pen, 0, Height - 1, Width, Height - 1);
             }
         }
     }
