@@ -282,13 +282,13 @@ namespace SettingPlugin
         {
             if (e.Button == MouseButtons.Left)
             {
-                int tempX, tempY;
+                int left, top;
                 // e.X stays relative to the panel, which moves with the form. Shifting by the
                 // offset from the grab point keeps that point under the cursor: grab at 10, mouse
                 // at 15, the form moves 5 right.
-                tempX = this.Location.X + e.X - _mouseDownPoint.X;
-                tempY = this.Location.Y + e.Y - _mouseDownPoint.Y;
-                this.Location = new Point(tempX, tempY);
+                left = this.Location.X + e.X - _mouseDownPoint.X;
+                top = this.Location.Y + e.Y - _mouseDownPoint.Y;
+                this.Location = new Point(left, top);
             }
         }
         #endregion
