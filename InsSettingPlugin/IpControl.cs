@@ -16,14 +16,14 @@ namespace InsSettingPlugin
         {
             get
             {
-                uint ipAdress = 0;
+                uint ipAddress = 0;
 
                 try
                 {
-                    ipAdress += Convert.ToUInt32(textBoxIp4.Text);
-                    ipAdress += (Convert.ToUInt32(textBoxIp3.Text)<<8);
-                    ipAdress += (Convert.ToUInt32(textBoxIp2.Text) << 16);
-                    ipAdress += (Convert.ToUInt32(textBoxIp1.Text) << 24);
+                    ipAddress += Convert.ToUInt32(textBoxIp4.Text);
+                    ipAddress += (Convert.ToUInt32(textBoxIp3.Text)<<8);
+                    ipAddress += (Convert.ToUInt32(textBoxIp2.Text) << 16);
+                    ipAddress += (Convert.ToUInt32(textBoxIp1.Text) << 24);
                 }
                 catch (Exception)
                 {
@@ -33,7 +33,7 @@ namespace InsSettingPlugin
                 }
 
 
-                return ipAdress;
+                return ipAddress;
             }
             set
             {
