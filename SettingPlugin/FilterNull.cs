@@ -21,7 +21,7 @@ namespace SettingPlugin
         /// </summary>
         public override void Init()
         {
-            base.Init(); ;
+            base.Init();
         }
 
         protected override void Dispose(bool disposing)
