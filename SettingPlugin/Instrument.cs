@@ -51,7 +51,7 @@ namespace SettingPlugin
     #region 成员变量
     /// <summary>
     /// Id is one-based for display while _id stays zero-based for indexing TaskConfig. Setting Id =
-    /// 1 stores _id = 0 and shades the row 245, Id = 2 gives 240. Values above 50 make c negative,
+    /// 1 stores _id = 0 and shades the row 245, Id = 2 gives 240. Values above 50 make shade negative,
     /// and Color.FromArgb throws.
     /// </summary>
     public int Id
@@ -64,8 +64,8 @@ namespace SettingPlugin
       {
         _id = value - 1;
         label_id.Text = value.ToString();
-        int c = 255 - 5 * (value + 1);
-        BackColor = Color.FromArgb(c, c, c);
+        int shade = 255 - 5 * (value + 1);
+        BackColor = Color.FromArgb(shade, shade, shade);
       }
     }
 
@@ -105,12 +105,12 @@ namespace SettingPlugin
       _frmMapping.PortCount = FrameworkConfig.InstrumentData.PortCount;
       _frmMapping.InitData();
 
-      DispalyInstrumentSetting();
+      DisplayInstrumentSetting();
     }
     /// <summary>
     /// 根据已知的LanType，更改界面显示的内容
     /// </summary>
-    private void DispalyInstrumentSetting()
+    private void DisplayInstrumentSetting()
     {
       textBox_sudaddress.Text = "";
       _toolTipText = "";
@@ -160,7 +160,7 @@ namespace SettingPlugin
     #region 公共方法
     /// <summary>
     /// Call after Id is set and before InitData. The child forms take _id here, and the dictionary
-    /// created here is used by DispalyInstrumentSetting.
+    /// created here is used by DisplayInstrumentSetting.
     /// </summary>
     public void Init()
     {
@@ -229,9 +229,9 @@ namespace SettingPlugin
 
       CheckVersionInternal();
 
-      DispalyInstrumentSetting();
+      DisplayInstrumentSetting();
 
-      // The mapping form is re-initialised after DispalyInstrumentSetting already copied its
+      // The mapping form is re-initialised after DisplayInstrumentSetting already copied its
       // string, so the text box is refreshed again below.
       _frmMapping.PortCount = FrameworkConfig.InstrumentData.PortCount;
       _frmMapping.InitData();
@@ -249,12 +249,12 @@ namespace SettingPlugin
       if (e.Index == -1) return;
       e.DrawBackground();
       e.DrawFocusRectangle();
-      using (System.Drawing.StringFormat _stringFormat = new System.Drawing.StringFormat())
+      using (System.Drawing.StringFormat sf = new System.Drawing.StringFormat())
       using (SolidBrush brush = new SolidBrush(e.ForeColor))
       {
-        _stringFormat.Alignment = System.Drawing.StringAlignment.Near;//按字符串呈现，靠字符串的左边对齐
-        _stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-        e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, brush, e.Bounds, _stringFormat);//呈现字符串
+        sf.Alignment = System.Drawing.StringAlignment.Near;//按字符串呈现，靠字符串的左边对齐
+        sf.LineAlignment = System.Drawing.StringAlignment.Center;
+        e.Graphics.DrawString(((ComboBox)sender).Items[e.Index].ToString(), e.Font, brush, e.Bounds, sf);//呈现字符串
       }
     }
     private void comboBox_type_SelectedIndexChanged(object sender, EventArgs e)
@@ -457,7 +457,7 @@ namespace SettingPlugin
     /// </summary>
     internal static void CheckVersion()
     {
-      bool check = true;
+      bool allMatch = true;
       string suggestVersion = "";
       foreach (Instrument ins in _collection)
       {
@@ -465,12 +465,12 @@ namespace SettingPlugin
         {
           // Every visible row is checked, so each one's version labels are refreshed in this
           // pass.
-          check = ins.CheckVersionInternal() && check;
+          allMatch = ins.CheckVersionInternal() && allMatch;
           // The warning shows the suggested version of the last visible row.
           suggestVersion = FrameworkConfig.TaskConfig[ins._id].SuggestVersion;
         }
       }
-      if (!check)
+      if (!allMatch)
       {
         MessageBox.Show(LanguageHelp.GetString("ins_ver_warn") + "\r\n" +
                     LanguageHelp.GetString("suggest_version") + suggestVersion, LanguageHelp.GetString("warn"));

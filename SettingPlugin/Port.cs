@@ -253,9 +253,9 @@ namespace SettingPlugin
                 label_id.Text = value.ToString();
 
                 // Rows get darker as Id grows: Id 1 gives 245 and Id 3 gives 235. Id must stay at
-                // or below 50 to keep b within 0..255.
-                int b = 255 - 5 * (value + 1);
-                BackColor = Color.FromArgb(b, b, b);
+                // or below 50 to keep shade within 0..255.
+                int shade = 255 - 5 * (value + 1);
+                BackColor = Color.FromArgb(shade, shade, shade);
             }
         }
 
@@ -436,12 +436,11 @@ namespace SettingPlugin
         /// </summary>
         private void EnumPort()
         {
-            Microsoft.Win32.RegistryKey accesskey1 = Microsoft.Win32.Registry.LocalMachine;
             // Each value under this key is a serial port name. When the key cannot be opened, the
             // current list is kept; else the port shown is chosen again once the list is rebuilt.
-            Microsoft.Win32.RegistryKey skey1 = accesskey1.OpenSubKey("hardware\\devicemap\\serialcomm", false);
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("hardware\\devicemap\\serialcomm", false);
            
-            if (skey1 == null)
+            if (key == null)
             {
                 return;
             }
@@ -449,9 +448,9 @@ namespace SettingPlugin
             string selected = comboBox_uart.Text;
             comboBox_uart.Items.Clear();
             
-            foreach (string sName in skey1.GetValueNames())
+            foreach (string sName in key.GetValueNames())
             {
-                string strPort = (string)skey1.GetValue(sName); 
+                string strPort = (string)key.GetValue(sName); 
                 // Names are upper-cased before matching and storing, so the PortUartId comparisons
                 // in CheckValid see one case.
                 if(strPort.ToUpper().IndexOf("COM") != -1)
@@ -459,7 +458,7 @@ namespace SettingPlugin
                     comboBox_uart.Items.Add(strPort.ToUpper());
                 }
             }
-            skey1.Close();
+            key.Close();
             comboBox_uart.Text = selected;
         }
 
@@ -505,66 +504,66 @@ namespace SettingPlugin
         /// </summary>
         internal static bool CheckValid()
         {
-            foreach (var a in _collection)
+            foreach (var row in _collection)
             {
-                if (a.Visible == false)
+                if (row.Visible == false)
                 {
                     continue;
                 }
 
                 //UART is not selected
-                if (a.comboBox_type.SelectedIndex == 1 
-                    && a.comboBox_uart.SelectedIndex == -1)
+                if (row.comboBox_type.SelectedIndex == 1 
+                    && row.comboBox_uart.SelectedIndex == -1)
                 {
-                    a.comboBox_uart.Focus();
+                    row.comboBox_uart.Focus();
                     Toast.MakeText("UART Port " + LanguageHelp.GetString("invalid_var"));
                     return false;
                 }
 
                 // Each pair is visited in both orders, but the first clash found returns, so it is
                 // reported once.
-                foreach (var b in _collection)
+                foreach (var other in _collection)
                 {
-                    if (b.Visible == false)
+                    if (other.Visible == false)
                     {
                         continue;
                     }
 
-                    if (a == b)
+                    if (row == other)
                     {
                         continue;
                     }
 
                     // Compares the stored config, not the on-screen text.
-                    var ta = FrameworkConfig.TaskConfig[a._id];
-                    var tb = FrameworkConfig.TaskConfig[b._id];
-                    if (ta.PortType != tb.PortType)
+                    var rowData = FrameworkConfig.TaskConfig[row._id];
+                    var otherData = FrameworkConfig.TaskConfig[other._id];
+                    if (rowData.PortType != otherData.PortType)
                     {
                         continue;
                     }
 
                     //USB port ID conflict
-                    if (ta.PortType == PortType.USB)
+                    if (rowData.PortType == PortType.USB)
                     {
-                        if (ta.PortUsbId != tb.PortUsbId)
+                        if (rowData.PortUsbId != otherData.PortUsbId)
                         {   
                             continue;
                         }
 
                         Toast.MakeText(string.Format("{0} {1} {2} {3}",
-                            LanguageHelp.GetString("DUT_Port"), a.Id, b.Id, LanguageHelp.GetString("Setting_conflict")));
+                            LanguageHelp.GetString("DUT_Port"), row.Id, other.Id, LanguageHelp.GetString("Setting_conflict")));
 
                         return false;
                     }
                     else//UART port ID conflict
                     {
-                        if (ta.PortUartId != tb.PortUartId)
+                        if (rowData.PortUartId != otherData.PortUartId)
                         {
                             continue;
                         }
 
                         Toast.MakeText(string.Format("{0} {1} {2} {3}",
-                            LanguageHelp.GetString("DUT_Port"), a.Id, b.Id, LanguageHelp.GetString("Setting_conflict")));
+                            LanguageHelp.GetString("DUT_Port"), row.Id, other.Id, LanguageHelp.GetString("Setting_conflict")));
 
                         return false;
                     }

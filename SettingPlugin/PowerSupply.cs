@@ -38,8 +38,8 @@ namespace SettingPlugin
                 label_id.Text = value.ToString();
                 // Rows get darker as Id rises. Id 1 gives 245 and Id 3 gives 235. Id 50 gives 0,
                 // and any higher Id goes negative, which Color.FromArgb rejects.
-                int num = 255 - 5 * (value + 1);
-                BackColor = Color.FromArgb(num, num, num);
+                int shade = 255 - 5 * (value + 1);
+                BackColor = Color.FromArgb(shade, shade, shade);
             }
         }
 
@@ -53,7 +53,7 @@ namespace SettingPlugin
         {
             // Without privilege bit 0 the row is read-only. The panels are greyed by hand so they
             // look disabled.
-            if (((int)OptionHelper.Instance.Privilege & 1) == 0)
+            if ((OptionHelper.Instance.Privilege & Privilege.Setting) == 0)
             {
                 comboBox_type.Enabled = false;
                 panel_address.Enabled = false;
@@ -203,10 +203,10 @@ namespace SettingPlugin
                 textBox_gpibid.Text = _data.PsGpibId.ToString();
                 return;
             }
-            uint num = uint.Parse(textBox_gpibid.Text);
-            if (_data.PsGpibId != num)
+            uint gpibid = uint.Parse(textBox_gpibid.Text);
+            if (_data.PsGpibId != gpibid)
             {
-                _data.PsGpibId = num;
+                _data.PsGpibId = gpibid;
                 if (SettingChanged != null)
                     SettingChanged();
             }
@@ -222,10 +222,10 @@ namespace SettingPlugin
                 textBox_address.Text = _data.PsGpibAddr.ToString();
                 return;
             }
-            uint num = uint.Parse(textBox_address.Text);
-            if (_data.PsGpibAddr != num)
+            uint address = uint.Parse(textBox_address.Text);
+            if (_data.PsGpibAddr != address)
             {
-                _data.PsGpibAddr = num;
+                _data.PsGpibAddr = address;
                 if (SettingChanged != null)
                     SettingChanged();
             }
@@ -233,18 +233,18 @@ namespace SettingPlugin
 
         private void textBox_voltage_Leave(object sender, EventArgs e)
         {
-            double val;
+            double voltage;
             // Parsing uses the current culture. Any parsable number is stored, including
             // negatives. Only CheckValid looks at the size.
-            if (!double.TryParse(textBox_voltage.Text, out val))
+            if (!double.TryParse(textBox_voltage.Text, out voltage))
             {
                 Toast.MakeText(LanguageHelp.GetString("invalid_var"));
                 textBox_voltage.Text = _data.PsVoltage.ToString();
                 return;
             }
-            if (_data.PsVoltage != val)
+            if (_data.PsVoltage != voltage)
             {
-                _data.PsVoltage = val;
+                _data.PsVoltage = voltage;
                 if (SettingChanged != null)
                     SettingChanged();
             }
@@ -256,43 +256,43 @@ namespace SettingPlugin
         /// </summary>
         internal static bool CheckValid()
         {
-            foreach (var i in _collection)
+            foreach (var row in _collection)
             {
-                if (!i.Visible)
+                if (!row.Visible)
                     continue;
 
-                var data0 = FrameworkConfig.TaskConfig[i._id];
+                var rowData = FrameworkConfig.TaskConfig[row._id];
                 // The limit is strictly above 5, so 5.0 passes without a prompt. Dummy rows never
                 // prompt.
-                if (data0.PsDriverType != DriverType.Dummy && data0.PsVoltage > 5)
-                    if (MessageBox.Show(LanguageHelp.GetString("High_voltage"), string.Format("DUT{0}", i._id + 1), MessageBoxButtons.OKCancel) != DialogResult.OK)
+                if (rowData.PsDriverType != DriverType.Dummy && rowData.PsVoltage > 5)
+                    if (MessageBox.Show(LanguageHelp.GetString("High_voltage"), string.Format("DUT{0}", row._id + 1), MessageBoxButtons.OKCancel) != DialogResult.OK)
                         return false;
 
-                foreach (var j in _collection)
+                foreach (var other in _collection)
                 {
-                    if (!j.Visible)
+                    if (!other.Visible)
                         continue;
 
                     // Each clashing pair is met twice, once from each side. The first one found is
                     // reported.
-                    if (i == j)
+                    if (row == other)
                         continue;
 
-                    var data1 = FrameworkConfig.TaskConfig[j._id];
+                    var otherData = FrameworkConfig.TaskConfig[other._id];
                     // Rows of different types never clash, even NI488.2 and Visa on the same board
                     // and address. LAN IPs are not compared.
-                    if (data0.PsDriverType != data1.PsDriverType)
+                    if (rowData.PsDriverType != otherData.PsDriverType)
                         continue;
 
-                    switch (data0.PsDriverType)
+                    switch (rowData.PsDriverType)
                     {
                         case DriverType.GpibNi:
                         case DriverType.GpibVisa:
                             {
-                                if (data0.PsGpibId == data1.PsGpibId && data0.PsGpibAddr == data1.PsGpibAddr)
+                                if (rowData.PsGpibId == otherData.PsGpibId && rowData.PsGpibAddr == otherData.PsGpibAddr)
                                 {
                                     // The message shows the 1-based Id of both rows.
-                                    Toast.MakeText(string.Format("{0} {1} {2} {3}", LanguageHelp.GetString("PowerSupply"), i.Id, j.Id, LanguageHelp.GetString("Setting_conflict")));
+                                    Toast.MakeText(string.Format("{0} {1} {2} {3}", LanguageHelp.GetString("PowerSupply"), row.Id, other.Id, LanguageHelp.GetString("Setting_conflict")));
                                     return false;
                                 }
                             }
