@@ -324,7 +324,7 @@ namespace ActionPlugin
 
             if (this.InvokeRequired)
             {
-                Action a = (Action)
+                Action a =
                 (
                     () =>
                     {
@@ -566,7 +566,7 @@ namespace ActionPlugin
             if (this.InvokeRequired)
             {
                 
-                Action a = (Action)
+                Action a =
                 (
                     () =>
                     {
@@ -593,7 +593,7 @@ namespace ActionPlugin
             if (this.InvokeRequired)
             {
                 
-                Action a = (Action)
+                Action a =
                 (
                     () =>
                     {
@@ -711,7 +711,7 @@ namespace ActionPlugin
             double rate = 0;
             if (total != 0)
             {
-                rate = ((double)pass / (double)total) * 100;
+                rate = ((double)pass / total) * 100;
             }
             lb_pass.Text = string.Format("({0}/{1}){2:F2}%", pass, total, rate);
 
