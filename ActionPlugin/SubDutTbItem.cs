@@ -279,8 +279,8 @@ namespace ActionPlugin
                           {
                               return;
                           }
-                          bool state = (bool)e.Data;
-                          if (state)
+                          bool pluggedIn = (bool)e.Data;
+                          if (pluggedIn)
                           {
                               imageState = ImageState.PlugIn;
                           }
@@ -295,12 +295,12 @@ namespace ActionPlugin
             }
             else
             {
-                bool state = (bool)e.Data;
+                bool pluggedIn = (bool)e.Data;
                 if (imageState == ImageState.Assert)
                 {
                     return;
                 }
-                if (state)
+                if (pluggedIn)
                 {
                     imageState = ImageState.PlugIn;
                 }
@@ -534,8 +534,8 @@ namespace ActionPlugin
                             // 3700 / 120 = 30. A Reserved of 0 throws DivideByZeroException. Both
                             // values must be boxed UInt32, or unboxing throws
                             // InvalidCastException.
-                            UInt32 pro = (UInt32)e.Data * 100 / (UInt32)e.Reserved;
-                            _progressBar.Value = (int)pro;
+                            UInt32 percent = (UInt32)e.Data * 100 / (UInt32)e.Reserved;
+                            _progressBar.Value = (int)percent;
                         }
                         else if (e.State == EventState.SequenceName)
                         {
