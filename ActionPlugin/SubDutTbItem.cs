@@ -399,8 +399,7 @@ namespace ActionPlugin
         /// </summary>
         void OnDutSelect(object sender, AppEventArgs e)
         {
-            int id = (int)e.SubId;
-            if (_id != id)
+            if (_id != (int)e.SubId)
             {
                 panel_titleBar.BackColor = Color.Silver;
                 this.BackColor = Color.Silver;
