@@ -224,7 +224,7 @@ namespace ActionPlugin
 
             switch (state)
             {
-                case 1: //assert
+                case (int)AppDllHelper.AppFrameworkImporter.AssertState.ASSERT_INFO: //assert
                     lb_state.Text = "DUT Asserted!";
                     // The TextBox needs CRLF line breaks. First every "\n" becomes "\r\n"; text
                     // that already had "\r\n" becomes "\r\r\n" and is folded back. For example,
@@ -247,13 +247,13 @@ namespace ActionPlugin
                     // screen coordinates.
                     Toast.Instance.ShowToolTip(_assertPopup, PointToScreen(new Point(lb_icon.Location.X + 25, lb_icon.Location.Y + 16)));
                     break;
-                case 2: //mem dump
+                case (int)AppDllHelper.AppFrameworkImporter.AssertState.MEM_DUMP_START: //mem dump
                     lb_state.Text = LanguageHelp.GetString("mem_dump");
                     break;
-                case 3: //mem dump finish
+                case (int)AppDllHelper.AppFrameworkImporter.AssertState.MEM_DUMP_END: //mem dump finish
                     lb_state.Text = LanguageHelp.GetString("mem_dump_finish");
                     break;
-                case 4: //mem dump failed
+                case (int)AppDllHelper.AppFrameworkImporter.AssertState.MEM_DUMP_ERROR: //mem dump failed
                     lb_state.Text = LanguageHelp.GetString("mem_dump_failed");
                     break;
             }
