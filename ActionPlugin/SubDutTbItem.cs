@@ -224,7 +224,7 @@ namespace ActionPlugin
 
             switch (state)
             {
-                case 1: //assert
+                case (int)AppDllHelper.AppFrameworkImporter.AssertState.ASSERT_INFO: //assert
                     lb_state.Text = "DUT Asserted!";
                     // The TextBox needs CRLF line breaks. First every "\n" becomes "\r\n"; text
                     // that already had "\r\n" becomes "\r\r\n" and is folded back. For example,
@@ -247,13 +247,13 @@ namespace ActionPlugin
                     // screen coordinates.
                     Toast.Instance.ShowToolTip(_assertPopup, PointToScreen(new Point(lb_icon.Location.X + 25, lb_icon.Location.Y + 16)));
                     break;
-                case 2: //mem dump
+                case (int)AppDllHelper.AppFrameworkImporter.AssertState.MEM_DUMP_START: //mem dump
                     lb_state.Text = LanguageHelp.GetString("mem_dump");
                     break;
-                case 3: //mem dump finish
+                case (int)AppDllHelper.AppFrameworkImporter.AssertState.MEM_DUMP_END: //mem dump finish
                     lb_state.Text = LanguageHelp.GetString("mem_dump_finish");
                     break;
-                case 4: //mem dump failed
+                case (int)AppDllHelper.AppFrameworkImporter.AssertState.MEM_DUMP_ERROR: //mem dump failed
                     lb_state.Text = LanguageHelp.GetString("mem_dump_failed");
                     break;
             }
@@ -279,8 +279,8 @@ namespace ActionPlugin
                           {
                               return;
                           }
-                          bool state = (bool)e.Data;
-                          if (state)
+                          bool pluggedIn = (bool)e.Data;
+                          if (pluggedIn)
                           {
                               imageState = ImageState.PlugIn;
                           }
@@ -295,12 +295,12 @@ namespace ActionPlugin
             }
             else
             {
-                bool state = (bool)e.Data;
+                bool pluggedIn = (bool)e.Data;
                 if (imageState == ImageState.Assert)
                 {
                     return;
                 }
-                if (state)
+                if (pluggedIn)
                 {
                     imageState = ImageState.PlugIn;
                 }
@@ -324,7 +324,7 @@ namespace ActionPlugin
 
             if (this.InvokeRequired)
             {
-                Action a = (Action)
+                Action a =
                 (
                     () =>
                     {
@@ -399,8 +399,7 @@ namespace ActionPlugin
         /// </summary>
         void OnDutSelect(object sender, AppEventArgs e)
         {
-            int id = (int)e.SubId;
-            if (_id != id)
+            if (_id != (int)e.SubId)
             {
                 panel_titleBar.BackColor = Color.Silver;
                 this.BackColor = Color.Silver;
@@ -534,8 +533,8 @@ namespace ActionPlugin
                             // 3700 / 120 = 30. A Reserved of 0 throws DivideByZeroException. Both
                             // values must be boxed UInt32, or unboxing throws
                             // InvalidCastException.
-                            UInt32 pro = (UInt32)e.Data * 100 / (UInt32)e.Reserved;
-                            _progressBar.Value = (int)pro;
+                            UInt32 percent = (UInt32)e.Data * 100 / (UInt32)e.Reserved;
+                            _progressBar.Value = (int)percent;
                         }
                         else if (e.State == EventState.SequenceName)
                         {
@@ -566,7 +565,7 @@ namespace ActionPlugin
             if (this.InvokeRequired)
             {
                 
-                Action a = (Action)
+                Action a =
                 (
                     () =>
                     {
@@ -593,7 +592,7 @@ namespace ActionPlugin
             if (this.InvokeRequired)
             {
                 
-                Action a = (Action)
+                Action a =
                 (
                     () =>
                     {
@@ -711,7 +710,7 @@ namespace ActionPlugin
             double rate = 0;
             if (total != 0)
             {
-                rate = ((double)pass / (double)total) * 100;
+                rate = ((double)pass / total) * 100;
             }
             lb_pass.Text = string.Format("({0}/{1}){2:F2}%", pass, total, rate);
 
