@@ -151,14 +151,14 @@ namespace Renbevia.UiSpace
                 _alarmTimer.Start();
             }
             App.Instance.AppEvent[(int)AppEventType.FrameworkState].RegistEvent(Renbevia.ServerHelp.EventId.EvtFrameworkEnd, this.OnAppFrameworkEnd);
-            App.Instance.AppEvent[(int)AppEventType.FrameworkState].RegistEvent(Renbevia.ServerHelp.EventId.EvtframeworkWorking, this.OnAppFrameworkWroking);
+            App.Instance.AppEvent[(int)AppEventType.FrameworkState].RegistEvent(Renbevia.ServerHelp.EventId.EvtframeworkWorking, this.OnAppFrameworkWorking);
         }
 
         /// <summary>
         /// Disables the settings item while the framework is working. This may be raised off the UI
         /// thread, hence the Invoke.
         /// </summary>
-        void OnAppFrameworkWroking(object sender, AppEventArgs e)
+        void OnAppFrameworkWorking(object sender, AppEventArgs e)
         {
             if (this.InvokeRequired)
             {
