@@ -166,8 +166,10 @@ namespace SettingPlugin
         }
         void OnAppFrameworkEnd(object sender, AppEventArgs e)
         {
-            // Apply is re-enabled only when no slot up to MaxDutCount is still running. One slot
-            // finishing while another runs leaves it disabled.
+            // Apply is re-enabled only with the Setting bit and when no slot up to MaxDutCount is
+            // still running. One slot finishing while another runs leaves it disabled.
+            if ((OptionHelper.Instance.Privilege & Privilege.Setting) != Privilege.Setting)
+                return;
             for (int i = 0; i < OptionHelper.Instance.MaxDutCount; i++)
             {
                 if (DutManagerHelper.Instance.IsRunning(i))

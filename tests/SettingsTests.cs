@@ -21,6 +21,7 @@ namespace Renbevia.Tests
             {
                 string msg = string.Empty;
                 Assert.True(OptionHelper.Instance.Init(ref msg), msg);
+                Global.GUIHelp.App.ResPath = AppDomain.CurrentDomain.BaseDirectory + "/UI/_res";
                 FrameworkConfig.InitData();
             }
 
@@ -227,6 +228,20 @@ namespace Renbevia.Tests
             }
 
             /// <summary>
+            /// The SETTINGS page made for a user holding privilege, after a run's end with no DUT
+            /// running: whether Apply can be pressed.
+            /// </summary>
+            public bool ApplyEnabledAfterARunEnds(Privilege privilege)
+            {
+                OptionHelper.Instance.Privilege = privilege;
+                SettingPlugin.FrmSetting page = new SettingPlugin.FrmSetting();
+                page.Init();
+                Global.GUIHelp.App.Instance.AppEvent[(int)Global.GUIHelp.DataLayerEvent.Type_Setting].CallEvent(null,
+                    new Global.GUIHelp.AppEventArgs(Renbevia.ServerHelp.EventId.Event_Id_APPLICATION_FINISH_SETTING, 0, Global.GUIHelp.EventState.Success));
+                return page.Controls.Find("button_apply", true)[0].Enabled;
+            }
+
+            /// <summary>
             /// DUT 1's port row on UART port COM3, with COM4 and COM3 listed by the system (in a
             /// registry under registryPath): the port shown, then the port shown once its list has
             /// been opened and closed without a choice.
@@ -261,13 +276,14 @@ namespace Renbevia.Tests
         }
 
         [Fact]
-        public void AUserWithoutTheSettingPrivilegeCannotEditTheIpOfALanRow()
+        public void AUserWithoutTheSettingPrivilegeCannotEditTheIpOfALanRowNorGetApplyBackAfterARun()
         {
             Install.Run<RowProbe>(Install.New(4), probe =>
             {
                 probe.Load();
                 Assert.Equal(new[] { false, false }, probe.IpEditable(Privilege.SeqLoad));
                 Assert.Equal(new[] { true, true }, probe.IpEditable(Privilege.All));
+                Assert.False(probe.ApplyEnabledAfterARunEnds(Privilege.SeqLoad));
             });
         }
 
