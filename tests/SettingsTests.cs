@@ -261,7 +261,6 @@ namespace Renbevia.Tests
                 {
                     Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", null);
                 }
-                Global.GUIHelp.App.ResPath = AppDomain.CurrentDomain.BaseDirectory + "/UI/_res";
                 SettingPlugin.Port.StaticInit();
                 FrameworkConfig.TaskConfig[0].PortType = PortType.UART;
                 FrameworkConfig.TaskConfig[0].PortUartId = "COM3";
